@@ -1,0 +1,27 @@
+using System.Text.Json;
+
+namespace Welvitec.CmdPipe.BOA2.UsbOutputInterface
+{
+    /// <summary>
+    /// Host codes carry host-side volume and mute, separate from k_level and k_mute.
+    /// </summary>
+    public enum AttributesEnum
+    {
+        k_config = 0x8000,
+        k_numChannels = 0x8001,
+        k_level = 0x8002,
+        k_levels = 0x8003,
+        k_minLevel = 0x8004,
+        k_maxLevel = 0x8005,
+        k_mute = 0x8006,
+        k_mutes = 0x8007,
+        k_connected = 0x8008,
+        k_streaming = 0x8009,
+        k_hostVol = 0x800A,
+        k_hostMute = 0x800B,
+        k_hostMasterVol = 0x800C,
+        k_hostMasterMute = 0x800D,
+        k_levelPercent = 0x800E,
+        k_levelMinMax = 0x800F,
+    }
+}

@@ -1,0 +1,74 @@
+namespace Welvitec.CmdPipe.BOA2.VideoDefs
+{
+    /// <summary>
+    /// e_NumColorBitDepths is a count (4) for sizing tables, not a valid depth.
+    /// </summary>
+    public enum ColorBitDepth
+    {
+        e_ColorBitDepthInvalid = 0,
+        e_8_bits = 1,
+        e_10_bits = 2,
+        e_12_bits = 3,
+        e_NumColorBitDepths = 4
+    };
+    /// <summary>
+    /// eNumLayers equals the layer count, 2; new layers must go before it.
+    /// </summary>
+    public enum ECombinerLayer
+    {
+        eVideoLayer,
+        eOSDLayer,
+        eNumLayers
+    };
+    /// <summary>
+    /// Nine entries per group: eight channels and one metadata slot, so each group starts at a
+    /// multiple of 9.
+    /// </summary>
+    public enum ListenerAbsChannels
+    {
+        LISTENER_ABSCHAN_REEMBEDDED_CHANNEL_0,
+        LISTENER_ABSCHAN_REEMBEDDED_CHANNEL_1,
+        LISTENER_ABSCHAN_REEMBEDDED_CHANNEL_2,
+        LISTENER_ABSCHAN_REEMBEDDED_CHANNEL_3,
+        LISTENER_ABSCHAN_REEMBEDDED_CHANNEL_4,
+        LISTENER_ABSCHAN_REEMBEDDED_CHANNEL_5,
+        LISTENER_ABSCHAN_REEMBEDDED_CHANNEL_6,
+        LISTENER_ABSCHAN_REEMBEDDED_CHANNEL_7,
+        LISTENER_ABSCHAN_REEMBEDDED_CHANNEL_METADATA,
+        LISTENER_ABSCHAN_UPPER_BOARD_0_CHANNEL_0,
+        LISTENER_ABSCHAN_UPPER_BOARD_0_CHANNEL_1,
+        LISTENER_ABSCHAN_UPPER_BOARD_0_CHANNEL_2,
+        LISTENER_ABSCHAN_UPPER_BOARD_0_CHANNEL_3,
+        LISTENER_ABSCHAN_UPPER_BOARD_0_CHANNEL_4,
+        LISTENER_ABSCHAN_UPPER_BOARD_0_CHANNEL_5,
+        LISTENER_ABSCHAN_UPPER_BOARD_0_CHANNEL_6,
+        LISTENER_ABSCHAN_UPPER_BOARD_0_CHANNEL_7,
+        LISTENER_ABSCHAN_UPPER_BOARD_0_CHANNEL_METADATA,
+        LISTENER_ABSCHAN_UPPER_BOARD_1_CHANNEL_0,
+        LISTENER_ABSCHAN_UPPER_BOARD_1_CHANNEL_1,
+        LISTENER_ABSCHAN_UPPER_BOARD_1_CHANNEL_2,
+        LISTENER_ABSCHAN_UPPER_BOARD_1_CHANNEL_3,
+        LISTENER_ABSCHAN_UPPER_BOARD_1_CHANNEL_4,
+        LISTENER_ABSCHAN_UPPER_BOARD_1_CHANNEL_5,
+        LISTENER_ABSCHAN_UPPER_BOARD_1_CHANNEL_6,
+        LISTENER_ABSCHAN_UPPER_BOARD_1_CHANNEL_7,
+        LISTENER_ABSCHAN_UPPER_BOARD_1_CHANNEL_METADATA,
+        /// <summary>
+        /// Five spare slots keep the restricted group at ordinal 32 rather than 27.
+        /// </summary>
+        LISTENER_ABSCHAN_UNUSED_0,
+        LISTENER_ABSCHAN_UNUSED_1,
+        LISTENER_ABSCHAN_UNUSED_2,
+        LISTENER_ABSCHAN_UNUSED_3,
+        LISTENER_ABSCHAN_UNUSED_4,
+        LISTENER_ABSCHAN_RESTRICTED_REEMBEDDED_CHANNEL_0,
+        LISTENER_ABSCHAN_RESTRICTED_REEMBEDDED_CHANNEL_1,
+        LISTENER_ABSCHAN_RESTRICTED_REEMBEDDED_CHANNEL_2,
+        LISTENER_ABSCHAN_RESTRICTED_REEMBEDDED_CHANNEL_3,
+        LISTENER_ABSCHAN_RESTRICTED_REEMBEDDED_CHANNEL_4,
+        LISTENER_ABSCHAN_RESTRICTED_REEMBEDDED_CHANNEL_5,
+        LISTENER_ABSCHAN_RESTRICTED_REEMBEDDED_CHANNEL_6,
+        LISTENER_ABSCHAN_RESTRICTED_REEMBEDDED_CHANNEL_7,
+        LISTENER_ABSCHAN_RESTRICTED_REEMBEDDED_CHANNEL_METADATA
+    }
+}
