@@ -921,7 +921,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
       {
         // Use serial number as permanent ID to ensure persistence across IP changes
         permanentId = $"Renvidex:{serialNumber}";
-        presenceStatus = DevicePresenceStatus.Ok;
+        presenceStatus = DevicePresenceStatus.Present;
         
         // This maps IP to serial so later proxy items through this device can use the
         // Renvidex:serial identity.
@@ -1517,7 +1517,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
         Device = device,
         Information = information,
         PermanentId = permanentId,
-        Status = DevicePresenceStatus.Ok,
+        Status = DevicePresenceStatus.Present,
       });
     }
 

@@ -104,12 +104,12 @@ internal sealed class MpxServiceHandler : IMdnsServiceHandler
         {
             // Query the device via Telnet on port 23
             var deviceInfo = await QueryDeviceViaTelnetAsync(device.IpAddress, ct, scopedDiagnosticLogger ?? diagnosticLogger);
-            return (deviceInfo, DevicePresenceStatus.Online);
+            return (deviceInfo, DevicePresenceStatus.Present);
         }
         catch (Exception ex)
         {
             logger.Warning(ex, "Failed to retrieve MPX device information from {Address}", device.IpAddress);
-            // Any failure, including cancellation, is turned into a Fatal presence record instead
+            // Any failure, including cancellation, is turned into a BadData presence record instead
             // of propagating, so callers never see an exception from this method.
             return (new DeviceInformation
             {
@@ -117,7 +117,7 @@ internal sealed class MpxServiceHandler : IMdnsServiceHandler
                 Hostname = device.Hostname ?? GetRootExceptionMessage(ex),
                 ProvidedBy = HandlerName,
                 RetrievedAt = DateTime.UtcNow,
-            }, DevicePresenceStatus.Fatal(ex.Message));
+            }, DevicePresenceStatus.BadData);
         }
     }
 

@@ -267,7 +267,7 @@ public class DeviceCache : IDeviceCache
             // PendingForget are left alone, so a device is marked missing at most once until it
             // reappears.
             if (device.LastSeenInCycle != cycleId
-                && (device.Status == DevicePresenceStatus.Available || device.Status == DevicePresenceStatus.Offline || device.Status == DevicePresenceStatus.Discovered)
+                && (device.Status == DevicePresenceStatus.Present || device.Status == DevicePresenceStatus.Missing || device.Status == DevicePresenceStatus.Discovered)
                 && !sameModuleSeenIp)
             {
                 // The record is kept and only the status changes. Removal happens elsewhere,
@@ -315,7 +315,7 @@ public class DeviceCache : IDeviceCache
         // and that order is not defined.
         var cachedPendingMatch = this.devices.Values
             .FirstOrDefault(d => string.Equals(d.IpAddress, ipAddress, StringComparison.OrdinalIgnoreCase) &&
-                                 (d.Status == DevicePresenceStatus.Available ||
+                                 (d.Status == DevicePresenceStatus.Present ||
                                   d.Status == DevicePresenceStatus.Discovered));
 
         if (cachedPendingMatch == null)
@@ -540,7 +540,7 @@ public class DeviceCache : IDeviceCache
             ProvidedBy = device.ProvidedBy,
             FirstSeen = device.DiscoveredAt,
             LastSeen = device.LastSeen,
-            Status = device.InitialStatus ?? DevicePresenceStatus.Available,
+            Status = device.InitialStatus ?? DevicePresenceStatus.Present,
             LastSeenInCycle = cycleId,
             BasicAttributes = new Dictionary<string, string>(device.BasicAttributes),
             Information = null
@@ -578,14 +578,14 @@ public class DeviceCache : IDeviceCache
         }
 
         // Discovery reported the device as unavailable: keep it Available only if it was already seen as such this cycle
-        if (device.InitialStatus == DevicePresenceStatus.Unavailable)
+        if (device.InitialStatus == DevicePresenceStatus.NotFound)
         {
             // An Unavailable report is ignored only if the device was already marked Available in
             // this same cycle. This runs before LastSeenInCycle is updated below, so the check
             // still sees the previous cycle stamp.
-            if (existing.Status != DevicePresenceStatus.Available || existing.LastSeenInCycle != cycleId)
+            if (existing.Status != DevicePresenceStatus.Present || existing.LastSeenInCycle != cycleId)
             {
-                existing.Status = DevicePresenceStatus.Unavailable;
+                existing.Status = DevicePresenceStatus.NotFound;
                 updated = true;
             }
         }
@@ -593,12 +593,12 @@ public class DeviceCache : IDeviceCache
         {
             // Otherwise bring NoData/Unavailable/Discovered devices back to Available
             if (existing.Status == DevicePresenceStatus.NoData
-                || existing.Status == DevicePresenceStatus.Unavailable
+                || existing.Status == DevicePresenceStatus.NotFound
                 || existing.Status == DevicePresenceStatus.Discovered)
             {
                 // Offline and PendingForget are deliberately not revived by plain discovery; only
                 // these three states return to Available.
-                existing.Status = DevicePresenceStatus.Available;
+                existing.Status = DevicePresenceStatus.Present;
                 updated = true;
             }
         }
@@ -719,7 +719,7 @@ public class DeviceCache : IDeviceCache
                 existing.IpAddress != device.IpAddress ||
                 existing.Hostname != device.Hostname ||
                 existing.DeviceType != device.DeviceType ||
-                existing.Status != DevicePresenceStatus.Available;
+                existing.Status != DevicePresenceStatus.Present;
             var informationChanged = device.Information != null &&
                 HasInformationChanged(existing.Information, device.Information);
 
@@ -728,7 +728,7 @@ public class DeviceCache : IDeviceCache
             existing.DeviceType = device.DeviceType;
             existing.LastSeen = device.LastSeen;
             existing.LastSeenInCycle = device.LastSeenInCycle;
-            existing.Status = DevicePresenceStatus.Available;
+            existing.Status = DevicePresenceStatus.Present;
             // The attribute dictionary is shared by reference, not copied, unlike in the commit
             // paths. The removed entry no longer holds it, so no aliasing remains in the cache.
             existing.BasicAttributes = device.BasicAttributes;

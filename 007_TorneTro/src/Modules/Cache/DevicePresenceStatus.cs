@@ -33,5 +33,15 @@ public enum DevicePresenceStatus
     /// <summary>
     /// Device is not known
     /// </summary>
-    NoData
+    NoData,
+
+    /// <summary>
+    /// Device was seen but not yet confirmed by its module
+    /// </summary>
+    Discovered,
+
+    /// <summary>
+    /// Device is due to be removed from the cache
+    /// </summary>
+    PendingForget
 }
