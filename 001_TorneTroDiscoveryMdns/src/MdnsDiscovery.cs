@@ -7,6 +7,7 @@ using Serilog;
 using TorneTro.Discovery.Mdns.Handlers;
 using TorneTro.Models;
 using TorneTro.Modules;
+using TorneTro.Modules.Cache;
 using TorneTro.Modules.Models;
 using Semver;
 using Welvitec.Diagnostics;
@@ -25,7 +26,7 @@ public class MdnsDiscovery : IDiscoveryModule
     private const string ConfigKeyServiceType = "ServiceType";
     private const string ConfigKeyEnableStubDevices = "EnableStubDevices";
     private const string ConfigKeyEnableKnownDevicesProbing = "EnableKnownDevicesProbing";
-    private const string DefaultServiceType = "_welvitec-wpdiscovery._tcp.local";
+    internal const string DefaultServiceType = "_welvitec-wpdiscovery._tcp.local";
 
     // Unicast probe timeout per service type
     private const int ProbeTimeoutSeconds = 3;
@@ -222,7 +223,7 @@ public class MdnsDiscovery : IDiscoveryModule
             }
 
             var linkedToken = linkedCts.Token;
-            var emittedDevices = new ConcurrentDictionary<string, DateTime>(StringComparer.OrdinalIgnoreCase);
+            var emittedDevices = new ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase); // UniqueId -> IP address
             var pendingTasks = new ConcurrentBag<Task>();
 
             // Snapshot known device list -- UpdateKnownDevices may replace it mid-discovery
@@ -249,14 +250,16 @@ public class MdnsDiscovery : IDiscoveryModule
                             Status = DevicePresenceStatus.Present
                         };
                         observer.OnNext(result);
-                        emittedDevices[device.UniqueId] = DateTime.UtcNow;
+                        emittedDevices[device.UniqueId] = device.IpAddress;
                         // This delay throws on cancellation, which ends the window early through
                         // the catch below.
                         await Task.Delay(100, linkedToken).ConfigureAwait(false);
                     }
                 }
 
-                // Start mDNS browser if we have interfaces
+                // Start mDNS browser if we have interfaces (the first cycle starts the long-lived client)
+                if (canDoPassive)
+                    EnsureClientStarted();
                 if (canDoPassive && mdnsClient != null)
                 {
                     // Get sub-logger for browser diagnostics
@@ -281,7 +284,7 @@ public class MdnsDiscovery : IDiscoveryModule
                             // emits it and queries its handler. Passive browsing and unicast
                             // probing share this dictionary, so a device seen both ways is handled
                             // once.
-                            if (device != null && emittedDevices.TryAdd(device.UniqueId, DateTime.UtcNow))
+                            if (device != null && emittedDevices.TryAdd(device.UniqueId, device.IpAddress))
                             {
                                 logger!.Information("Discovered device on {InterfaceName}: {UniqueId} at {IpAddress} ({DeviceType}) - {Hostname}, TTL={TtlSeconds}s",
                                     instance.InterfaceName, device.UniqueId, device.IpAddress, device.DeviceType, device.Hostname, instance.Ttl);
@@ -300,7 +303,7 @@ public class MdnsDiscovery : IDiscoveryModule
                                             // several nodes behind one device) are recorded after
                                             // they are emitted. Their ids are then suppressed if
                                             // they later show up directly.
-                                            emittedDevices.TryAdd(result.Device.UniqueId, DateTime.UtcNow);
+                                            emittedDevices.TryAdd(result.Device.UniqueId, result.Device.IpAddress);
                                         }
                                     }
                                 }, linkedToken);
@@ -579,7 +582,7 @@ public class MdnsDiscovery : IDiscoveryModule
 
         try
         {
-            mdnsClient.StartAsync(clientCts.Token);
+            mdnsClient.StartAsync(clientCts.Token).GetAwaiter().GetResult();
         }
         catch (InvalidOperationException)
         {
@@ -654,7 +657,7 @@ public class MdnsDiscovery : IDiscoveryModule
 
     private async Task ProbeKnownDevicesAsync(
         List<KnownDeviceEntry> knownDevicesSnapshot,
-        ConcurrentDictionary<string, DateTime> emittedDevices,
+        ConcurrentDictionary<string, string> emittedDevices,
         ConcurrentBag<Task> pendingTasks,
         IObserver<DiscoveredDeviceResult> observer,
         CancellationToken cancellationToken)
@@ -674,9 +677,9 @@ public class MdnsDiscovery : IDiscoveryModule
         // Emit NotFound for unreachable devices that weren't already emitted by other discovery paths (e.g., Telnet)
         foreach (var address in unreachable.Distinct(StringComparer.OrdinalIgnoreCase))
         {
-            // An address is skipped when a key equal to it (case-insensitive) was already emitted.
+            // An address is skipped when a device at it (case-insensitive) was already emitted.
             // This avoids a NotFound for something that was reported present.
-            if (emittedDevices.ContainsKey(address))
+            if (emittedDevices.Values.Contains(address, StringComparer.OrdinalIgnoreCase))
                 continue;
 
             logger!.Information("Known device at {Address} is unreachable, emitting as NotFound", address);
@@ -695,7 +698,7 @@ public class MdnsDiscovery : IDiscoveryModule
 
     private async Task ProbeOneKnownDeviceAsync(
         KnownDeviceEntry entry,
-        ConcurrentDictionary<string, DateTime> emittedDevices,
+        ConcurrentDictionary<string, string> emittedDevices,
         ConcurrentBag<string> unreachable,
         ConcurrentBag<Task> pendingTasks,
         IObserver<DiscoveredDeviceResult> observer,
@@ -763,7 +766,7 @@ public class MdnsDiscovery : IDiscoveryModule
             };
 
             // Dedup against passive discovery results
-            if (!emittedDevices.TryAdd(device.UniqueId, DateTime.UtcNow))
+            if (!emittedDevices.TryAdd(device.UniqueId, device.IpAddress))
             {
                 return;
             }
@@ -780,7 +783,7 @@ public class MdnsDiscovery : IDiscoveryModule
                     observer.OnNext(result);
                     if (result.Device.UniqueId != device.UniqueId)
                     {
-                        emittedDevices.TryAdd(result.Device.UniqueId, DateTime.UtcNow);
+                        emittedDevices.TryAdd(result.Device.UniqueId, result.Device.IpAddress);
                     }
                 }
             }, cancellationToken);
