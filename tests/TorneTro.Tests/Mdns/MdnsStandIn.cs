@@ -53,7 +53,7 @@ internal sealed class MdnsStandIn : IDisposable
         process.Dispose();
     }
 
-    private static string EnsureBuilt()
+    public static string EnsureBuilt()
     {
         var root = AppContext.BaseDirectory;
         while (!Directory.Exists(Path.Combine(root, "stubs", "MdnsDevice")))
