@@ -15,7 +15,7 @@ public abstract class Block
 
 public class AttributeInformation
 {
-    public AttributeInformation(int k_value, string k_name, Type type, int numberOfIndexes, bool isReadable, bool isWritable, bool isSubscribable)
+    public AttributeInformation(int k_value, string k_name, Type type, int numberOfIndexes, bool isReadable, bool isWritable, bool isSubscribable = false)
     {
         K_Value = k_value;
         K_Name = k_name;

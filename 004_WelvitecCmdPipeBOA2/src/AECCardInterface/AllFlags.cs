@@ -1,7 +1,6 @@
 namespace Welvitec.CmdPipe.BOA2.AECCardInterface {
 	using System;
 	using Welvitec.UtilityFuncs;
-	using Welvitec.Json;
 	using Welvitec.CmdPipe.BOA2.AECCardInterface;
 
 	/// <summary>

@@ -342,43 +342,43 @@ namespace Welvitec.CmdPipe.BOA2.AECInputInterface
                 32768, /// <summary>
                        /// Configuration.
                        /// </summary>
-                new AttributeInformation(32768,"k_config",typeof(Configuration),0,settable:true,observable:true)
+                new AttributeInformation(32768,"k_config",typeof(Configuration),0,true,true)
             },
             {
                 32769, /// <summary>
                        /// Number of audio input channels carried by this capsule's AudioIn connector which will have AEC.
                        /// </summary>
-                new AttributeInformation(32769,"k_numChannels",typeof(UInt32Attribute),0,settable:true,observable:false)
+                new AttributeInformation(32769,"k_numChannels",typeof(UInt32Attribute),0,true,false)
             },
             {
                 32770, /// <summary>
                        /// Gain, in dB.
                        /// </summary>
-                new AttributeInformation(32770,"k_gain",typeof(FloatAttribute),1,settable:true,observable:true)
+                new AttributeInformation(32770,"k_gain",typeof(FloatAttribute),1,true,true)
             },
             {
                 32771, /// <summary>
                        /// Phantom power.
                        /// </summary>
-                new AttributeInformation(32771,"k_phantomPower",typeof(BoolAttribute),1,settable:true,observable:true,controlPointMapping:true)
+                new AttributeInformation(32771,"k_phantomPower",typeof(BoolAttribute),1,true,true,true)
             },
             {
                 32772, /// <summary>
                        /// Input peak flag.
                        /// </summary>
-                new AttributeInformation(32772,"k_peak",typeof(BoolAttribute),1,settable:true,observable:false,controlPointMapping:true)
+                new AttributeInformation(32772,"k_peak",typeof(BoolAttribute),1,true,false,true)
             },
             {
                 32773, /// <summary>
                        /// Array of input peak flags.
                        /// </summary>
-                new AttributeInformation(32773,"k_peaks",typeof(ListAttribute<BoolAttribute>),0,settable:true,observable:false,controlPointMapping:true)
+                new AttributeInformation(32773,"k_peaks",typeof(ListAttribute<BoolAttribute>),0,true,false,true)
             },
             {
                 32774, /// <summary>
                        /// Array of phantom power states.
                        /// </summary>
-                new AttributeInformation(32774,"k_phantomPowers",typeof(ListAttribute<BoolAttribute>),0,settable:true,observable:false,controlPointMapping:true)
+                new AttributeInformation(32774,"k_phantomPowers",typeof(ListAttribute<BoolAttribute>),0,true,false,true)
             }
         };
 

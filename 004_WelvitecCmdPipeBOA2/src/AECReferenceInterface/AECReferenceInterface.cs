@@ -133,13 +133,13 @@ namespace Welvitec.CmdPipe.BOA2.AECReferenceInterface
                 32768, /// <summary>
                        /// Configuration.
                        /// </summary>
-                new AttributeInformation(32768,"k_config",typeof(Configuration),0,settable:true,observable:true)
+                new AttributeInformation(32768,"k_config",typeof(Configuration),0,true,true)
             },
             {
                 32769, /// <summary>
                        /// Number of audio output channels carried by this capsule's AudioOut connector which will have reference data.
                        /// </summary>
-                new AttributeInformation(32769,"k_numChannels",typeof(UInt32Attribute),0,settable:true,observable:false)
+                new AttributeInformation(32769,"k_numChannels",typeof(UInt32Attribute),0,true,false)
             }
         };
 

@@ -3,7 +3,6 @@ using Welvitec.CmdPipe.BOA2.Device;
 using Welvitec.CmdPipe.BOA2.Device.Security;
 using Welvitec.CmdPipe.BOA2.EventTypes;
 using Welvitec.CmdPipe.BOA2.Ipc;
-using Welvitec.CmdPipe.BOA2.Json;
 using Welvitec.CmdPipe.BOA2.Logic;
 using Welvitec.CmdPipe.BOA2.ProductLicense;
 using Welvitec.CmdPipe.BOA2.ScratchPad;

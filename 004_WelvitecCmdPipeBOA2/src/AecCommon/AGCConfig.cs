@@ -2,7 +2,6 @@ namespace Welvitec.CmdPipe.BOA2.AecCommon {
 	using System;
 	using System.Text;
 	using Welvitec.UtilityFuncs;
-	using Welvitec.Json;
 	using Welvitec.CmdPipe.BOA2.AecCommon;
 
 	/// <summary>

@@ -1,5 +1,5 @@
 using System;
-using BA = Welvitec.BossAudio;
+using BA = Welvitec.CmdPipe.BOA2;
 using System.Text.Json.Nodes;
 
 

@@ -896,94 +896,94 @@ namespace Welvitec.CmdPipe.BOA2.ArbitraryEqInterface
 		public override System.Collections.Generic.Dictionary<int, AttributeInformation> Attributes {get;} = new System.Collections.Generic.Dictionary<int, AttributeInformation>()
 		{
 			{32768, new AttributeInformation( 
-				attributeId: 32768, 
-				attributeName: "k_config", 
-				attributeType: typeof(Configuration), 
-				instanceTag: 0, 
-				settable: true, 
-				gettable: true, 
-				isAutomatic: false
+				32768, 
+				"k_config", 
+				typeof(Configuration), 
+				0, 
+				true, 
+				true, 
+				false
 			)},
 			{32769, new AttributeInformation( 
-				attributeId: 32769, 
-				attributeName: "k_numBands", 
-				attributeType: typeof(UInt32Attribute), 
-				instanceTag: 0, 
-				settable: true, 
-				gettable: false, 
-				isAutomatic: false
+				32769, 
+				"k_numBands", 
+				typeof(UInt32Attribute), 
+				0, 
+				true, 
+				false, 
+				false
 			)},
 			{32770, new AttributeInformation( 
-				attributeId: 32770, 
-				attributeName: "k_bypassAll", 
-				attributeType: typeof(BoolAttribute), 
-				instanceTag: 0, 
-				settable: true, 
-				gettable: true, 
-				isAutomatic: false
+				32770, 
+				"k_bypassAll", 
+				typeof(BoolAttribute), 
+				0, 
+				true, 
+				true, 
+				false
 			)},
 			{32771, new AttributeInformation( 
-				attributeId: 32771, 
-				attributeName: "k_bandAttrs", 
-				attributeType: typeof(PerBandAttrs), 
-				instanceTag: 1, 
-				settable: true, 
-				gettable: true, 
-				isAutomatic: false
+				32771, 
+				"k_bandAttrs", 
+				typeof(PerBandAttrs), 
+				1, 
+				true, 
+				true, 
+				false
 			)},
 			{32772, new AttributeInformation( 
-				attributeId: 32772, 
-				attributeName: "k_bypass", 
-				attributeType: typeof(BoolAttribute), 
-				instanceTag: 1, 
-				settable: true, 
-				gettable: true, 
-				isAutomatic: false
+				32772, 
+				"k_bypass", 
+				typeof(BoolAttribute), 
+				1, 
+				true, 
+				true, 
+				false
 			)},
 			{32773, new AttributeInformation( 
-				attributeId: 32773, 
-				attributeName: "k_bandwidth", 
-				attributeType: typeof(FloatAttribute), 
-				instanceTag: 1, 
-				settable: true, 
-				gettable: true, 
-				isAutomatic: false
+				32773, 
+				"k_bandwidth", 
+				typeof(FloatAttribute), 
+				1, 
+				true, 
+				true, 
+				false
 			)},
 			{32774, new AttributeInformation( 
-				attributeId: 32774, 
-				attributeName: "k_frequency", 
-				attributeType: typeof(FloatAttribute), 
-				instanceTag: 1, 
-				settable: true, 
-				gettable: true, 
-				isAutomatic: false
+				32774, 
+				"k_frequency", 
+				typeof(FloatAttribute), 
+				1, 
+				true, 
+				true, 
+				false
 			)},
 			{32775, new AttributeInformation( 
-				attributeId: 32775, 
-				attributeName: "k_gain", 
-				attributeType: typeof(FloatAttribute), 
-				instanceTag: 1, 
-				settable: true, 
-				gettable: true, 
-				isAutomatic: false
+				32775, 
+				"k_gain", 
+				typeof(FloatAttribute), 
+				1, 
+				true, 
+				true, 
+				false
 			)},
 			{32776, new AttributeInformation( 
-				attributeId: 32776, 
-				attributeName: "k_passType", 
-				attributeType: typeof(EnumAttribute<Welvitec.CmdPipe.BOA2.FilterDefs.PassType>), 
-				instanceTag: 1, 
-				settable: true, 
-				gettable: true, 
-				isAutomatic: false
+				32776, 
+				"k_passType", 
+				typeof(EnumAttribute<Welvitec.CmdPipe.BOA2.FilterDefs.PassType>), 
+				1, 
+				true, 
+				true, 
+				false
 			)},
 			{32777, new AttributeInformation( 
-				attributeId: 32777, 
-				attributeName: "k_mesaHiShelfAttrs", 
-				attributeType: typeof(MesaHiShelf), 
-				instanceTag: 1, 
-				settable: true, 
-				gettable: true, 
-				isAutomatic: false
+				32777, 
+				"k_mesaHiShelfAttrs", 
+				typeof(MesaHiShelf), 
+				1, 
+				true, 
+				true, 
+				false
 			)},
 		};
 

@@ -640,7 +640,7 @@ IBAJsonClass
 /// <summary>
 /// Block for controlling audio output signal levels
 /// </summary>
-public class AudioOutputBlock : Welvitec.CmdPipe.BOA2.BlockInterface.Block
+public class AudioOutputBlock : Welvitec.CmdPipe.BOA2.Block
 {
   public override Welvitec.CmdPipe.BOA2.ClassCode.DSPBlockType BlockType
   {

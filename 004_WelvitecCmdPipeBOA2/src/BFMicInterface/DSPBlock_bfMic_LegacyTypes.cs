@@ -6,7 +6,7 @@ using Welvitec.CmdPipe.BOA2.BFMicDevice;    // SegmentDataType
 namespace Welvitec.CmdPipe.BOA2.BFMicInterface
 {
     // LegacyLobeData is a "new" class with different name semantics for the legacy lobeData class which uses "Azimuth" in lieu of azimuthAngle.
-    public sealed class LegacyLobeData : IBAWireStructMarshalingClass
+    public sealed class LegacyLobeData : IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass
     {
         /// <summary>
         /// Wire layout is a 4-byte big-endian size prefix followed by azimuth then intensity, each

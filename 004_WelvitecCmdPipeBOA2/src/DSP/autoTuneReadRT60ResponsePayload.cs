@@ -9,9 +9,9 @@ using System.Text.Json;
 using System.Text.Json.Nodes;
 
 
-using IBAJsonClass = Welvitec.IBAJsonClass;
-using IBAObjectClass = Welvitec.IBAObjectClass;
-using IBAWireStructMarshalingClass = Welvitec.IBAWireStructMarshalingClass;
+using IBAJsonClass = Welvitec.CmdPipe.BOA2.IBAJsonClass;
+using IBAObjectClass = Welvitec.CmdPipe.BOA2.IBAObjectClass;
+using IBAWireStructMarshalingClass = Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass;
 using IBAWireMarshaling = Welvitec.IBAWireMarshaling;
 
 namespace Welvitec.CmdPipe.BOA2.DSP

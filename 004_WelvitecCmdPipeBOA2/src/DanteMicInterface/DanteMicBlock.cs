@@ -9,7 +9,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteMicInterface
     /// The attribute table keys each entry by its numeric id; the id repeated inside
     /// AttributeInformation must match its key.
     /// </summary>
-    public class DanteMicBlock : Welvitec.CmdPipe.BOA2.BlockInterface.Block
+    public class DanteMicBlock : Welvitec.CmdPipe.BOA2.Block
     {
         // provide the type of block represented by this code base
         public override DSPBlockType BlockType { get; } = DSPBlockType.DANTE_MIC;

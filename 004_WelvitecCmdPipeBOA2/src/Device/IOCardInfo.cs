@@ -22,7 +22,7 @@ namespace Welvitec.CmdPipe.BOA2.Device;
 /// chassis, along with Session Manager and IP Native (ADVI) network modules. This information is
 /// retrieved via the <tt>GetIOCardInfo</tt> function.
 ///////////////////////////////////////////////////////////////////////////////////////////////////
-public sealed class IOCardInfo : Welvitec.CmdPipe.IBAWireStructMarshalingClass, Welvitec.CmdPipe.IBAJsonClass, Welvitec.CmdPipe.IBAObjectClass
+public sealed class IOCardInfo : Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass, Welvitec.CmdPipe.BOA2.IBAJsonClass, Welvitec.CmdPipe.BOA2.IBAObjectClass
 {
     /// <summary>
     /// Paramaterless constructor
@@ -368,7 +368,7 @@ public sealed class IOCardInfo : Welvitec.CmdPipe.IBAWireStructMarshalingClass, 
     /// </summary>
     /// <param name="__otherObj">Instance with which to compare</param>
     /// <returns><c>true</c> if this instance's value is the same as the other's</returns>
-    public bool ValueEquals(Welvitec.CmdPipe.IBAWireStructMarshalingClass __otherObj)
+    public bool ValueEquals(Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass __otherObj)
     {
         // Only null gives false. An argument of another type throws InvalidCastException at the
         // cast below instead of returning false.

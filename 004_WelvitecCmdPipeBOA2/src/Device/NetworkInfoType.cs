@@ -21,7 +21,7 @@ namespace Welvitec.CmdPipe.BOA2.Device;
 /// An instance of this data structure describes network information for a Welvitec device's
 /// control network.
 /// </summary>
-public sealed class NetworkInfoType : Welvitec.CmdPipe.IBAWireStructMarshalingClass, Welvitec.CmdPipe.IBAJsonClass, Welvitec.CmdPipe.IBAObjectClass
+public sealed class NetworkInfoType : Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass, Welvitec.CmdPipe.BOA2.IBAJsonClass, Welvitec.CmdPipe.BOA2.IBAObjectClass
 {
     /// <summary>
     /// Paramaterless constructor
@@ -360,7 +360,7 @@ public sealed class NetworkInfoType : Welvitec.CmdPipe.IBAWireStructMarshalingCl
     /// </summary>
     /// <param name="__otherObj">Instance with which to compare</param>
     /// <returns><c>true</c> if this instance's value is the same as the other's</returns>
-    public bool ValueEquals(Welvitec.CmdPipe.IBAWireStructMarshalingClass __otherObj)
+    public bool ValueEquals(Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass __otherObj)
     {
         if (__otherObj == null)
         {

@@ -20,7 +20,7 @@ namespace Welvitec.CmdPipe.BOA2.Device;
 /// <summary>
 /// An instance of this data type provides information about remote devices in the subsystem.
 /// </summary>
-public sealed class RemotesInfo : Welvitec.CmdPipe.IBAWireStructMarshalingClass, Welvitec.CmdPipe.IBAJsonClass, Welvitec.CmdPipe.IBAObjectClass
+public sealed class RemotesInfo : Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass, Welvitec.CmdPipe.BOA2.IBAJsonClass, Welvitec.CmdPipe.BOA2.IBAObjectClass
 {
     /// <summary>
     /// Paramaterless constructor
@@ -374,7 +374,7 @@ public sealed class RemotesInfo : Welvitec.CmdPipe.IBAWireStructMarshalingClass,
     /// </summary>
     /// <param name="__otherObj">Instance with which to compare</param>
     /// <returns><c>true</c> if this instance's value is the same as the other's</returns>
-    public bool ValueEquals(Welvitec.CmdPipe.IBAWireStructMarshalingClass __otherObj)
+    public bool ValueEquals(Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass __otherObj)
     {
         if (__otherObj == null)
         {

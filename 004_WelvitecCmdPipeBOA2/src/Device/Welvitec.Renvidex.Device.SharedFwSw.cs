@@ -173,7 +173,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                                     status = idx == __indexLimit;
                                 else
                                 {
-                                    addressSource = (Welvitec.CmdPipe.BOA2.NetworkManager.VoIPNGIPAddressSourceType) ((uint) __wireBytes[idx] << 24 | (uint) __wireBytes[idx + 1] << 16 | (uint) __wireBytes[idx + 2] << 8 | __wireBytes[idx + 3]);
+                                    addressSource = (Welvitec.CmdPipe.BOA2.Device.VoIPNGIPAddressSourceType) ((uint) __wireBytes[idx] << 24 | (uint) __wireBytes[idx + 1] << 16 | (uint) __wireBytes[idx + 2] << 8 | __wireBytes[idx + 3]);
                                     idx += 4;
                                     if (idx + 4 > __indexLimit)
                                         status = idx == __indexLimit;

@@ -4,6 +4,7 @@ using System.Text;
 using System.Text.Json.Nodes;
 using Welvitec.CmdPipe.BOA2.HWTypes;
 using Welvitec.CmdPipe.BOA2.InternalHWTypes;
+using ERDType = Welvitec.CmdPipe.BOA2.InternalHWTypes.ERDType;
 
 namespace Welvitec.CmdPipe.BOA2.DeviceDiscovery
 {

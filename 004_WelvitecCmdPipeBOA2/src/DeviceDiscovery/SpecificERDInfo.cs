@@ -1,5 +1,6 @@
 using Welvitec.CmdPipe.BOA2.HWTypes;
 using Welvitec.CmdPipe.BOA2.InternalHWTypes;
+using ERDType = Welvitec.CmdPipe.BOA2.InternalHWTypes.ERDType;
 using System;
 using System.Collections.Generic;
 using System.Text;

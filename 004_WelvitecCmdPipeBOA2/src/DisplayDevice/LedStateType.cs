@@ -3,7 +3,6 @@ using Welvitec;
 using Welvitec.CmdPipe.BOA2;
 using Welvitec.CmdPipe.BOA2.ClassCode;
 using Welvitec.CmdPipe.BOA2.BlockInterface;
-using Welvitec.CmdPipe.BOA2.Json;
 
 namespace Welvitec.CmdPipe.BOA2.DisplayDevice
 {

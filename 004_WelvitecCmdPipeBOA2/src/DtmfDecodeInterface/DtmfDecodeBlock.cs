@@ -24,14 +24,14 @@ namespace Welvitec.CmdPipe.BOA2.DtmfDecodeInterface
         public override Dictionary<int,AttributeInformation> Attributes { get; } = new Dictionary<int, AttributeInformation>()
         {
             {32768, new AttributeInformation(32768, "k_config", typeof(DtmfDecodeInterface.Configuration), 0, true, true, false)},
-            {32769, new AttributeInformation(32769, "k_enableLogic", typeof(BlockInterface.BoolAttribute), 0, true, true, false)},
-            {32770, new AttributeInformation(32770, "k_outputMinLevel", typeof(BlockInterface.FloatAttribute), 0, true, true, false)},
-            {32771, new AttributeInformation(32771, "k_outputMaxLevel", typeof(BlockInterface.FloatAttribute), 0, true, true, false)},
-            {32772, new AttributeInformation(32772, "k_outputLevel", typeof(BlockInterface.FloatAttribute), 0, true, true, false)},
-            {32773, new AttributeInformation(32773, "k_squelchGain", typeof(BlockInterface.FloatAttribute), 0, true, true, false)},
-            {32774, new AttributeInformation(32774, "k_dtmfs", typeof(BlockInterface.StringAttribute), 0, true, false, true)},
-            {32775, new AttributeInformation(32775, "k_outputLevelPercent", typeof(BlockInterface.FloatAttribute), 0, true, true, false)},
-            {32776, new AttributeInformation(32776, "k_numChannels", typeof(BlockInterface.UInt32Attribute), 0, true, false, false)},
+            {32769, new AttributeInformation(32769, "k_enableLogic", typeof(BoolAttribute), 0, true, true, false)},
+            {32770, new AttributeInformation(32770, "k_outputMinLevel", typeof(FloatAttribute), 0, true, true, false)},
+            {32771, new AttributeInformation(32771, "k_outputMaxLevel", typeof(FloatAttribute), 0, true, true, false)},
+            {32772, new AttributeInformation(32772, "k_outputLevel", typeof(FloatAttribute), 0, true, true, false)},
+            {32773, new AttributeInformation(32773, "k_squelchGain", typeof(FloatAttribute), 0, true, true, false)},
+            {32774, new AttributeInformation(32774, "k_dtmfs", typeof(StringAttribute), 0, true, false, true)},
+            {32775, new AttributeInformation(32775, "k_outputLevelPercent", typeof(FloatAttribute), 0, true, true, false)},
+            {32776, new AttributeInformation(32776, "k_numChannels", typeof(UInt32Attribute), 0, true, false, false)},
         };
 
         /// <summary>

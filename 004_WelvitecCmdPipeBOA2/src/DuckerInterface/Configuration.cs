@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 namespace Welvitec.CmdPipe.BOA2.DuckerInterface
 {
-	public sealed class Configuration : global::IBAWireStructMarshalingClass, global::IBAJsonClass, global::IBAObjectClass, global::IBALogicConnectionConsumer
+	public sealed class Configuration : global::Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass, global::Welvitec.CmdPipe.BOA2.IBAJsonClass, global::Welvitec.CmdPipe.BOA2.IBAObjectClass, global::Welvitec.CmdPipe.BOA2.IBALogicConnectionConsumer
 	{
 		private readonly BOA2.BlockInterface.ConfigHeader hdr;
 		private float threshold;
@@ -613,7 +613,7 @@ namespace Welvitec.CmdPipe.BOA2.DuckerInterface
 		/// different concrete type throws on the cast instead of returning false. Float fields use
 		/// !=, so a NaN never equals itself and two configurations holding NaN compare unequal.
 		/// </summary>
-		public bool ValueEquals(global::IBAWireStructMarshalingClass __otherObj)
+		public bool ValueEquals(global::Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass __otherObj)
 		{
 			if (__otherObj == null)
 				return false;

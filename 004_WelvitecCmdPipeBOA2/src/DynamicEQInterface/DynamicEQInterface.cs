@@ -1287,29 +1287,29 @@ namespace Welvitec.CmdPipe.BOA2.DynamicEQInterface
                 {32768, new AttributeInformation(
                         32768, "k_config", typeof(Welvitec.CmdPipe.BOA2.DynamicEQInterface.Configuration), 0, true, true, false)},
                 {32769, new AttributeInformation(
-                        32769, "k_bypassAll", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.BoolAttribute), 0, true, true, true)},
+                        32769, "k_bypassAll", typeof(Welvitec.CmdPipe.BOA2.BoolAttribute), 0, true, true, true)},
                 {32770, new AttributeInformation(
-                        32770, "k_bypass", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.BoolAttribute), 1, true, true, false)},
+                        32770, "k_bypass", typeof(Welvitec.CmdPipe.BOA2.BoolAttribute), 1, true, true, false)},
                 {32771, new AttributeInformation(
-                        32771, "k_enabled", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.BoolAttribute), 1, true, true, false)},
+                        32771, "k_enabled", typeof(Welvitec.CmdPipe.BOA2.BoolAttribute), 1, true, true, false)},
                 {32772, new AttributeInformation(
-                        32772, "k_softKnee", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.BoolAttribute), 1, true, true, false)},
+                        32772, "k_softKnee", typeof(Welvitec.CmdPipe.BOA2.BoolAttribute), 1, true, true, false)},
                 {32773, new AttributeInformation(
-                        32773, "k_mode", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.EnumAttribute<ThresholdMode>), 1, true, true, false)},
+                        32773, "k_mode", typeof(Welvitec.CmdPipe.BOA2.EnumAttribute<ThresholdMode>), 1, true, true, false)},
                 {32774, new AttributeInformation(
-                        32774, "k_maxGain", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.FloatAttribute), 1, true, true, false)},
+                        32774, "k_maxGain", typeof(Welvitec.CmdPipe.BOA2.FloatAttribute), 1, true, true, false)},
                 {32775, new AttributeInformation(
-                        32775, "k_frequency", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.FloatAttribute), 1, true, true, false)},
+                        32775, "k_frequency", typeof(Welvitec.CmdPipe.BOA2.FloatAttribute), 1, true, true, false)},
                 {32776, new AttributeInformation(
                         32776, "k_frequencyMaxGain", typeof(Welvitec.CmdPipe.BOA2.DynamicEQInterface.FrequencyGainTuple), 1, true, true, false)},
                 {32777, new AttributeInformation(
-                        32777, "k_bandwidth", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.FloatAttribute), 1, true, true, false)},
+                        32777, "k_bandwidth", typeof(Welvitec.CmdPipe.BOA2.FloatAttribute), 1, true, true, false)},
                 {32778, new AttributeInformation(
-                        32778, "k_threshold", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.FloatAttribute), 1, true, true, false)},
+                        32778, "k_threshold", typeof(Welvitec.CmdPipe.BOA2.FloatAttribute), 1, true, true, false)},
                 {32779, new AttributeInformation(
-                        32779, "k_currentGain", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.FloatAttribute), 1, true, false, true)},
+                        32779, "k_currentGain", typeof(Welvitec.CmdPipe.BOA2.FloatAttribute), 1, true, false, true)},
                 {32780, new AttributeInformation(
-                        32780, "k_currentGains", typeof(Welvitec.CmdPipe.BOA2.BlockInterface.ListAttribute<FloatAttribute>), 0, true, false, true)}
+                        32780, "k_currentGains", typeof(Welvitec.CmdPipe.BOA2.ListAttribute<FloatAttribute>), 0, true, false, true)}
             };
         /// <summary>
         /// Empty: this block declares no services.

@@ -5,7 +5,7 @@ namespace Welvitec.CmdPipe.BOA2.EventSchedulerInterface;
 /// a 4-byte big-endian total length, then a length-prefixed Date, a length-prefixed Time, then a
 /// 4-byte big-endian preset ID.
 /// </summary>
-public sealed class EventOccurrence : IBAWireStructMarshalingClass, IBAJsonClass {
+public sealed class EventOccurrence : IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass {
     private readonly Date runDate;
     private readonly Time runTime;
     private uint presetID;

@@ -7,7 +7,7 @@ namespace Welvitec.CmdPipe.BOA2.EventSchedulerInterface;
 /// wire the name is a 4-byte length that counts a trailing zero byte, followed by the UTF-8 bytes
 /// and that zero.
 /// </summary>
-public sealed class SchedulablePreset : IBAWireStructMarshalingClass, IBAJsonClass {
+public sealed class SchedulablePreset : IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass {
     private uint presetID;
     private string name;
 

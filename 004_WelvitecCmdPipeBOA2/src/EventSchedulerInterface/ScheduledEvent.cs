@@ -7,7 +7,7 @@ namespace Welvitec.CmdPipe.BOA2.EventSchedulerInterface;
 /// description, preset ID, type as a 4-byte integer, then the nested date range and time range.
 /// Unpacking must follow exactly this order.
 /// </summary>
-public sealed class ScheduledEvent : IBAWireStructMarshalingClass, IBAJsonClass {
+public sealed class ScheduledEvent : IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass {
     private uint id;
     private bool enabled;
     private string description;

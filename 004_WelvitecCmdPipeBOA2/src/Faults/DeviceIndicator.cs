@@ -313,7 +313,7 @@ namespace Welvitec.CmdPipe.BOA2.Faults
         /// <summary>ValueEquals method. Compares two objects for equality.</summary>
         /// <see langword="namespace">Welvitec.CmdPipe.BOA2.Faults</see>
         /// <see langword="class">DeviceIndicator</see>
-        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.ClassCode.IBAWireStructMarshalingClass</typeparam>
+        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass</typeparam>
         /// <param name="__otherObj">IBAWireStructMarshalingClass of the value being to compare to the current value.
         /// </param>
         /// <returns>Returns boolean if the objects are equal.</returns>
@@ -401,7 +401,7 @@ namespace Welvitec.CmdPipe.BOA2.Faults
         /// <see langword="namespace">Welvitec.CmdPipe.BOA2.Faults</see>
         /// <see langword="class">DeviceIndicator</see>
         /// <typeparam name="byte">System.Byte</typeparam>
-        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.ClassCode.IBAWireStructMarshalingClass</typeparam>
+        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass</typeparam>
         /// <typeparam name="List&lt;&gt;">System.Collections.Generic.List&lt;&gt;</typeparam>
         /// <typeparam name="int">System.Int32</typeparam>
         /// <typeparam name="InternalIndicator_data">Welvitec.CmdPipe.BOA2.Faults.InternalIndicator_data</typeparam>
@@ -428,7 +428,7 @@ namespace Welvitec.CmdPipe.BOA2.Faults
         /// <see langword="namespace">Welvitec.CmdPipe.BOA2.Faults</see>
         /// <see langword="class">DeviceIndicator</see>
         /// <typeparam name="bool">System.Boolean</typeparam>
-        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.ClassCode.IBAWireStructMarshalingClass</typeparam>
+        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass</typeparam>
         /// <typeparam name="IEnumerable&lt;&gt;">System.Collections.Generic.IEnumerable&lt;&gt;</typeparam>
         /// <typeparam name="IEnumerator&lt;&gt;">System.Collections.Generic.IEnumerator&lt;&gt;</typeparam>
         /// <typeparam name="InternalIndicator_data">Welvitec.CmdPipe.BOA2.Faults.InternalIndicator_data</typeparam>

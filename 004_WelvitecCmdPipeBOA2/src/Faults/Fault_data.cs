@@ -317,7 +317,7 @@ namespace Welvitec.CmdPipe.BOA2.Faults
         /// <summary>ValueEquals method. Compares two objects for equality.</summary>
         /// <see langword="namespace">Welvitec.CmdPipe.BOA2.Faults</see>
         /// <see langword="class">Fault_data</see>
-        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.ClassCode.IBAWireStructMarshalingClass</typeparam>
+        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass</typeparam>
         /// <param name="__otherObj">IBAWireStructMarshalingClass of the value being to compare to the current value.
         /// </param>
         /// <returns>Returns boolean if the objects are equal.</returns>

@@ -356,7 +356,7 @@ namespace Welvitec.CmdPipe.BOA2.FeedbackSuppressorInterface
         /// <summary>ValueEquals method. Compares two objects for equality.</summary>
         /// <see langword="namespace">Welvitec.CmdPipe.BOA2.FeedbackSuppressorInterface</see>
         /// <see langword="class">PerBandSubData</see>
-        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.ClassCode.IBAWireStructMarshalingClass</typeparam>
+        /// <typeparam name="IBAWireStructMarshalingClass">Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass</typeparam>
         /// <param name="__otherObj">IBAWireStructMarshalingClass of the value being to compare to the current value.
         /// </param>
         /// <returns>Returns boolean if the objects are equal.</returns>

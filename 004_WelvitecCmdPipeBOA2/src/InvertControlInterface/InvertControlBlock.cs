@@ -16,12 +16,12 @@ public class InvertControlBlock : Block {
     /// </summary>
     public override Dictionary<int, AttributeInformation> Attributes { get; } = new Dictionary<int, AttributeInformation>
     {
-        { (int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.CONFIG, new AttributeInformation((int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.CONFIG, "k_config", typeof(Welvitec.CmdPipe.BOA2.InvertControlInterface.Configuration), 0, true, true, false) },
-        { (int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.NUMCHANNELS, new AttributeInformation((int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.NUMCHANNELS, "k_numChannels", typeof(UInt32Attribute), 0, true, false, false) },
-        { (int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.GANGED, new AttributeInformation((int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.GANGED, "k_ganged", typeof(BoolAttribute), 0, true, false, false) },
-        { (int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.INVERT, new AttributeInformation((int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.INVERT, "k_invert", typeof(BoolAttribute), 1, true, true, true) },
-        { (int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.INVERTS, new AttributeInformation((int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.INVERTS, "k_inverts", typeof(ListAttribute<BoolAttribute>), 0, true, false, true) },
-        { (int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.LABEL, new AttributeInformation((int)Welvitec.CmdPipe.BOA2.InvertControlInterface.InvertControlBlockAttributes.LABEL, "k_label", typeof(StringAttribute), 1, true, true, false) },
+        { (int)AttributesEnum.k_config, new AttributeInformation((int)AttributesEnum.k_config, "k_config", typeof(Welvitec.CmdPipe.BOA2.InvertControlInterface.Configuration), 0, true, true, false) },
+        { (int)AttributesEnum.k_numChannels, new AttributeInformation((int)AttributesEnum.k_numChannels, "k_numChannels", typeof(UInt32Attribute), 0, true, false, false) },
+        { (int)AttributesEnum.k_ganged, new AttributeInformation((int)AttributesEnum.k_ganged, "k_ganged", typeof(BoolAttribute), 0, true, false, false) },
+        { (int)AttributesEnum.k_invert, new AttributeInformation((int)AttributesEnum.k_invert, "k_invert", typeof(BoolAttribute), 1, true, true, true) },
+        { (int)AttributesEnum.k_inverts, new AttributeInformation((int)AttributesEnum.k_inverts, "k_inverts", typeof(ListAttribute<BoolAttribute>), 0, true, false, true) },
+        { (int)AttributesEnum.k_label, new AttributeInformation((int)AttributesEnum.k_label, "k_label", typeof(StringAttribute), 1, true, true, false) },
 
     };
 

@@ -697,48 +697,48 @@ namespace Welvitec.CmdPipe.BOA2.LabgruppenAmpInterface {
     /// </summary>
     public override Dictionary<int, AttributeInformation> Attributes { get; } = new Dictionary<int, AttributeInformation>()
     {
-      { (int)AttributeCode.MANAGEMENT_BLOCK_CONFIG, new AttributeInformation((int)AttributeCode.MANAGEMENT_BLOCK_CONFIG, "k_config", typeof(Configuration), (DSPInterfaceVersion)0, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_NAME, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_NAME, "k_ampName", typeof(StringAttribute), (DSPInterfaceVersion)0, true, false, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_POWER, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_POWER, "k_ampPower", typeof(BoolAttribute), (DSPInterfaceVersion)0, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_SELECTED_TIME, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_SELECTED_TIME, "k_selectedTime", typeof(Int32Attribute), (DSPInterfaceVersion)0, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FRAME_STATUS, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FRAME_STATUS, "k_frameStatus", typeof(EnumAttribute<StatusType>), (DSPInterfaceVersion)0, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FRAME_STATUS_REASON, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FRAME_STATUS_REASON, "k_frameStatusReason", typeof(UInt32Attribute), (DSPInterfaceVersion)0, true, false, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_INDICATORS, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_INDICATORS, "k_indicators", typeof(AmplifiedIndicatorsType), (DSPInterfaceVersion)0, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_INDICATORS, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_INDICATORS, "k_failoverIndicators", typeof(FailoverIndicatorsType), (DSPInterfaceVersion)0, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_MONITOR_DATA, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_MONITOR_DATA, "k_monitorData", typeof(ListAttribute<UInt32Attribute>), (DSPInterfaceVersion)0, true, false, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LEVEL, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LEVEL, "k_level", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_MUTE, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_MUTE, "k_mute", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_INVERT, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_INVERT, "k_invert", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_APD_THRESHOLD, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_APD_THRESHOLD, "k_apdThreshold", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_FAILOVER_INPUT_CHANNEL, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_FAILOVER_INPUT_CHANNEL, "k_failoverInputChannel", typeof(UInt32Attribute), (DSPInterfaceVersion)1, true, false, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_NAME, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_NAME, "k_channelName", typeof(StringAttribute), (DSPInterfaceVersion)1, true, false, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_FAILOVER_TEST, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_FAILOVER_TEST, "k_failoverTest", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_SIGNAL_STATUS, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_SIGNAL_STATUS, "k_signalStatus", typeof(EnumAttribute<StatusType>), (DSPInterfaceVersion)1, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_SIGNAL_STATUS_REASON, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_SIGNAL_STATUS_REASON, "k_signalStatusReason", typeof(UInt32Attribute), (DSPInterfaceVersion)1, true, false, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LOAD_STATUS, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LOAD_STATUS, "k_loadStatus", typeof(EnumAttribute<StatusType>), (DSPInterfaceVersion)1, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LOAD_STATUS_REASON, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LOAD_STATUS_REASON, "k_loadStatusReason", typeof(UInt32Attribute), (DSPInterfaceVersion)1, true, false, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_AMPLIFIER_STATUS, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_AMPLIFIER_STATUS, "k_ampStatus", typeof(EnumAttribute<StatusType>), (DSPInterfaceVersion)1, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_AMPLIFIER_STATUS_REASON, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_AMPLIFIER_STATUS_REASON, "k_ampStatusReason", typeof(UInt32Attribute), (DSPInterfaceVersion)1, true, false, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_FAILOVER_TEST_ACTIVE, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_FAILOVER_TEST_ACTIVE, "k_failoverTestActive", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LEVEL_PERCENT, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LEVEL_PERCENT, "k_levelPercent", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_LEVEL, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_LEVEL, "k_failoverLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_GAIN, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_GAIN, "k_failoverGain", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_MUTE, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_MUTE, "k_failoverMute", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_INVERT, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_INVERT, "k_failoverInvert", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_PHANTOM_POWER, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_PHANTOM_POWER, "k_failoverPhantomPower", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_SP_THRESHOLD, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_SP_THRESHOLD, "k_failoverSignalPresentThreshold", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_PEAK, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_PEAK, "k_failoverPeak", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_SIGNAL_PRESENT, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_SIGNAL_PRESENT, "k_failoverSignalPresent", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, false, true) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_LEVEL_PERCENT, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_LEVEL_PERCENT, "k_failoverLevelPercent", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_AMPLIFIER_BLOB, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_AMPLIFIER_BLOB, "k_ampBlob", typeof(AmpBlobType), (DSPInterfaceVersion)0, true, false, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_MIN_LEVEL, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_MIN_LEVEL, "k_minLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_MAX_LEVEL, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_MAX_LEVEL, "k_maxLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_MIN_LEVEL, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_MIN_LEVEL, "k_failoverMinLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_MAX_LEVEL, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_MAX_LEVEL, "k_failoverMaxLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LEVEL_MINMAX, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_LEVEL_MINMAX, "k_levelMinMax", typeof(BlockInterface.LevelMinMax), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_LEVEL_MINMAX, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_FAILOVER_CHANNEL_LEVEL_MINMAX, "k_failoverLevelMinMax", typeof(BlockInterface.LevelMinMax), (DSPInterfaceVersion)1, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_APD_TIMEOUT_MINS, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_APD_TIMEOUT_MINS, "k_apdTimeoutMins", typeof(UInt32Attribute), (DSPInterfaceVersion)0, true, true, false) },
-      { (int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_NUM_CHANNELS, new AttributeInformation((int)AttributeCode.AMPLIFIER_UNIT_CHANNEL_NUM_CHANNELS, "k_numChannels", typeof(UInt32Attribute), (DSPInterfaceVersion)0, true, false, false) }
+      { (int)AttributesEnum.k_config, new AttributeInformation((int)AttributesEnum.k_config, "k_config", typeof(Configuration), (DSPInterfaceVersion)0, true, true, false) },
+      { (int)AttributesEnum.k_ampName, new AttributeInformation((int)AttributesEnum.k_ampName, "k_ampName", typeof(StringAttribute), (DSPInterfaceVersion)0, true, false, false) },
+      { (int)AttributesEnum.k_ampPower, new AttributeInformation((int)AttributesEnum.k_ampPower, "k_ampPower", typeof(BoolAttribute), (DSPInterfaceVersion)0, true, true, false) },
+      { (int)AttributesEnum.k_selectedTime, new AttributeInformation((int)AttributesEnum.k_selectedTime, "k_selectedTime", typeof(Int32Attribute), (DSPInterfaceVersion)0, true, false, true) },
+      { (int)AttributesEnum.k_frameStatus, new AttributeInformation((int)AttributesEnum.k_frameStatus, "k_frameStatus", typeof(EnumAttribute<StatusType>), (DSPInterfaceVersion)0, true, false, true) },
+      { (int)AttributesEnum.k_frameStatusReason, new AttributeInformation((int)AttributesEnum.k_frameStatusReason, "k_frameStatusReason", typeof(UInt32Attribute), (DSPInterfaceVersion)0, true, false, false) },
+      { (int)AttributesEnum.k_indicators, new AttributeInformation((int)AttributesEnum.k_indicators, "k_indicators", typeof(AmplifiedIndicatorsType), (DSPInterfaceVersion)0, true, false, true) },
+      { (int)AttributesEnum.k_failoverIndicators, new AttributeInformation((int)AttributesEnum.k_failoverIndicators, "k_failoverIndicators", typeof(FailoverIndicatorsType), (DSPInterfaceVersion)0, true, false, true) },
+      { (int)AttributesEnum.k_monitorData, new AttributeInformation((int)AttributesEnum.k_monitorData, "k_monitorData", typeof(ListAttribute<UInt32Attribute>), (DSPInterfaceVersion)0, true, false, false) },
+      { (int)AttributesEnum.k_level, new AttributeInformation((int)AttributesEnum.k_level, "k_level", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_mute, new AttributeInformation((int)AttributesEnum.k_mute, "k_mute", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_invert, new AttributeInformation((int)AttributesEnum.k_invert, "k_invert", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_apdThreshold, new AttributeInformation((int)AttributesEnum.k_apdThreshold, "k_apdThreshold", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverInputChannel, new AttributeInformation((int)AttributesEnum.k_failoverInputChannel, "k_failoverInputChannel", typeof(UInt32Attribute), (DSPInterfaceVersion)1, true, false, false) },
+      { (int)AttributesEnum.k_channelName, new AttributeInformation((int)AttributesEnum.k_channelName, "k_channelName", typeof(StringAttribute), (DSPInterfaceVersion)1, true, false, false) },
+      { (int)AttributesEnum.k_failoverTest, new AttributeInformation((int)AttributesEnum.k_failoverTest, "k_failoverTest", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_signalStatus, new AttributeInformation((int)AttributesEnum.k_signalStatus, "k_signalStatus", typeof(EnumAttribute<StatusType>), (DSPInterfaceVersion)1, true, false, true) },
+      { (int)AttributesEnum.k_signalStatusReason, new AttributeInformation((int)AttributesEnum.k_signalStatusReason, "k_signalStatusReason", typeof(UInt32Attribute), (DSPInterfaceVersion)1, true, false, false) },
+      { (int)AttributesEnum.k_loadStatus, new AttributeInformation((int)AttributesEnum.k_loadStatus, "k_loadStatus", typeof(EnumAttribute<StatusType>), (DSPInterfaceVersion)1, true, false, true) },
+      { (int)AttributesEnum.k_loadStatusReason, new AttributeInformation((int)AttributesEnum.k_loadStatusReason, "k_loadStatusReason", typeof(UInt32Attribute), (DSPInterfaceVersion)1, true, false, false) },
+      { (int)AttributesEnum.k_ampStatus, new AttributeInformation((int)AttributesEnum.k_ampStatus, "k_ampStatus", typeof(EnumAttribute<StatusType>), (DSPInterfaceVersion)1, true, false, true) },
+      { (int)AttributesEnum.k_ampStatusReason, new AttributeInformation((int)AttributesEnum.k_ampStatusReason, "k_ampStatusReason", typeof(UInt32Attribute), (DSPInterfaceVersion)1, true, false, false) },
+      { (int)AttributesEnum.k_failoverTestActive, new AttributeInformation((int)AttributesEnum.k_failoverTestActive, "k_failoverTestActive", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, false, true) },
+      { (int)AttributesEnum.k_levelPercent, new AttributeInformation((int)AttributesEnum.k_levelPercent, "k_levelPercent", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverLevel, new AttributeInformation((int)AttributesEnum.k_failoverLevel, "k_failoverLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverGain, new AttributeInformation((int)AttributesEnum.k_failoverGain, "k_failoverGain", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverMute, new AttributeInformation((int)AttributesEnum.k_failoverMute, "k_failoverMute", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverInvert, new AttributeInformation((int)AttributesEnum.k_failoverInvert, "k_failoverInvert", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverPhantomPower, new AttributeInformation((int)AttributesEnum.k_failoverPhantomPower, "k_failoverPhantomPower", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverSignalPresentThreshold, new AttributeInformation((int)AttributesEnum.k_failoverSignalPresentThreshold, "k_failoverSignalPresentThreshold", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverPeak, new AttributeInformation((int)AttributesEnum.k_failoverPeak, "k_failoverPeak", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, false, true) },
+      { (int)AttributesEnum.k_failoverSignalPresent, new AttributeInformation((int)AttributesEnum.k_failoverSignalPresent, "k_failoverSignalPresent", typeof(BoolAttribute), (DSPInterfaceVersion)1, true, false, true) },
+      { (int)AttributesEnum.k_failoverLevelPercent, new AttributeInformation((int)AttributesEnum.k_failoverLevelPercent, "k_failoverLevelPercent", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_ampBlob, new AttributeInformation((int)AttributesEnum.k_ampBlob, "k_ampBlob", typeof(AmpBlobType), (DSPInterfaceVersion)0, true, false, false) },
+      { (int)AttributesEnum.k_minLevel, new AttributeInformation((int)AttributesEnum.k_minLevel, "k_minLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_maxLevel, new AttributeInformation((int)AttributesEnum.k_maxLevel, "k_maxLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverMinLevel, new AttributeInformation((int)AttributesEnum.k_failoverMinLevel, "k_failoverMinLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverMaxLevel, new AttributeInformation((int)AttributesEnum.k_failoverMaxLevel, "k_failoverMaxLevel", typeof(FloatAttribute), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_levelMinMax, new AttributeInformation((int)AttributesEnum.k_levelMinMax, "k_levelMinMax", typeof(BlockInterface.LevelMinMax), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_failoverLevelMinMax, new AttributeInformation((int)AttributesEnum.k_failoverLevelMinMax, "k_failoverLevelMinMax", typeof(BlockInterface.LevelMinMax), (DSPInterfaceVersion)1, true, true, false) },
+      { (int)AttributesEnum.k_apdTimeoutMins, new AttributeInformation((int)AttributesEnum.k_apdTimeoutMins, "k_apdTimeoutMins", typeof(UInt32Attribute), (DSPInterfaceVersion)0, true, true, false) },
+      { (int)AttributesEnum.k_numChannels, new AttributeInformation((int)AttributesEnum.k_numChannels, "k_numChannels", typeof(UInt32Attribute), (DSPInterfaceVersion)0, true, false, false) }
     };
     /// <summary>
     /// Each service lists its parameters in order. The flag is true for results the device returns
@@ -746,29 +746,29 @@ namespace Welvitec.CmdPipe.BOA2.LabgruppenAmpInterface {
     /// </summary>
     public override Dictionary<int, ServiceInformation> Services { get; } = new Dictionary<int, ServiceInformation>()
     {
-      { (int)ServiceCode.MANAGEMENT_BLOCK_POKE, new ServiceInformation((int)ServiceCode.MANAGEMENT_BLOCK_POKE, "k_poke", new List<ServiceParameters>() {
+      { (int)ServicesEnum.k_poke, new ServiceInformation((int)ServicesEnum.k_poke, "k_poke", new List<ServiceParameters>() {
         new ServiceParameters("startAddress", typeof(UInt32Attribute), false),
         new ServiceParameters("data", typeof(ListAttribute<UInt32Attribute>), false),
         new ServiceParameters("result", typeof(Int32Attribute), true)
       }) },
-      { (int)ServiceCode.MANAGEMENT_BLOCK_PEEK, new ServiceInformation((int)ServiceCode.MANAGEMENT_BLOCK_PEEK, "k_peek", new List<ServiceParameters>() {
+      { (int)ServicesEnum.k_peek, new ServiceInformation((int)ServicesEnum.k_peek, "k_peek", new List<ServiceParameters>() {
         new ServiceParameters("startAddress", typeof(UInt32Attribute), false),
         new ServiceParameters("length", typeof(UInt32Attribute), false),
         new ServiceParameters("data", typeof(ListAttribute<UInt32Attribute>), true),
         new ServiceParameters("result", typeof(Int32Attribute), true)
       }) },
-      { (int)ServiceCode.MANAGEMENT_BLOCK_TEST, new ServiceInformation((int)ServiceCode.MANAGEMENT_BLOCK_TEST, "k_test", new List<ServiceParameters>() {
+      { (int)ServicesEnum.k_test, new ServiceInformation((int)ServicesEnum.k_test, "k_test", new List<ServiceParameters>() {
         new ServiceParameters("command", typeof(StringAttribute), false),
         new ServiceParameters("response", typeof(StringAttribute), true)
       }) },
-      { (int)ServiceCode.MANAGEMENT_BLOCK_SELECT, new ServiceInformation((int)ServiceCode.MANAGEMENT_BLOCK_SELECT, "k_select", new List<ServiceParameters>() {
+      { (int)ServicesEnum.k_select, new ServiceInformation((int)ServicesEnum.k_select, "k_select", new List<ServiceParameters>() {
       }) },
-      { (int)ServiceCode.AMPLIFIER_UNIT_TUNNEL_LABGRUPPEN_COMMAND, new ServiceInformation((int)ServiceCode.AMPLIFIER_UNIT_TUNNEL_LABGRUPPEN_COMMAND, "k_tunnelLabgruppenCommand", new List<ServiceParameters>() {
+      { (int)ServicesEnum.k_tunnelLabgruppenCommand, new ServiceInformation((int)ServicesEnum.k_tunnelLabgruppenCommand, "k_tunnelLabgruppenCommand", new List<ServiceParameters>() {
         new ServiceParameters("device", typeof(EnumAttribute<SpiDevice>), false),
         new ServiceParameters("request", typeof(ListAttribute<UInt32Attribute>), false),
         new ServiceParameters("response", typeof(ListAttribute<UInt32Attribute>), true)
       }) },
-      { (int)ServiceCode.AMPLIFIER_UNIT_PEEK_AMP_BLOB_CACHE, new ServiceInformation((int)ServiceCode.AMPLIFIER_UNIT_PEEK_AMP_BLOB_CACHE, "k_peekAmpBlobCache", new List<ServiceParameters>() {
+      { (int)ServicesEnum.k_peekAmpBlobCache, new ServiceInformation((int)ServicesEnum.k_peekAmpBlobCache, "k_peekAmpBlobCache", new List<ServiceParameters>() {
         new ServiceParameters("startAddress", typeof(UInt32Attribute), false),
         new ServiceParameters("length", typeof(UInt32Attribute), false),
         new ServiceParameters("data", typeof(ListAttribute<UInt32Attribute>), true)

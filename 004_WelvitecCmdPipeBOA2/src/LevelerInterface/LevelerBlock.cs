@@ -22,15 +22,15 @@ namespace Welvitec.CmdPipe.BOA2.LevelerInterface
         /// <remarks>Defines the BLOCK LEVEL ATTRIBUTES of the block subclass</remarks>
 		public override Dictionary<Int32, AttributeInformation> Attributes { get; } = new Dictionary<Int32, AttributeInformation>
 		{
-			[(int)BlockAttribute.ATTR_CONFIG] = new AttributeInformation((int)BlockAttribute.ATTR_CONFIG, "k_config", typeof(Configuration), 0, true, true, false),
-			[(int)BlockAttribute.ATTR_THRESHOLD] = new AttributeInformation((int)BlockAttribute.ATTR_THRESHOLD, "k_threshold", typeof(FloatAttribute), 0, true, true, false),
-			[(int)BlockAttribute.ATTR_RESPONSE_TIME] = new AttributeInformation((int)BlockAttribute.ATTR_RESPONSE_TIME, "k_responseTime", typeof(FloatAttribute), 0, true, true, false),
-			[(int)BlockAttribute.ATTR_BYPASS] = new AttributeInformation((int)BlockAttribute.ATTR_BYPASS, "k_bypass", typeof(BoolAttribute), 0, true, true, false),
-			[(int)BlockAttribute.ATTR_GAIN_REDUCTION_LEVEL] = new AttributeInformation((int)BlockAttribute.ATTR_GAIN_REDUCTION_LEVEL, "k_gainReductionLevel", typeof(FloatAttribute), 0, true, false, true),
-			[(int)BlockAttribute.ATTR_GAIN_REDUCTION_LABEL] = new AttributeInformation((int)BlockAttribute.ATTR_GAIN_REDUCTION_LABEL, "k_label", typeof(StringAttribute), 0, true, true, false),
-			[(int)BlockAttribute.ATTR_ALL_GAIN_REDUCTION] = new AttributeInformation((int)BlockAttribute.ATTR_ALL_GAIN_REDUCTION, "k_gainReduction", typeof(FloatAttribute), 1, true, false, true),
-			[(int)BlockAttribute.ATTR_CHANNEL_GAIN_REDUCTION] = new AttributeInformation((int)BlockAttribute.ATTR_CHANNEL_GAIN_REDUCTION, "k_allGainReduction", typeof(ListAttribute<FloatAttribute>), 0, true, false, true),
-			[(int)BlockAttribute.ATTR_NUM_CHANNELS] = new AttributeInformation((int)BlockAttribute.ATTR_NUM_CHANNELS, "k_numChannels", typeof(UInt32Attribute), 0, true, false, false),
+			[(int)AttributesEnum.k_config] = new AttributeInformation((int)AttributesEnum.k_config, "k_config", typeof(Configuration), 0, true, true, false),
+			[(int)AttributesEnum.k_threshold] = new AttributeInformation((int)AttributesEnum.k_threshold, "k_threshold", typeof(FloatAttribute), 0, true, true, false),
+			[(int)AttributesEnum.k_responseTime] = new AttributeInformation((int)AttributesEnum.k_responseTime, "k_responseTime", typeof(FloatAttribute), 0, true, true, false),
+			[(int)AttributesEnum.k_bypass] = new AttributeInformation((int)AttributesEnum.k_bypass, "k_bypass", typeof(BoolAttribute), 0, true, true, false),
+			[(int)AttributesEnum.k_gainReductionLevel] = new AttributeInformation((int)AttributesEnum.k_gainReductionLevel, "k_gainReductionLevel", typeof(FloatAttribute), 0, true, false, true),
+			[(int)AttributesEnum.k_label] = new AttributeInformation((int)AttributesEnum.k_label, "k_label", typeof(StringAttribute), 0, true, true, false),
+			[(int)AttributesEnum.k_gainReduction] = new AttributeInformation((int)AttributesEnum.k_gainReduction, "k_gainReduction", typeof(FloatAttribute), 1, true, false, true),
+			[(int)AttributesEnum.k_allGainReduction] = new AttributeInformation((int)AttributesEnum.k_allGainReduction, "k_allGainReduction", typeof(ListAttribute<FloatAttribute>), 0, true, false, true),
+			[(int)AttributesEnum.k_numChannels] = new AttributeInformation((int)AttributesEnum.k_numChannels, "k_numChannels", typeof(UInt32Attribute), 0, true, false, false),
 		};
 
 

@@ -25,14 +25,14 @@ namespace Welvitec.CmdPipe.BOA2.LogicSequenceInterface
 			new Dictionary<int, AttributeInformation>
 			{
 				{32768, new AttributeInformation(32768, "k_config", typeof(LogicSequenceInterface.Configuration), 0, true, true, false)},
-				{32769, new AttributeInformation(32769, "k_label", typeof(Welvitec.CmdPipe.BOA2.Attr.StringAttribute), 1, true, true, false)},
-				{32770, new AttributeInformation(32770, "k_durationOn", typeof(Welvitec.CmdPipe.BOA2.Attr.UInt32Attribute), 1, true, true, false)},
-				{32771, new AttributeInformation(32771, "k_durationOff", typeof(Welvitec.CmdPipe.BOA2.Attr.UInt32Attribute), 1, true, true, false)},
-				{32772, new AttributeInformation(32772, "k_sequenceCount", typeof(Welvitec.CmdPipe.BOA2.Attr.UInt32Attribute), 0, true, true, false)},
-				{32773, new AttributeInformation(32773, "k_active", typeof(Welvitec.CmdPipe.BOA2.Attr.BoolAttribute), 0, true, false, true)},
-				{32774, new AttributeInformation(32774, "k_indefinite", typeof(Welvitec.CmdPipe.BOA2.Attr.BoolAttribute), 0, true, true, false)},
-				{32775, new AttributeInformation(32775, "k_numInputs", typeof(Welvitec.CmdPipe.BOA2.Attr.UInt32Attribute), 0, true, false, false)},
-				{32776, new AttributeInformation(32776, "k_numOutputs", typeof(Welvitec.CmdPipe.BOA2.Attr.UInt32Attribute), 0, true, false, false)}
+				{32769, new AttributeInformation(32769, "k_label", typeof(Welvitec.CmdPipe.BOA2.StringAttribute), 1, true, true, false)},
+				{32770, new AttributeInformation(32770, "k_durationOn", typeof(Welvitec.CmdPipe.BOA2.UInt32Attribute), 1, true, true, false)},
+				{32771, new AttributeInformation(32771, "k_durationOff", typeof(Welvitec.CmdPipe.BOA2.UInt32Attribute), 1, true, true, false)},
+				{32772, new AttributeInformation(32772, "k_sequenceCount", typeof(Welvitec.CmdPipe.BOA2.UInt32Attribute), 0, true, true, false)},
+				{32773, new AttributeInformation(32773, "k_active", typeof(Welvitec.CmdPipe.BOA2.BoolAttribute), 0, true, false, true)},
+				{32774, new AttributeInformation(32774, "k_indefinite", typeof(Welvitec.CmdPipe.BOA2.BoolAttribute), 0, true, true, false)},
+				{32775, new AttributeInformation(32775, "k_numInputs", typeof(Welvitec.CmdPipe.BOA2.UInt32Attribute), 0, true, false, false)},
+				{32776, new AttributeInformation(32776, "k_numOutputs", typeof(Welvitec.CmdPipe.BOA2.UInt32Attribute), 0, true, false, false)}
 			};
 
 		/// <summary>

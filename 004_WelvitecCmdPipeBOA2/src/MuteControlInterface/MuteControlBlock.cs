@@ -25,19 +25,19 @@ public class MuteControlBlock : Block
             32768, new AttributeInformation(32768, "k_config", typeof(MuteControlInterface.Configuration), 0x0, true, true, false)
         },
         {
-            32769, new AttributeInformation(32769, "k_mute", typeof(DSPBuildingBlock.Data.BoolAttribute), 0x1, true, true, true)
+            32769, new AttributeInformation(32769, "k_mute", typeof(BoolAttribute), 0x1, true, true, true)
         },
         {
-            32770, new AttributeInformation(32770, "k_mutes", typeof(DSPBuildingBlock.Data.ListAttribute<DSPBuildingBlock.Data.BoolAttribute>), 0x0, true, false, true)
+            32770, new AttributeInformation(32770, "k_mutes", typeof(ListAttribute<BoolAttribute>), 0x0, true, false, true)
         },
         {
-            32771, new AttributeInformation(32771, "k_numChannels", typeof(DSPBuildingBlock.Data.UInt32Attribute), 0x0, true, false, false)
+            32771, new AttributeInformation(32771, "k_numChannels", typeof(UInt32Attribute), 0x0, true, false, false)
         },
         {
-            32772, new AttributeInformation(32772, "k_ganged", typeof(DSPBuildingBlock.Data.BoolAttribute), 0x0, true, false, false)
+            32772, new AttributeInformation(32772, "k_ganged", typeof(BoolAttribute), 0x0, true, false, false)
         },
         {
-            32773, new AttributeInformation(32773, "k_label", typeof(DSPBuildingBlock.Data.StringAttribute), 0x1, true, true, false)
+            32773, new AttributeInformation(32773, "k_label", typeof(StringAttribute), 0x1, true, true, false)
         }
     };
 

@@ -3,7 +3,7 @@ namespace Welvitec.CmdPipe.BOA2.NoiseGateInterface;
 using System.Collections.Generic;
 using Welvitec.CmdPipe.BOA2.BlockInterface;
 using Welvitec.CmdPipe.BOA2.ClassCode;
-using Welvitec.CmdPipe.BOA2.ErrorCode;
+using static Welvitec.CmdPipe.BOA2.ErrorCode;
 using Welvitec.CmdPipe.BOA2.ServicesModelInterface;
 
 // NoiseGate DSP Block Interface

@@ -18,101 +18,101 @@ namespace Welvitec.CmdPipe.BOA2.NoiseGeneratorInterface
             {
                 32768,
                 new AttributeInformation(
-                    id : 32768,
-                    tag : "k_config",
-                    type : typeof(Configuration),
-                    size : 0,
-                    canSet : true,
-                    canSubscribe : true,
-                    canIterate : false)
+                    32768,
+                    "k_config",
+                    typeof(Configuration),
+                    0,
+                    true,
+                    true,
+                    false)
             },
             {
                 32769,
                 new AttributeInformation(
-                    id : 32769,
-                    tag : "k_type",
-                    type : typeof(Welvitec.CmdPipe.BOA2.EnumAttribute<NoiseType>),
-                    size : 0,
-                    canSet : true,
-                    canSubscribe : true,
-                    canIterate : false)
+                    32769,
+                    "k_type",
+                    typeof(Welvitec.CmdPipe.BOA2.EnumAttribute<NoiseType>),
+                    0,
+                    true,
+                    true,
+                    false)
             },
             {
                 32770,
                 new AttributeInformation(
-                    id : 32770,
-                    tag : "k_level",
-                    type : typeof(Welvitec.CmdPipe.BOA2.FloatAttribute),
-                    size : 0,
-                    canSet : true,
-                    canSubscribe : true,
-                    canIterate : false)
+                    32770,
+                    "k_level",
+                    typeof(Welvitec.CmdPipe.BOA2.FloatAttribute),
+                    0,
+                    true,
+                    true,
+                    false)
             },
             {
                 32771,
                 new AttributeInformation(
-                    id : 32771,
-                    tag : "k_mute",
-                    type : typeof(Welvitec.CmdPipe.BOA2.BoolAttribute),
-                    size : 0,
-                    canSet : true,
-                    canSubscribe : true,
-                    canIterate : false)
+                    32771,
+                    "k_mute",
+                    typeof(Welvitec.CmdPipe.BOA2.BoolAttribute),
+                    0,
+                    true,
+                    true,
+                    false)
             },
             {
                 32772,
                 new AttributeInformation(
-                    id : 32772,
-                    tag : "k_levelPercent",
-                    type : typeof(Welvitec.CmdPipe.BOA2.FloatAttribute),
-                    size : 0,
-                    canSet : true,
-                    canSubscribe : true,
-                    canIterate : false)
+                    32772,
+                    "k_levelPercent",
+                    typeof(Welvitec.CmdPipe.BOA2.FloatAttribute),
+                    0,
+                    true,
+                    true,
+                    false)
             },
             {
                 32773,
                 new AttributeInformation(
-                    id : 32773,
-                    tag : "k_minLevel",
-                    type : typeof(Welvitec.CmdPipe.BOA2.FloatAttribute),
-                    size : 0,
-                    canSet : true,
-                    canSubscribe : true,
-                    canIterate : false)
+                    32773,
+                    "k_minLevel",
+                    typeof(Welvitec.CmdPipe.BOA2.FloatAttribute),
+                    0,
+                    true,
+                    true,
+                    false)
             },
             {
                 32774,
                 new AttributeInformation(
-                    id : 32774,
-                    tag : "k_maxLevel",
-                    type : typeof(Welvitec.CmdPipe.BOA2.FloatAttribute),
-                    size : 0,
-                    canSet : true,
-                    canSubscribe : true,
-                    canIterate : false)
+                    32774,
+                    "k_maxLevel",
+                    typeof(Welvitec.CmdPipe.BOA2.FloatAttribute),
+                    0,
+                    true,
+                    true,
+                    false)
             },
             {
                 32775,
                 new AttributeInformation(
-                    id : 32775,
-                    tag : "k_levelMinMax",
-                    type : typeof(Welvitec.CmdPipe.BOA2.BlockInterface.LevelMinMax),
-                    size : 0,
-                    canSet : true,
-                    canSubscribe : true,
-                    canIterate : false)
+                    32775,
+                    "k_levelMinMax",
+                    typeof(Welvitec.CmdPipe.BOA2.BlockInterface.LevelMinMax),
+                    0,
+                    true,
+                    true,
+                    false)
             },
             {
                 32776,
                 new AttributeInformation(
-                    id : 32776,
-                    tag : "k_numChannels",
-                    type : typeof(Welvitec.CmdPipe.BOA2.UInt32Attribute),
-                    size : 0,
-                    canSet : true,
-                    canSubscribe : false,
-                    canIterate : false)
+                    32776,
+                    "k_numChannels",
+                    typeof(Welvitec.CmdPipe.BOA2.UInt32Attribute),
+                    0,
+                    true,
+                    false,
+                    false)
             },
         };
         /// <summary>

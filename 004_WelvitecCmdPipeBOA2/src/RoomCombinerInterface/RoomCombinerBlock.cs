@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Welvitec.CmdPipe.BOA2.MixerCommon;
 using Welvitec.CmdPipe.BOA2.RoomCombinerInterface;
 using Welvitec.CmdPipe.BOA2.BlockInterface;
-using static Welvitec.CmdPipe.BOA2.ClassCode;
+using Welvitec.CmdPipe.BOA2.ClassCode;
 
 namespace Welvitec.CmdPipe.BOA2.RoomCombinerInterface
 {

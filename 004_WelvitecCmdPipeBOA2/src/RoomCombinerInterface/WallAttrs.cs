@@ -7,7 +7,7 @@ using Welvitec.CmdPipe.BOA2;
 using Welvitec.CmdPipe.BOA2.MixerCommon;
 using Welvitec.CmdPipe.BOA2.RoomCombinerInterface;
 using Welvitec.CmdPipe.BOA2.T3Protocol;
-using static Welvitec.CmdPipe.BOA2.ClassCode;
+using Welvitec.CmdPipe.BOA2.ClassCode;
 
 namespace Welvitec.CmdPipe.BOA2.RoomCombinerInterface;
 

@@ -347,7 +347,7 @@ namespace Welvitec.CmdPipe.BOA2.RouterInterface
         int size = 4;
         foreach (object __listItem in __member)
         {
-            size += ((IBAObjectClass)__listItem).WireByteSize;
+            size += ((IBAWireStructMarshalingClass)__listItem).WireByteSize;
         }
         return size;
     }
@@ -357,7 +357,7 @@ namespace Welvitec.CmdPipe.BOA2.RouterInterface
         int size = 4;
         foreach (object __listItem in __member)
         {
-            size += ((IBAObjectClass)__listItem).WireByteSize;
+            size += ((IBAWireStructMarshalingClass)__listItem).WireByteSize;
         }
         return size;
     }

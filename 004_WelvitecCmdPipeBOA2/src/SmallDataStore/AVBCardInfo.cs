@@ -7,7 +7,6 @@ using Welvitec.CmdPipe;
 using Welvitec.CmdPipe.BOA2;
 using Welvitec.CmdPipe.BOA2.BOA;
 using Welvitec.CmdPipe.BOA2.Marshal;
-using Welvitec.CmdPipe.BOA2.Json;
 using Welvitec.CmdPipe.JSON;
 using Welvitec.Common.LogControl;
 using Welvitec.CmdPipe.BOA2.SmallDataStore;

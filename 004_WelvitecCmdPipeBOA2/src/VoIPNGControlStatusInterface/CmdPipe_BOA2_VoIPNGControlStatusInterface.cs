@@ -14,7 +14,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPNGControlStatusInterface
     /// of logic inputs. Its wire size depends on the card configuration and on how many inputs
     /// there are.
     /// </summary>
-    public sealed class Configuration : IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass, BOA2.Logic.IBALogicConnectionConsumer
+    public sealed class Configuration : IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass, BOA2.IBALogicConnectionConsumer
     {
         private readonly  BlockInterface.ConfigHeader hdr;
         private readonly  VoIPCommon.CardConfiguration cardConfig;

@@ -16,7 +16,7 @@ namespace Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes
     /// each field in declaration order, big-endian. Nested types and the egress list are packed in
     /// place.
     /// </summary>
-    public sealed class MSRPTalkerInfo : global::COM.WelviTec.Base2.IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass
+    public sealed class MSRPTalkerInfo : global::Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass
     {
         private byte talkerPort = 0; //talkerPort
         private readonly MacAddress destinationMac = new MacAddress();

@@ -17,7 +17,7 @@ namespace Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes
     /// Value type for one port record, in the same length-prefixed big-endian layout as the other
     /// shared types. The name is a length-counted, zero-terminated UTF-8 string.
     /// </summary>
-    public sealed class NetworkPortInfo : global::COM.WelviTec.Base2.IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass
+    public sealed class NetworkPortInfo : global::Welvitec.CmdPipe.BOA2.IBAWireStructMarshalingClass, IBAJsonClass, IBAObjectClass
     {
         private string name = string.Empty; //name
         private bool linkUp = false; //linkUp
