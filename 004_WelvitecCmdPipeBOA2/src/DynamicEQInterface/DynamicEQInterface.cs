@@ -290,6 +290,7 @@ namespace Welvitec.CmdPipe.BOA2.DynamicEQInterface
                                                                 (__swapped, 0);
                                                     }
                                                     start = (start + 4);
+                                                    result = true;
                                                 }
                                             }
                                         }
@@ -765,6 +766,7 @@ namespace Welvitec.CmdPipe.BOA2.DynamicEQInterface
                         {
                             result = ((bool)false);
                         }
+                        else { result = true; }
                     }
                 }
             }
@@ -1121,6 +1123,7 @@ namespace Welvitec.CmdPipe.BOA2.DynamicEQInterface
                                         __swapped, 0);
                             }
                             start = (start + 4);
+                            result = true;
                         }
                     }
                 }

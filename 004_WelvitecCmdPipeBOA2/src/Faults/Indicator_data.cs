@@ -55,7 +55,7 @@ namespace Welvitec.CmdPipe.BOA2.Faults
         }
         /// <summary>
         /// Size of the packed form, computed fresh on every read. Example: name "ab", no faults,
-        /// empty serial gives 4+4+4+(2+4+1)+4+(0+4+1) = 28 bytes.
+        /// empty serial gives 4+4+(2+4+1)+4+(0+4+1) = 24 bytes.
         /// </summary>
         public Int32 WireByteSize
         {
@@ -63,7 +63,7 @@ namespace Welvitec.CmdPipe.BOA2.Faults
             {
                 // Each string costs its UTF-8 byte count plus a 4-byte length plus one terminating
                 // zero byte, so an empty string still takes 5 bytes.
-                return 4 + 4 // size descriptor
+                return 4 // size descriptor
                     + 4
                     + (Encoding.UTF8.GetBytes(name).Length + 4 + 1)
                     // sequence

@@ -40,13 +40,13 @@ namespace Welvitec.CmdPipe.BOA2.Faults
         public List<Fault_data> Faults { get { return faults; } }
         /// <summary>
         /// Same layout as Indicator_data without the serial number. Example: name "ab" and no
-        /// faults gives 4+4+4+7+4 = 23 bytes.
+        /// faults gives 4+4+7+4 = 19 bytes.
         /// </summary>
         public Int32 WireByteSize
         {
             get
             {
-                return 4 + 4 // size descriptor
+                return 4 // size descriptor
                     + 4
                     + (Encoding.UTF8.GetBytes(name).Length + 4 + 1)
                     // sequence

@@ -37,7 +37,7 @@ namespace Welvitec.CmdPipe.BOA2.Faults
         {
             get
             {
-                return 4 + 4 // size descriptor
+                return 4 // size descriptor
                     + 4
                     // sequence
                     + __MemberSizeHelper1(indicators)

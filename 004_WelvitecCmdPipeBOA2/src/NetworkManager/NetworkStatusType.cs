@@ -316,6 +316,7 @@ namespace Welvitec.CmdPipe.BOA2.NetworkManager
                         (__wireBytes[__currentIndex + 2] << 8) |
                         (__wireBytes[__currentIndex + 3]));
                     __currentIndex += 4;
+                    __retVal = true;
                 }
             }
         // On success the caller's index advances by the declared struct size, not by how far

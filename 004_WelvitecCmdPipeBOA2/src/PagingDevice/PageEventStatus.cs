@@ -123,7 +123,7 @@ public sealed class PageEventStatus : IBAWireStructMarshalingClass, IBAJsonClass
 		if (__retVal)
 		{
 			System.Diagnostics.Debug.Assert(zones is List<uint>);
-			System.Diagnostics.Debug.Assert(__indexLimit == __localIndex || __localIndex+8<=__indexLimit);
+			System.Diagnostics.Debug.Assert(__indexLimit == __localIndex || __localIndex+4<=__indexLimit);
 			// A struct that ends before the zone list leaves the zones unchanged.
 			if(__indexLimit == __localIndex)
 			{

@@ -186,7 +186,7 @@ public sealed class PageStream : IBAWireStructMarshalingClass, IBAJsonClass, IBA
 		if (__retVal)
 		{
 			System.Diagnostics.Debug.Assert(primaryMacAddr is List<byte>);
-			System.Diagnostics.Debug.Assert(__indexLimit == __localIndex || __localIndex+8<=__indexLimit);
+			System.Diagnostics.Debug.Assert(__indexLimit == __localIndex || __localIndex+4<=__indexLimit);
 			if(__indexLimit == __localIndex)
 			{
 				__retVal = true;
@@ -202,7 +202,7 @@ public sealed class PageStream : IBAWireStructMarshalingClass, IBAJsonClass, IBA
 			// The secondary list is read only if the primary list succeeded and bytes remain; a
 			// struct that ends after the primary list leaves it unchanged.
 			System.Diagnostics.Debug.Assert(secondaryMacAddr is List<byte>);
-			System.Diagnostics.Debug.Assert(__indexLimit == __localIndex || __localIndex+8<=__indexLimit);
+			System.Diagnostics.Debug.Assert(__indexLimit == __localIndex || __localIndex+4<=__indexLimit);
 			if(__indexLimit == __localIndex)
 			{
 				__retVal = true;

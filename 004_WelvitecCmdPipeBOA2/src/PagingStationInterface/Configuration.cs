@@ -403,6 +403,7 @@ namespace Welvitec.CmdPipe.BOA2.PagingStationInterface
 																		// zeros.
 																		buttonMode = (__wireBytes[__savedIndex] != 0) || (__wireBytes[__savedIndex+1] != 0) || (__wireBytes[__savedIndex+2] != 0) || (__wireBytes[__savedIndex+3] != 0);
 																		__savedIndex += 4;
+																		__retval = true;
 																	}
 																}
 															}

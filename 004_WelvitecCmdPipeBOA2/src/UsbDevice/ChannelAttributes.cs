@@ -183,6 +183,7 @@ public sealed class ChannelAttributes : IBAWireStructMarshalingClass, IBAJsonCla
                 byte[] normalizedFieldBytes10 = new byte[] { __wireBytes[__currentIndex + 3], (__wireBytes[__currentIndex + 2]), (__wireBytes[__currentIndex + 1]), __wireBytes[__currentIndex] }; 
                 maxLevel = System.BitConverter.ToSingle(normalizedFieldBytes10,0);
                 __currentIndex +=4;
+                __result = true;
             }
 
             }

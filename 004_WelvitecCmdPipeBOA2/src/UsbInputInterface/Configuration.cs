@@ -222,6 +222,7 @@ public sealed class Configuration : IBAWireStructMarshalingClass, IBAJsonClass, 
                     // writes 0 or 1 in the last byte.
                     enableAsyncSync = (((__wireBytes[__currentIndex] == 0) && (__wireBytes[__currentIndex+1] == 0) && (__wireBytes[__currentIndex+2] == 0) && (__wireBytes[__currentIndex+3] == 0)) == false);
                     __currentIndex +=4;
+                    __result = true;
 
                 }
 

@@ -179,6 +179,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPControlStatusInterface
                      __result = false;
                      break;
                   }
+                  __result = true;
                } while (false);
             }
          }

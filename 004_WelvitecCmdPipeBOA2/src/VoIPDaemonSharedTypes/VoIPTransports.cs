@@ -176,6 +176,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
                      __result = false;
                      break;
                   }
+                  __result = true;
                } while (false);
             }
          }

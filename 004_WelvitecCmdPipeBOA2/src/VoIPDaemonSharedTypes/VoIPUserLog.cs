@@ -112,6 +112,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
                   }
 
                   __currentIndex += (int)__structCount;
+                  __result = true;
                } while (false);
             }
          }
