@@ -167,8 +167,8 @@ namespace Welvitec.CmdPipe.BOA2
             if (__otherObj == null)
                 return false;
             ListAttribute<T> __other = (ListAttribute<T>)__otherObj;
-            // This compares list references, not the elements.
-            if (this.list != __other.list) return false;
+            // Equal when both hold as many elements and each pair is value-equal, in order.
+            if (this.list.Count != __other.list.Count || !this.list.Zip(__other.list).All(p => p.First.ValueEquals(p.Second))) return false;
             return true;
         }
         #endregion

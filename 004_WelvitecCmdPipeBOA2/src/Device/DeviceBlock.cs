@@ -200,7 +200,7 @@ public class DeviceBlock : Block
       { 32840, new AttributeInformation(0x8048, "k_ERDsrpLeaveTimeout", typeof(Int32Attribute), 1, true, true, false) },
       { 32841, new AttributeInformation(0x8049, "k_vlanIdsReservedToFW", typeof(ListAttribute<UShortAttribute>), 0, true, false, false) },
       { 32842, new AttributeInformation(0x804A, "k_persistentCapabilitiesOverride", typeof(CapablitiesFileContents), 0, false, true, false) },
-      { 32843, new AttributeInformation(0x804B, "k_reqdConfigFiles", typeof(List<FileTransferIDs>), 0, true, false, false) },
+      { 32843, new AttributeInformation(0x804B, "k_reqdConfigFiles", typeof(ListAttribute<EnumAttribute<FileTransferIDs>>), 0, true, false, false) },
       { 32844, new AttributeInformation(0x804C, "k_configFileName", typeof(StringAttribute), 0, true, false, false) },
       { 32845, new AttributeInformation(0x804D, "k_clearConfigurationAllowed", typeof(BoolAttribute), 0, false, true, false) },
       { 32846, new AttributeInformation(0x804E, "k_connectSendConfigAllowed", typeof(BoolAttribute), 0, false, true, false) },
