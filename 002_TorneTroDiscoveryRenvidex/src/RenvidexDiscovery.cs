@@ -13,6 +13,7 @@ using TorneTro.Modules;
 using TorneTro.Modules.Cache;
 using TorneTro.Modules.Models;
 using Serilog;
+using DateTime = System.DateTime;
 
 namespace TorneTro.Discovery.Renvidex;
 
@@ -41,6 +42,9 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
       }
     }
   }
+
+  // BOA time-outs are whole seconds; rounding up keeps a sub-second discovery time-out from becoming 0.
+  private int BoaTimeoutSeconds => Math.Max(1, (int)Math.Ceiling(discoveryTimeout.TotalSeconds));
 
   public IReadOnlyList<string> SupportedProtocols { get; } = ["Renvidex UDP", "BOA"];
 
@@ -82,6 +86,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
   private const string ConfigKeyEnableKnownServersQuery = "EnableKnownServersQuery";
   private const string ConfigKeyEnableProxyDiscovery = "EnableProxyDiscovery";
   private const string ConfigKeyProxyInterQueryDelayMs = "ProxyInterQueryDelayMs";
+  private const string ConfigKeyUdpDiscoveryPort = "UdpDiscoveryPort";
   private static readonly TimeSpan DefaultDiscoveryTimeout = TimeSpan.FromSeconds(5);
   private const int DefaultMaxBfsDepth = 50;
   private const int DefaultProxyInterQueryDelayMs = 100;
@@ -98,6 +103,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
   private bool enableProxyDiscovery = true;
   private int maxBfsDepth = DefaultMaxBfsDepth;
   private int proxyInterQueryDelayMs = DefaultProxyInterQueryDelayMs;
+  private int udpDiscoveryPort = RenvidexBroadcastDiscovery.DefaultDiscoveryPort;
   private DiagnosticLogManager? diagnosticLogManager;
   private readonly ConcurrentDictionary<string, string> discoveredSerialNumbers = new();
   private readonly ConcurrentDictionary<string, DeviceInfo> cachedDeviceInfo = new();
@@ -184,6 +190,11 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
     proxyInterQueryDelayMs = await configuration.GetAsync<int>(
       ConfigKeyProxyInterQueryDelayMs,
       DefaultProxyInterQueryDelayMs,
+      cancellationToken);
+
+    udpDiscoveryPort = await configuration.GetAsync<int>(
+      ConfigKeyUdpDiscoveryPort,
+      RenvidexBroadcastDiscovery.DefaultDiscoveryPort,
       cancellationToken);
 
     logger.Information(
@@ -280,8 +291,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
       var broadcastLog = diagnosticLogManager?.GetSubLogger("broadcast");
       var boaLog = diagnosticLogManager?.GetSubLogger("boa");
       var bfsLog = diagnosticLogManager?.GetSubLogger("bfs");
-      // The timeout is truncated to whole seconds, so anything under 1s becomes 0.
-      using var queryService = new RenvidexDeviceQueryService((int)discoveryTimeout.TotalSeconds, logger, boaLog);
+      using var queryService = new RenvidexDeviceQueryService(BoaTimeoutSeconds, logger, boaLog);
 
       try
       {
@@ -457,7 +467,8 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
             networkInfo.Id,
             networkInfo.Name,
             logger,
-            broadcastLog);
+            broadcastLog,
+            udpDiscoveryPort);
 
           discoveryInstances.Add(discovery);
         }
@@ -750,7 +761,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
           discoveryInstances.Add(new RenvidexBroadcastDiscovery(
             localAddress, broadcastMask,
             networkInfo.Id, networkInfo.Name,
-            logger, broadcastLog));
+            logger, broadcastLog, udpDiscoveryPort));
         }
         catch (Exception ex)
         {
@@ -764,7 +775,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
       // The catch-all socket is always added, so the empty check below can never fire. Its mask
       // value is unrelated to the per-interface masks.
       var osRoutedInstance = new RenvidexBroadcastDiscovery(
-        IPAddress.Any, IPAddress.Parse("255.255.255.0"), "os-routed", "OS Routed", logger, osRoutedLog);
+        IPAddress.Any, IPAddress.Parse("255.255.255.0"), "os-routed", "OS Routed", logger, osRoutedLog, udpDiscoveryPort);
       discoveryInstances.Add(osRoutedInstance);
 
       // Run all the probes concurrently.
@@ -1110,7 +1121,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
         ? new DeviceLogScope(boaLog, item.DeviceIp.ToString())
         : null;
 
-      var result = await queryService.QueryAsync(item.DeviceIp, enableKnownServersQuery, cancellationToken, boaScope?.Logger).ConfigureAwait(false);
+      var result = await queryService.QueryAsync(item.DeviceIp, enableKnownServersQuery, cancellationToken, boaScope?.Logger, item.Port).ConfigureAwait(false);
 
       var permanentId = EmitDeviceResult(item, result.DeviceInfo, null, 0, emittedDevices, subDeviceReports, observer);
 
@@ -1169,7 +1180,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
         item.Proxy!.ProxyServerIp,
         item.DeviceHostname,
         enableKnownServersQuery,
-        (int)discoveryTimeout.TotalSeconds,
+        BoaTimeoutSeconds,
         logger,
         boaScope?.Logger);
 
@@ -1530,8 +1541,8 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
   /// all other known servers are directly reachable.
   /// </summary>
   private static bool RequiresProxy(Welvitec.CmdPipe.BOA2.DeviceDiscovery.DiscoveredDevice device) =>
-    (device.DeviceCategory == DeviceCategory.MediaNetwork && device.DeviceType == 1u) || (
-      device.DeviceCategory == DeviceCategory.BlueProServer && device.DeviceType == 16u
+    (device.DeviceCategory == DeviceCategory.INFRASTRUCTURE && device.DeviceType == 1u) || (
+      device.DeviceCategory == DeviceCategory.AUDIO_SERVER && device.DeviceType == 16u
     );
 
   /// <summary>
@@ -1556,7 +1567,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
     {
       foreach (var cap in deviceInfo.MyCapabilities)
       {
-        capabilities[$"capability.{cap}"] = "true";
+        capabilities[$"capability.{cap.Cap}"] = cap.Value.ToString().ToLowerInvariant();
       }
     }
 

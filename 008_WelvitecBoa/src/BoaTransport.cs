@@ -52,7 +52,7 @@ internal sealed class BoaTransport : IAsyncDisposable
             stream = client.GetStream();
 
             logger.Debug("BOA nonce handshake starting");
-            await SetupNonceAsync(cancellationToken).ConfigureAwait(false);
+            await SetupNonceAsync(connectCts.Token).ConfigureAwait(false);
             logger.Debug("BOA nonce handshake completed");
         }
         finally
