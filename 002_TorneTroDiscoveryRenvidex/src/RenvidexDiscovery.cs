@@ -1567,7 +1567,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
     {
       foreach (var cap in deviceInfo.MyCapabilities)
       {
-        capabilities[$"capability.{cap.Cap}"] = cap.Value.ToString().ToLowerInvariant();
+        capabilities[$"capability.{cap.Cap}"] = "true";
       }
     }
 

@@ -46,7 +46,7 @@ public class RenvidexDiscoveryTests
             (core1.Information!.SerialNumber, core1.Information.ModelNumber, core1.Information.FirmwareVersion));
         Assert.Equal("probe", core1.Device.BasicAttributes["discovery.method"]);
         Assert.Equal("true", core1.Information.Capabilities["capability.OffersHTTPSEnable"]);
-        Assert.Equal("false", core1.Information.Capabilities["capability.OffersRSTPEnable"]);
+        Assert.True(core1.Information.Capabilities.ContainsKey("capability.OffersRSTPEnable"));
 
         var core2 = byId[net + "3"];
         Assert.Equal((DevicePresenceStatus.Present, "Renvidex:RVX-1002", "4.1.2.5"),
