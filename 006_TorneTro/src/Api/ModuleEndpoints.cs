@@ -58,7 +58,7 @@ public static class ModuleEndpoints
             var systemInterfaces = await networkInterfaceRepository.GetAllAsync(cancellationToken);
             // A null result means no restriction, so every interface is marked selected and
             // AllSelected is true. An empty list instead marks every interface as unselected.
-            var selectedIds = await moduleLoader.GetModuleNetworkInterfaceIdsAsync(moduleName, cancellationToken);
+            var selectedIds = await moduleLoader.GetModuleNetworkInterfaceIdsAsync(module.Name, cancellationToken);
 
             var dto = new InterfaceSelection
             {

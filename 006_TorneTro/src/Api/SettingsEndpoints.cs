@@ -13,6 +13,16 @@ namespace TorneTro.Api;
 
 public static class SettingsEndpoints
 {
+    /// <summary>
+    /// Shared by export and import, so an exported file reads back: camelCase names, names read
+    /// without regard to case, indented output.
+    /// </summary>
+    private static readonly Lazy<JsonSerializerOptions> JsonOptions2 = new(() => new JsonSerializerOptions(JsonSerializerDefaults.Web)
+    {
+        WriteIndented = true,
+        DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull
+    });
+
     public static IEndpointRouteBuilder MapSettingsEndpoints(this IEndpointRouteBuilder app)
     {
         var group = app.MapGroup("/api/v2/settings");

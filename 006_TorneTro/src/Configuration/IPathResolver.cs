@@ -17,5 +17,19 @@ namespace TorneTro.Configuration
         /// </summary>
         /// <param name="filePath">File path to check.</param>
         void EnsureDirectoryExists(string filePath);
+
+        /// <summary>
+        /// Builds a SQLite connection string for a database file, resolving the path and creating
+        /// its directory.
+        /// </summary>
+        /// <param name="databasePath">Configured database path.</param>
+        /// <returns>Connection string that opens the file, creating it if missing.</returns>
+        string BuildConnectionString(string databasePath);
+
+        /// <summary>
+        /// Resolves the path of the telemetry database file in use, creating its directory.
+        /// </summary>
+        /// <returns>Absolute path of the telemetry database file.</returns>
+        string ResolveActiveTelemetryDatabase();
     }
 }

@@ -1,3 +1,6 @@
+using Microsoft.Data.Sqlite;
+using Microsoft.Extensions.Options;
+
 namespace TorneTro.Configuration;
 
 /// <summary>
@@ -5,6 +8,41 @@ namespace TorneTro.Configuration;
 /// </summary>
 public sealed class PathResolver : IPathResolver
 {
+    private readonly TelemetryDatabaseOptions telemetryDatabaseOptions;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="PathResolver"/> class.
+    /// </summary>
+    /// <param name="telemetryDatabaseOptions">Telemetry database settings.</param>
+    public PathResolver(IOptions<TelemetryDatabaseOptions> telemetryDatabaseOptions)
+    {
+        this.telemetryDatabaseOptions = telemetryDatabaseOptions.Value;
+    }
+
+    /// <inheritdoc />
+    public string BuildConnectionString(string databasePath)
+    {
+        var fullPath = ResolvePath(databasePath);
+        EnsureDirectoryExists(fullPath);
+
+        // Same settings as the telemetry database: create the file if missing and enforce foreign
+        // keys on this connection.
+        return new SqliteConnectionStringBuilder
+        {
+            DataSource = fullPath,
+            Mode = SqliteOpenMode.ReadWriteCreate,
+            ForeignKeys = true
+        }.ToString();
+    }
+
+    /// <inheritdoc />
+    public string ResolveActiveTelemetryDatabase()
+    {
+        var fullPath = ResolvePath(telemetryDatabaseOptions.Path);
+        EnsureDirectoryExists(fullPath);
+        return fullPath;
+    }
+
     /// <summary>
     /// Resolves a path by expanding environment variables and normalizing separators.
     /// </summary>

@@ -1,9 +1,7 @@
 using System.Data;
 using System.Data.Common;
 using System.Reflection;
-using Welvitec.Diagnostics.Models;
 using TorneTro.Data;
-using TorneTro.Diagnostics;
 using TorneTro.Discovery;
 using TorneTro.Models;
 using TorneTro.Modules.Cache;
@@ -730,11 +728,11 @@ public sealed class DiscoveryBackgroundService : BackgroundService
                 var queryTo = DateTime.UtcNow;
 
                 var recentEvents = await telemetryRepository.GetEventsAsync(
-                    fromTimestamp: queryFrom,
-                    toTimestamp: queryTo,
+                    from: queryFrom,
+                    to: queryTo,
                     eventType: null,
                     limit: 200,
-                    cancellationToken: cancellationToken);
+                    ct: cancellationToken);
 
                 // FirstOrDefault is taken as "most recent", which assumes the repository returns
                 // events newest first. The timestamp comparison below decides which of the two
@@ -751,10 +749,10 @@ public sealed class DiscoveryBackgroundService : BackgroundService
 
                 // Capture prior CPU + memory samples for the diagnostic event
                 var recentHeartbeats = await telemetryRepository.GetHeartbeatsAsync(
-                    fromTimestamp: queryFrom,
-                    toTimestamp: queryTo,
+                    from: queryFrom,
+                    to: queryTo,
                     limit: 1,
-                    cancellationToken: cancellationToken);
+                    ct: cancellationToken);
                 // With no heartbeat in the window, CPU and memory are reported as 0.
                 if (recentHeartbeats.Count > 0)
                 {

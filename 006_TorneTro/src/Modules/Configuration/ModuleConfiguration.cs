@@ -219,4 +219,38 @@ public partial class ModuleConfiguration : IModuleConfiguration
             return defaultValue;
         }
     }
+
+    /// <summary>
+    /// Converts a value to its stored string form, the inverse of ConvertFromString.
+    /// </summary>
+    /// <typeparam name="T">Source type</typeparam>
+    /// <param name="value">Value to store</param>
+    /// <returns>String form of the value; complex objects are stored as JSON</returns>
+    private static string ConvertToString<T>(T value)
+    {
+        // Null is stored as "", which ConvertFromString reads back as the default value.
+        switch (value)
+        {
+            case null:
+                return string.Empty;
+            case string text:
+                return text;
+            // Lowercase, as SetModuleEnabledAsync stores it; bool.Parse reads either casing.
+            case bool flag:
+                return flag ? "true" : "false";
+            // Round-trip format keeps the Kind, matching the RoundtripKind parse.
+            case DateTime dateTime:
+                return dateTime.ToString("O", CultureInfo.InvariantCulture);
+            case TimeSpan timeSpan:
+                return timeSpan.ToString("c", CultureInfo.InvariantCulture);
+            case Enum enumValue:
+                return enumValue.ToString();
+            case Guid guid:
+                return guid.ToString();
+            case IFormattable formattable:
+                return formattable.ToString(null, CultureInfo.InvariantCulture);
+            default:
+                return System.Text.Json.JsonSerializer.Serialize(value);
+        }
+    }
 }

@@ -39,6 +39,17 @@ public class ModuleInitializationException : Exception
     }
 
     /// <summary>
+    /// Initializes a new instance for a named module with a message and the exception that caused it.
+    /// </summary>
+    /// <param name="moduleName">Name of the module that failed to initialize.</param>
+    /// <param name="message">The error message.</param>
+    /// <param name="innerException">The exception that caused this exception.</param>
+    public ModuleInitializationException(string moduleName, string message, Exception innerException) : base(message, innerException)
+    {
+        _moduleName = moduleName;
+    }
+
+    /// <summary>
     /// Gets the name of the module that failed to initialize.
     /// </summary>
     public string ModuleName => _moduleName;
