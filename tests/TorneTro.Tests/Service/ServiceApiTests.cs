@@ -205,6 +205,8 @@ public sealed class ServiceApiTests : IClassFixture<ServiceHost>
             () => host.GetJsonAsync(client, "/api/v2/telemetry/heartbeats"),
             h => h["heartbeats"]!.AsArray().Count > 0,
             "a heartbeat");
+        // A cycle that ends at once can finish before the recorder subscribes, so one is triggered.
+        await client.PostAsync("/api/v2/discovery/trigger", null);
         var cycles = await ServiceHost.WaitForAsync(
             () => host.GetJsonAsync(client, "/api/v2/telemetry/cycles"),
             c => c["cycles"]!.AsArray().Count > 0,
