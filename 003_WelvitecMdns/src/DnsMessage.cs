@@ -4,9 +4,6 @@ using System.Text;
 
 namespace Welvitec.Mdns;
 
-/// <summary>A question entry. <see cref="UnicastResponse"/> is the mDNS QU bit (top bit of the class).</summary>
-public sealed record DnsQuestion(string Name, DnsType Type, DnsClass Class, bool UnicastResponse);
-
 /// <summary>
 /// A DNS message (RFC 1035 §4) as mDNS uses it: parsed from the wire with name compression,
 /// and encoded as the one-question query the browser and the unicast probe send.
@@ -24,16 +21,14 @@ public sealed class DnsMessage
     public ushort Flags { get; init; }
     public bool IsResponse => (Flags & FlagResponse) != 0;
 
-    public IReadOnlyList<DnsQuestion> Questions { get; init; } = [];
     public IReadOnlyList<ResourceRecord> Answers { get; init; } = [];
-    public IReadOnlyList<ResourceRecord> AuthorityRecords { get; init; } = [];
     public IReadOnlyList<ResourceRecord> AdditionalRecords { get; init; } = [];
 
     /// <summary>
     /// Encodes a standard query with one question and no records. mDNS multicast queries use id 0;
     /// a unicast probe gives its own id so the reply can be matched.
     /// </summary>
-    public static byte[] EncodeQuery(string name, DnsType type, ushort id = 0, bool unicastResponse = false)
+    public static byte[] EncodeQuery(string name, DnsType type, ushort id = 0)
     {
         var buffer = new List<byte>(HeaderLength + name.Length + 6);
         WriteUInt16(buffer, id);
@@ -44,7 +39,7 @@ public sealed class DnsMessage
         WriteUInt16(buffer, 0);
         WriteName(buffer, name);
         WriteUInt16(buffer, (ushort)type);
-        WriteUInt16(buffer, (ushort)((ushort)DnsClass.IN | (unicastResponse ? TopBit : 0)));
+        WriteUInt16(buffer, (ushort)DnsClass.IN);
         return buffer.ToArray();
     }
 
@@ -78,22 +73,20 @@ public sealed class DnsMessage
         int arCount = BinaryPrimitives.ReadUInt16BigEndian(data[10..]);
 
         var offset = HeaderLength;
-        var questions = new List<DnsQuestion>(qdCount);
         for (var i = 0; i < qdCount; i++)
         {
-            var name = ReadName(data, ref offset);
-            var type = ReadUInt16(data, ref offset);
-            var cls = ReadUInt16(data, ref offset);
-            questions.Add(new DnsQuestion(name, (DnsType)type, (DnsClass)(cls & ~TopBit), (cls & TopBit) != 0));
+            // Questions (name, type, class) are skipped: the callers read only records.
+            ReadName(data, ref offset);
+            ReadUInt32(data, ref offset);
         }
 
+        var answers = ReadRecords(data, ref offset, anCount);
+        ReadRecords(data, ref offset, nsCount); // authority records, read past
         return new DnsMessage
         {
             Id = id,
             Flags = flags,
-            Questions = questions,
-            Answers = ReadRecords(data, ref offset, anCount),
-            AuthorityRecords = ReadRecords(data, ref offset, nsCount),
+            Answers = answers,
             AdditionalRecords = ReadRecords(data, ref offset, arCount)
         };
     }

@@ -14,10 +14,7 @@ internal sealed class MdnsStandIn : IDisposable
 
     private MdnsStandIn(Process process) => this.process = process;
 
-    public static MdnsStandIn Start(IPAddress address, params string[] args) =>
-        Start(address, startInfo => { }, args);
-
-    public static MdnsStandIn Start(IPAddress address, Action<ProcessStartInfo> customise, params string[] args)
+    public static MdnsStandIn Start(IPAddress address, params string[] args)
     {
         var startInfo = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
         startInfo.ArgumentList.Add(EnsureBuilt());
@@ -27,7 +24,6 @@ internal sealed class MdnsStandIn : IDisposable
         {
             startInfo.ArgumentList.Add(arg);
         }
-        customise(startInfo);
 
         var process = Process.Start(startInfo)!;
         var ready = process.StandardOutput.ReadLineAsync();

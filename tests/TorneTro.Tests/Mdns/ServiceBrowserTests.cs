@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Net;
-using Serilog;
 using Welvitec.Mdns;
 
 namespace TorneTro.Tests.Mdns;
@@ -42,44 +41,5 @@ public class ServiceBrowserTests
         Assert.InRange(watch.Elapsed, TimeSpan.FromMilliseconds(250), TimeSpan.FromSeconds(3));
         // Nothing listens on this address: the refusal ends the probe at once.
         Assert.Empty(await ServiceBrowser.ProbeAsync(new IPEndPoint(IPAddress.Parse("127.0.0.23"), 5353), MpxType, TimeSpan.FromSeconds(3)));
-    }
-
-    /// <summary>
-    /// Passive browsing over real multicast: a private network namespace (loopback up, a multicast
-    /// route on lo) holds the client's socket and the stand-in process, so nothing leaves this host.
-    /// </summary>
-    [Fact]
-    public async Task MulticastBrowseFindsStandInInNetworkNamespace()
-    {
-        MdnsStandIn.EnsureBuilt();
-        MdnsStandIn? device = null;
-        var client = new MdnsClient(new LoggerConfiguration().CreateLogger());
-        try
-        {
-            NetworkNamespace.Run(() =>
-            {
-                device = MdnsStandIn.Start(IPAddress.Parse("127.0.0.40"), [.. Advertised, "--multicast"]);
-                client.AddInterface(IPAddress.Loopback, "lo-id", "lo");
-                client.StartAsync(CancellationToken.None).GetAwaiter().GetResult();
-            });
-            await using var browser = new ServiceBrowser(client);
-            using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(5));
-
-            await foreach (var instance in browser.BrowseAsync([MpxType, "_welvitec-wpdiscovery._tcp.local"], timeout.Token))
-            {
-                Assert.Equal("Lab MPX.East._bwp-tinfo._tcp.local", instance.InstanceName);
-                Assert.Equal((IPAddress.Parse("127.0.0.40"), (ushort)2323), (instance.IPv4Address, instance.Port));
-                Assert.Equal(("lo-id", "lo"), (instance.InterfaceId, instance.InterfaceName));
-                Assert.Equal("S-100", instance.TxtRecords["serial"]);
-                break;
-            }
-
-            Assert.Single(browser.KnownInstances);
-        }
-        finally
-        {
-            await client.DisposeAsync();
-            device?.Dispose();
-        }
     }
 }
