@@ -1,13 +1,73 @@
+using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using RenvidexDevice;
+using TorneTro.Models;
 using TorneTro.Modules.Cache;
 using TorneTro.Modules.Models;
+using TorneTro.Tests.Mdns;
 
 namespace TorneTro.Tests.Renvidex;
 
 public class RenvidexDiscoveryTests
 {
+    [DllImport("libc")]
+    private static extern int gettid();
+
+    /// <summary>
+    /// UDP broadcast from an interface: the module subscribes in a network namespace whose veth0
+    /// (.1/24) is paired with veth1 (.2/24) in a second namespace, where the stand-in answers from
+    /// .2. The block is a 127.x one (route_localnet) because the module's BOA connection is made from
+    /// pool threads, which stay in the test's own namespace: there the device serves BOA on loopback .2.
+    /// </summary>
+    [Fact]
+    public async Task BroadcastOnInterfaceFindsDevice()
+    {
+        var (net, udpPort) = RenvidexTestBed.NewBlock();
+        var device = new DeviceData { Address = net + "2", Hostname = "core-1", Serial = "RVX-5001", Model = "Renvidex Core 12" };
+        await using var boa = await RenvidexTestBed.StartAsync(udpPort, device);
+        RenvidexStandIn? answering = null;
+        try
+        {
+            var results = await RenvidexTestBed.DiscoverAsync([], udpPort,
+                interfaces: [new NetworkInformation { Id = "veth0", Name = "veth0", IpAddress = net + "1" }],
+                runSubscribe: subscribe => NetworkNamespace.Run(() =>
+                {
+                    var moduleSide = gettid();
+                    NetworkNamespace.Run(() =>
+                    {
+                        Shell($"ip link add veth1 type veth peer name veth0 netns {moduleSide} && sysctl -qw net.ipv4.conf.all.route_localnet=1 " +
+                            $"&& ip addr add {net}2/24 dev veth1 && ip link set veth1 up");
+                        // Bound to the subnet's broadcast address, the UDP socket hears the broadcast; replies leave from .2.
+                        answering = RenvidexTestBed.StartAsync(udpPort, new DeviceData
+                        {
+                            Address = net + "255", Hostname = device.Hostname, Serial = device.Serial, Model = device.Model,
+                        }).GetAwaiter().GetResult();
+                    });
+                    Shell($"sysctl -qw net.ipv4.conf.all.route_localnet=1 && ip addr add {net}1/24 dev veth0 && ip link set veth0 up");
+                    subscribe();
+                }));
+
+            var found = Assert.Single(results);
+            Assert.Equal((DevicePresenceStatus.Present, "Renvidex:RVX-5001", net + "2"), (found.Status, found.PermanentId, found.Device.IpAddress));
+            Assert.Equal(("broadcast", "veth0", "Renvidex Core 12"), (found.Device.BasicAttributes["discovery.method"],
+                found.Device.BasicAttributes["discovery.interface.name"], found.Information!.ModelNumber));
+        }
+        finally
+        {
+            if (answering != null) await answering.DisposeAsync();
+        }
+    }
+
+    private static void Shell(string command)
+    {
+        using var sh = Process.Start(new ProcessStartInfo("sh", ["-c", command]) { RedirectStandardError = true })!;
+        var error = sh.StandardError.ReadToEnd();
+        sh.WaitForExit();
+        Assert.True(sh.ExitCode == 0, $"{command}: {error}");
+    }
+
     /// <summary>
     /// A known device that knows a peer (whose BOA port is not the default) and a device behind
     /// its proxy, and reports an expander and a remote; plus a known address where nothing answers.

@@ -5,6 +5,7 @@ using System.Reactive.Threading.Tasks;
 using RenvidexDevice;
 using Serilog;
 using TorneTro.Discovery.Renvidex;
+using TorneTro.Models;
 using TorneTro.Modules;
 using TorneTro.Modules.Models;
 
@@ -29,10 +30,12 @@ internal static class RenvidexTestBed
 
     /// <summary>
     /// Runs one discovery through the module as the service does: InitializeAsync with a
-    /// context, then StartDiscovery to completion.
+    /// context, then StartDiscovery to completion. <paramref name="runSubscribe"/> can run the
+    /// subscription elsewhere, e.g. on a thread in a network namespace.
     /// </summary>
     public static async Task<IList<DiscoveredDeviceResult>> DiscoverAsync(
-        IEnumerable<string> knownAddresses, int udpPort, Dictionary<string, string>? settings = null)
+        IEnumerable<string> knownAddresses, int udpPort, Dictionary<string, string>? settings = null,
+        NetworkInformation[]? interfaces = null, Action<Action>? runSubscribe = null)
     {
         var values = new Dictionary<string, string>
         {
@@ -48,10 +51,14 @@ internal static class RenvidexTestBed
             Logger = new LoggerConfiguration().CreateLogger(),
             Configuration = new DictionaryConfiguration(values),
             KnownDevices = knownAddresses.Select(a => new KnownDeviceEntry(a, "test entry")).ToList(),
+            NetworkInterfaces = interfaces ?? [],
         }, CancellationToken.None);
 
         using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-        return await module.StartDiscovery(cts.Token).ToList().ToTask(cts.Token);
+        var all = module.StartDiscovery(cts.Token).ToList();
+        Task<IList<DiscoveredDeviceResult>>? run = null;
+        (runSubscribe ?? (subscribe => subscribe()))(() => run = all.ToTask(cts.Token));
+        return await run!;
     }
 
     private sealed class DictionaryConfiguration(Dictionary<string, string> values) : IModuleConfiguration
