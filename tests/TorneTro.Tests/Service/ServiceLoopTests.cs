@@ -23,13 +23,7 @@ public sealed class DiscoveryHubTests : IClassFixture<ServiceHost>
     [Fact]
     public async Task Hub_AnswersStateAndSummary_AndPushesCycleAndDeviceChanges()
     {
-        await using var connection = new HubConnectionBuilder()
-            .WithUrl(new Uri(host.Server.BaseAddress, "/hubs/discovery"), options =>
-            {
-                options.HttpMessageHandlerFactory = _ => host.Server.CreateHandler();
-                options.Transports = Microsoft.AspNetCore.Http.Connections.HttpTransportType.LongPolling;
-            })
-            .Build();
+        await using var connection = host.BuildHubConnection();
         var phases = new ConcurrentQueue<string>();
         var completed = new TaskCompletionSource<DiscoveryCycleStatisticsDto>(TaskCreationOptions.RunContinuationsAsynchronously);
         var batch = new TaskCompletionSource<DeviceBatchUpdateDto>(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -68,6 +62,21 @@ public sealed class DiscoveryHubTests : IClassFixture<ServiceHost>
         Assert.Equal(statistics.CycleId, snapshot.LastCycleStatistics?.CycleId);
         Assert.Equal("Idle", snapshot.WindowState.Phase);
     }
+
+    [Fact]
+    public async Task Heartbeat_IsStoredThenPushedToClients()
+    {
+        await using var connection = host.BuildHubConnection();
+        var pushed = new TaskCompletionSource<TelemetryHeartbeatDto>(TaskCreationOptions.RunContinuationsAsynchronously);
+        connection.On<TelemetryHeartbeatDto>("TelemetryHeartbeatReceivedAsync", h => pushed.TrySetResult(h));
+        await connection.StartAsync();
+
+        var heartbeat = await pushed.Task.WaitAsync(TimeSpan.FromSeconds(10));
+        Assert.True(heartbeat.MemoryWorkingSetBytes > 0);
+        Assert.False(string.IsNullOrEmpty(heartbeat.DiscoveryPhase));
+        var stored = await host.GetJsonAsync(host.CreateClient(), "/api/v2/telemetry/heartbeats");
+        Assert.Contains(stored["heartbeats"]!.AsArray(), h => (string?)h!["timestamp"] == heartbeat.Timestamp);
+    }
 }
 
 /// <summary>
@@ -95,6 +104,87 @@ public sealed class NetworkEndpointTests : IClassFixture<ServiceHost>
         Assert.True((bool)JsonNode.Parse(await toggled.Content.ReadAsStringAsync())!["isSelected"]!);
         Assert.Contains(await host.Get<INetworkInterfaceRepository>().GetSelectedAsync(), i => i.Id == "test0");
         Assert.Equal(HttpStatusCode.NotFound, (await client.PutAsJsonAsync("/api/v2/network/interfaces/none9", new { isSelected = true })).StatusCode);
+    }
+}
+
+/// <summary>
+/// Network-interface monitoring: after each cycle the scanned interfaces are stored (added,
+/// changed, removed) and pushed to hub clients. The interfaces stay unselected, so no module gets them.
+/// </summary>
+public sealed class NetworkInterfaceMonitorTests : IClassFixture<ServiceHost>
+{
+    private readonly ServiceHost host;
+
+    public NetworkInterfaceMonitorTests(ServiceHost host) => this.host = host;
+
+    [Fact]
+    public async Task CycleCompletion_StoresScannedChanges_AndPushesTheStoredList()
+    {
+        var client = host.CreateClient();
+        await using var connection = host.BuildHubConnection();
+        var pushes = new ConcurrentQueue<IReadOnlyList<NetworkInterfaceDto>>();
+        connection.On<IReadOnlyList<NetworkInterfaceDto>>("NetworkInterfacesChangedAsync", pushes.Enqueue);
+        await connection.StartAsync();
+        var repository = host.Get<INetworkInterfaceRepository>();
+
+        async Task<IReadOnlyList<NetworkInterfaceDto>> CycleUntilPushed(Func<IReadOnlyList<NetworkInterfaceDto>, bool> until, string what)
+        {
+            // A trigger that lands while the last cycle is still finishing is ignored, so each poll triggers.
+            pushes.Clear();
+            return (await ServiceHost.WaitForAsync(
+                async () => { await client.PostAsync("/api/v2/discovery/trigger", null); return pushes.LastOrDefault(); },
+                p => p is not null && until(p), what))!;
+        }
+
+        host.Scanner.Interfaces.Add(new NetworkInformation { Id = "mon0", Name = "mon0", IpAddress = "127.0.0.3", Description = "bench", IsSelected = false });
+        var added = await CycleUntilPushed(p => p.Any(i => i.Id == "mon0"), "the added interface");
+        Assert.Equal("127.0.0.3", added.Single(i => i.Id == "mon0").IpAddress);
+        Assert.Contains(await repository.GetAllAsync(), i => i.Id == "mon0" && i.Description == "bench");
+
+        host.Scanner.Interfaces[0] = new NetworkInformation { Id = "mon0", Name = "mon0", IpAddress = "127.0.0.4", Description = "bench", IsSelected = false };
+        await CycleUntilPushed(p => p.Any(i => i.Id == "mon0" && i.IpAddress == "127.0.0.4"), "the changed address");
+        Assert.Equal("127.0.0.4", (await repository.GetAllAsync()).Single(i => i.Id == "mon0").IpAddress);
+
+        host.Scanner.Interfaces.Clear();
+        await CycleUntilPushed(p => p.Count == 0, "the removal");
+        Assert.Empty(await repository.GetAllAsync());
+    }
+}
+
+/// <summary>
+/// Per-module diagnostic logs: each module's main log gets the cycle markers, and a sub-log
+/// switched on through the API opens once its module asks for it (here the Renvidex broadcast log,
+/// used when the module probes a known device on a silent loopback address).
+/// </summary>
+public sealed class ModuleDiagnosticLogTests : IClassFixture<ServiceHost>
+{
+    private readonly ServiceHost host;
+
+    public ModuleDiagnosticLogTests(ServiceHost host) => this.host = host;
+
+    [Fact]
+    public async Task Cycle_WritesMarkersToModuleLogs_AndToSwitchedOnSubLog()
+    {
+        var client = host.CreateClient();
+        await ServiceHost.WaitForAsync(() => host.GetJsonAsync(client, "/api/v2/discovery/status"), s => s["lastCycle"] is not null, "the first cycle");
+        await client.PutAsJsonAsync("/api/v2/modules/Renvidex/logging", new { subLoggers = new[] { new { name = "broadcast", enabled = true } } });
+        await client.PostAsJsonAsync("/api/v2/known-devices", new { moduleName = "Renvidex", address = "127.0.0.66", isEnabled = true });
+
+        var trigger = await client.PostAsync("/api/v2/discovery/trigger", null);
+        var cycleId = (string)JsonNode.Parse(await trigger.Content.ReadAsStringAsync())!["cycleId"]!;
+        await ServiceHost.WaitForAsync(
+            () => host.GetJsonAsync(client, "/api/v2/discovery/status"),
+            s => (string?)s["lastCycle"]?["cycleId"] == cycleId,
+            "the triggered cycle", timeoutMs: 20000);
+
+        string Log(string pattern) => File.ReadAllText(Directory.GetFiles(Path.Combine(host.DataDirectory, "logs"), pattern).Single());
+        bool HasMarker(string log, string marker) => log.Split('\n').Any(l => l.Contains(marker) && l.Contains(cycleId));
+        Assert.True(HasMarker(Log("module-MDNS-2*.log"), "CYCLE START"));
+        Assert.True(HasMarker(Log("module-Renvidex-2*.log"), "CYCLE END"));
+        var subLog = Log("module-Renvidex-broadcast-*.log");
+        Assert.Contains("No response from 127.0.0.66", subLog);
+        Assert.True(HasMarker(subLog, "CYCLE END"));
+        Assert.Empty(Directory.GetFiles(Path.Combine(host.DataDirectory, "logs"), "module-Renvidex-boa-*.log"));
     }
 }
 
