@@ -422,6 +422,12 @@ public sealed class DiscoveryOrchestrator : IDiscoveryOrchestrator, IDisposable
 
         // Device changes of the cycle reach clients before the cycle's completion.
         await FlushBatchAsync().ConfigureAwait(false);
+        // From here a trigger is taken for the next cycle instead of being ignored.
+        lock (stateLock)
+        {
+            cycleRunning = false;
+        }
+
         await SetPhaseAsync(DiscoveryWindowPhase.Idle).ConfigureAwait(false);
 
         try

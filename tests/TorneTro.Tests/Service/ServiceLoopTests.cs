@@ -129,7 +129,7 @@ public sealed class NetworkInterfaceMonitorTests : IClassFixture<ServiceHost>
 
         async Task<IReadOnlyList<NetworkInterfaceDto>> CycleUntilPushed(Func<IReadOnlyList<NetworkInterfaceDto>, bool> until, string what)
         {
-            // A trigger that lands while the last cycle is still finishing is ignored, so each poll triggers.
+            // Each poll triggers, so a cycle follows the change whatever the loop is doing.
             pushes.Clear();
             return (await ServiceHost.WaitForAsync(
                 async () => { await client.PostAsync("/api/v2/discovery/trigger", null); return pushes.LastOrDefault(); },

@@ -231,7 +231,7 @@ public class DeviceCache : IDeviceCache
     /// <summary>
     ///     Performs a presence pass at the end of a cycle: devices whose
     ///     <c>LastSeenInCycle</c> does not match <paramref name="cycleId"/>, whose status is
-    ///     Available, Offline or Discovered, and whose <c>DiscoveredBy</c> module produced no
+    ///     Present, Missing or Discovered, and whose <c>DiscoveredBy</c> module produced no
     ///     discovery at that IP in this cycle are demoted to <see cref="DevicePresenceStatus.NoData"/>;
     ///     their record is retained in the database.
     /// </summary>
@@ -263,7 +263,7 @@ public class DeviceCache : IDeviceCache
             // A device is gone if its module did not produce a rediscovery at its IP this cycle.
             var sameModuleSeenIp = seenByModuleAndIp.TryGetValue(device.DiscoveredBy, out var ipsForModule) && ipsForModule.Contains(device.IpAddress);
 
-            // Only Available, Offline and Discovered devices are demoted. Unavailable, NoData and
+            // Only Present, Missing and Discovered devices are demoted. NotFound, NoData and
             // PendingForget are left alone, so a device is marked missing at most once until it
             // reappears.
             if (device.LastSeenInCycle != cycleId
@@ -301,7 +301,7 @@ public class DeviceCache : IDeviceCache
 
     /// <summary>
     ///     Marks the first cached device at the given IP address whose status is
-    ///     Available or Discovered as seen in the given cycle.
+    ///     Present or Discovered as seen in the given cycle.
     /// </summary>
     /// <param name="ipAddress">The IP address to match.</param>
     /// <param name="cycleId">The current discovery cycle ID.</param>
@@ -577,10 +577,10 @@ public class DeviceCache : IDeviceCache
             updated = true;
         }
 
-        // Discovery reported the device as unavailable: keep it Available only if it was already seen as such this cycle
+        // Discovery reported the device as not found: keep it Present only if it was already seen as such this cycle
         if (device.InitialStatus == DevicePresenceStatus.NotFound)
         {
-            // An Unavailable report is ignored only if the device was already marked Available in
+            // A NotFound report is ignored only if the device was already marked Present in
             // this same cycle. This runs before LastSeenInCycle is updated below, so the check
             // still sees the previous cycle stamp.
             if (existing.Status != DevicePresenceStatus.Present || existing.LastSeenInCycle != cycleId)
@@ -591,13 +591,13 @@ public class DeviceCache : IDeviceCache
         }
         else
         {
-            // Otherwise bring NoData/Unavailable/Discovered devices back to Available
+            // Otherwise bring NoData/NotFound/Discovered devices back to Present
             if (existing.Status == DevicePresenceStatus.NoData
                 || existing.Status == DevicePresenceStatus.NotFound
                 || existing.Status == DevicePresenceStatus.Discovered)
             {
-                // Offline and PendingForget are deliberately not revived by plain discovery; only
-                // these three states return to Available.
+                // Missing and PendingForget are deliberately not revived by plain discovery; only
+                // these three states return to Present.
                 existing.Status = DevicePresenceStatus.Present;
                 updated = true;
             }
@@ -676,7 +676,7 @@ public class DeviceCache : IDeviceCache
     ///     Rekeys a device in the cache from oldUniqueId to newUniqueId.
     ///     If a device already exists at newUniqueId, the entries are merged using the rekeyed
     ///     device as the anchor: its IP, hostname, type, last-seen data, attributes and information
-    ///     are applied over the existing entry, which is marked Available, with
+    ///     are applied over the existing entry, which is marked Present, with
     ///     <see cref="CachedDevice.DiscoveredBy"/>, <see cref="CachedDevice.ProvidedBy"/> and
     ///     <see cref="CachedDevice.FirstSeen"/> preserved.
     ///     
@@ -713,7 +713,7 @@ public class DeviceCache : IDeviceCache
         // preserved from the existing entry.
         if (this.devices.TryGetValue(newUniqueId, out var existing))
         {
-            // Forcing the status to Available counts as a presence change whenever the existing
+            // Forcing the status to Present counts as a presence change whenever the existing
             // entry was in any other state.
             var presenceChanged =
                 existing.IpAddress != device.IpAddress ||
