@@ -29,7 +29,7 @@ internal sealed class BoaSession
     private static readonly byte[] SecretKey = new byte[16];
 
     private readonly NetworkStream stream;
-    private readonly NonceRNG receiveHigh = new(), receiveLow = new(), sendHigh = new(), sendLow = new();
+    private readonly NonceGenerator nonces = new();
 
     public BoaSession(NetworkStream stream)
     {
@@ -42,20 +42,10 @@ internal sealed class BoaSession
     /// </summary>
     public async Task HandshakeAsync(CancellationToken ct)
     {
-        var clientSeed = new byte[8];
+        var clientSeed = new byte[NonceGenerator.NonceByteCount];
         await stream.ReadExactlyAsync(clientSeed, ct);
-        sendHigh.Seed(ReadUInt32(clientSeed, 0));
-        sendLow.Seed(ReadUInt32(clientSeed, 4));
-
-        var mySeed = new byte[8];
-        do
-        {
-            RandomNumberGenerator.Fill(mySeed);
-        }
-        while (mySeed[0] == 0xbb && mySeed[1] == 0x00 && mySeed[2] == 0xaa);
-        receiveHigh.Seed(ReadUInt32(mySeed, 0));
-        receiveLow.Seed(ReadUInt32(mySeed, 4));
-        await stream.WriteAsync(mySeed, ct);
+        nonces.InitializeSendSeed(clientSeed);
+        await stream.WriteAsync(nonces.InitializeReceiveSeed(), ct);
     }
 
     /// <summary>
@@ -84,7 +74,7 @@ internal sealed class BoaSession
                 throw new InvalidDataException("unknown principal");
             if (!HMACSHA1.HashData(SecretKey, header.AsSpan(0, MacOffset)).AsSpan().SequenceEqual(header.AsSpan(MacOffset, 20)))
                 throw new InvalidDataException("bad header MAC");
-            if (ReadUInt32(header, NonceOffset) != receiveHigh.Get() | ReadUInt32(header, NonceOffset + 4) != receiveLow.Get())
+            if (!nonces.CheckReceivedNonce(header[NonceOffset..(NonceOffset + 8)]))
                 throw new InvalidDataException("bad nonce");
 
             var total = (int)ReadUInt32(header, 4);
@@ -116,8 +106,7 @@ internal sealed class BoaSession
         header[8] = 0x02;
         BitConverter.GetBytes(Checksum(header)).CopyTo(header, 12);
         PaddedName().CopyTo(header, NameOffset);
-        WriteUInt32(header, NonceOffset, sendHigh.Get());
-        WriteUInt32(header, NonceOffset + 4, sendLow.Get());
+        nonces.GetSendNonce().CopyTo(header, NonceOffset);
         HMACSHA1.HashData(SecretKey, header.AsSpan(0, MacOffset)).CopyTo(header, MacOffset);
 
         var frame = new byte[total];
