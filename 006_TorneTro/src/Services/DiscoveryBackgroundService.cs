@@ -202,6 +202,14 @@ public sealed class DiscoveryBackgroundService : BackgroundService
 
         // Step 3: Scan and persist network interfaces
         var interfaces = networkScanner.ScanInterfaces();
+        // Selection is stored state: an interface already stored keeps its selection, a new one
+        // keeps the scanner's default.
+        var storedSelection = (await networkInterfaceRepository.GetAllAsync(cancellationToken)).ToDictionary(i => i.Id, i => i.IsSelected);
+        foreach (var ni in interfaces.Where(i => storedSelection.ContainsKey(i.Id)))
+        {
+            ni.IsSelected = storedSelection[ni.Id];
+        }
+
         // The interfaces are saved before modules load. Module initialization and the
         // configuration log below use this same scanned list, so every step sees the same snapshot
         // of interfaces.
@@ -439,7 +447,7 @@ public sealed class DiscoveryBackgroundService : BackgroundService
         else
         {
             // Build lookup for resolving interface IDs to NetworkInformation
-            var interfaceLookup = interfaces.ToDictionary(i => i.Id, i => i);
+            var interfaceLookup = interfaces.ToDictionary(i => i.Id, i => i, StringComparer.OrdinalIgnoreCase);
 
             foreach (var module in discoveryModules)
             {

@@ -18,7 +18,7 @@ namespace TorneTro.Tests.Service;
 /// </summary>
 public class ServiceHost : WebApplicationFactory<Program>
 {
-    public string DataDirectory { get; } = Path.Combine(Path.GetTempPath(), "tornetro-service-" + Guid.NewGuid().ToString("N"));
+    public string DataDirectory { get; init; } = Path.Combine(Path.GetTempPath(), "tornetro-service-" + Guid.NewGuid().ToString("N"));
 
     public TestScanner Scanner { get; } = new();
 

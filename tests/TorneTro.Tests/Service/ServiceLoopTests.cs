@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.SignalR.Client;
+using Microsoft.Extensions.Hosting;
 using TorneTro.Data;
 using TorneTro.Hubs.Dto;
 using TorneTro.Models;
@@ -109,7 +110,8 @@ public sealed class NetworkEndpointTests : IClassFixture<ServiceHost>
 
 /// <summary>
 /// Network-interface monitoring: after each cycle the scanned interfaces are stored (added,
-/// changed, removed) and pushed to hub clients. The interfaces stay unselected, so no module gets them.
+/// changed, removed) and pushed to hub clients, and a stored selection outlasts a restart. The
+/// interfaces stay unselected, so no module gets them.
 /// </summary>
 public sealed class NetworkInterfaceMonitorTests : IClassFixture<ServiceHost>
 {
@@ -148,6 +150,22 @@ public sealed class NetworkInterfaceMonitorTests : IClassFixture<ServiceHost>
         host.Scanner.Interfaces.Clear();
         await CycleUntilPushed(p => p.Count == 0, "the removal");
         Assert.Empty(await repository.GetAllAsync());
+    }
+
+    [Fact]
+    public async Task Restart_KeepsTheStoredSelectionOfAScannedInterface()
+    {
+        await using var first = new ServiceHost();
+        first.Scanner.Interfaces.Add(new NetworkInformation { Id = "kept0", Name = "kept0", IpAddress = "127.0.0.5", IsSelected = false });
+        var before = await first.GetJsonAsync(first.CreateClient(), "/api/v2/network/interfaces");
+        Assert.False((bool)before["interfaces"]!.AsArray().Single(i => (string?)i!["id"] == "kept0")!["isSelected"]!);
+        await first.Get<IHost>().StopAsync();
+
+        // The scanner's default is selected; the restarted service keeps the stored choice.
+        await using var second = new ServiceHost { DataDirectory = first.DataDirectory };
+        second.Scanner.Interfaces.Add(new NetworkInformation { Id = "kept0", Name = "kept0", IpAddress = "127.0.0.5", IsSelected = true });
+        var after = await second.GetJsonAsync(second.CreateClient(), "/api/v2/network/interfaces");
+        Assert.False((bool)after["interfaces"]!.AsArray().Single(i => (string?)i!["id"] == "kept0")!["isSelected"]!);
     }
 }
 

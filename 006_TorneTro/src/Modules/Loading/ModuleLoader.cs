@@ -431,9 +431,10 @@ public class ModuleLoader : IModuleLoader
         CancellationToken cancellationToken = default
     )
     {
-        // Throws ArgumentException if two available interfaces share an Id; that escapes before
-        // the per-module try, so no module gets refreshed.
-        var interfaceLookup = availableInterfaces.ToDictionary(i => i.Id);
+        // Stored ids are compared ignoring case, as the endpoint that stores them does. Throws
+        // ArgumentException if two available interfaces share an Id in any casing; that escapes
+        // before the per-module try, so no module gets refreshed.
+        var interfaceLookup = availableInterfaces.ToDictionary(i => i.Id, StringComparer.OrdinalIgnoreCase);
 
         foreach (var module in GetDiscoveryModules())
         {
