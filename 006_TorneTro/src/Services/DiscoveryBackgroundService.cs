@@ -202,12 +202,15 @@ public sealed class DiscoveryBackgroundService : BackgroundService
 
         // Step 3: Scan and persist network interfaces
         var interfaces = networkScanner.ScanInterfaces();
-        // Selection is stored state: an interface already stored keeps its selection, a new one
-        // keeps the scanner's default.
-        var storedSelection = (await networkInterfaceRepository.GetAllAsync(cancellationToken)).ToDictionary(i => i.Id, i => i.IsSelected);
-        foreach (var ni in interfaces.Where(i => storedSelection.ContainsKey(i.Id)))
+        // Selection is stored state: as in the monitor's re-scan, an interface already stored keeps
+        // its selection, and a new one keeps the scanner's default.
+        var storedById = (await networkInterfaceRepository.GetAllAsync(cancellationToken)).ToDictionary(i => i.Id);
+        foreach (var ni in interfaces)
         {
-            ni.IsSelected = storedSelection[ni.Id];
+            if (storedById.TryGetValue(ni.Id, out var stored))
+            {
+                ni.IsSelected = stored.IsSelected;
+            }
         }
 
         // The interfaces are saved before modules load. Module initialization and the
