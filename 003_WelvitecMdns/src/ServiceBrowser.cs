@@ -235,7 +235,7 @@ public sealed class ServiceBrowser : IAsyncDisposable
 
                 if (instances.TryGetValue(recordName, out var instance))
                 {
-                    if (ApplyRecord(instance, record))
+                    if (NamesMatch(instance.ServiceType, serviceType) && ApplyRecord(instance, record))
                     {
                         updatedNames.Add(recordName);
                     }
@@ -248,7 +248,8 @@ public sealed class ServiceBrowser : IAsyncDisposable
                         // A and AAAA records are named by host, not by instance, so they are
                         // matched against each instance's SRV target. A host shared by several
                         // instances updates all of them.
-                        if (kvp.Value.HostName != null && NamesMatch(kvp.Value.HostName, recordName))
+                        if (kvp.Value.HostName != null && NamesMatch(kvp.Value.ServiceType, serviceType) &&
+                            NamesMatch(kvp.Value.HostName, recordName))
                         {
                             if (ApplyRecord(kvp.Value, record))
                             {
