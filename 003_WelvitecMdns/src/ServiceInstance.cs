@@ -47,7 +47,7 @@ public sealed class ServiceInstance
 
     /// <summary>True when we have enough info to treat this as a complete resolve result.</summary>
     public bool HasMinimumInfo =>
-        IPv4Address is not null || IPv6Address is not null;
+        !string.IsNullOrEmpty(HostName) && (IPv4Address is not null || IPv6Address is not null);
 
     /// <summary>Preferred IP address (IPv4 first, then IPv6).</summary>
     public IPAddress? PreferredAddress =>
