@@ -173,7 +173,7 @@ namespace Welvitec.CmdPipe.BOA2.AVB17221InputInterface
                         __currentIndex += 4;
                         // The string length includes the zero terminator, so it must fit inside
                         // the record.
-                        if (__currentIndex + (int)__wireStringSize > __indexLimit)
+                        if (__currentIndex + (long)__wireStringSize > __indexLimit)
                         {
                             result = false;
                         }
