@@ -136,7 +136,7 @@ namespace Welvitec.CmdPipe.BOA2.AVBInputInterface
                         __currentIndex += 4;
                         // The declared length counts the trailing zero byte, so a name "In1"
                         // arrives as length 4.
-                        if (__currentIndex + (int)__tempLen > __indexLimit)
+                        if ((long)__currentIndex + __tempLen > __indexLimit)
                             __result = false;
                         else
                         {
