@@ -125,6 +125,10 @@ namespace Welvitec.CmdPipe.BOA2.AVBlockCommon
                     latencyUs |= __wireBytes[currentIndex++];
                 }
             }
+            else
+            {
+                status = false;
+            }
         L_Status:
             if (status)
             {
