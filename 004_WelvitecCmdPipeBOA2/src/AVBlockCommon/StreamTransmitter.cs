@@ -224,6 +224,10 @@ namespace Welvitec.CmdPipe.BOA2.AVBlockCommon
                     }
                 }
             }
+            else
+            {
+                status = false;
+            }
         L_Status:
             if (status)
             {
