@@ -241,7 +241,7 @@ sealed public class AggPowerPersistentData : IBAWireStructMarshalingClass, IBAJs
     }
 
     /// <summary>
-    /// Appends to the list rather than replacing it. The count is read as unsigned, and a count
+    /// Replaces the contents of the list with the items read. The count is read as unsigned, and a count
     /// larger than the remaining bytes fails when the data runs out, not up front.
     /// </summary>
     private bool __UnpackHelper1(byte[] __wireBytes, ref int __currentIndex, int __indexLimit, List<float> __sequenceList)
@@ -251,6 +251,7 @@ sealed public class AggPowerPersistentData : IBAWireStructMarshalingClass, IBAJs
         {
             var count = (uint)__wireBytes[__currentIndex + 0] << 24 | (uint)__wireBytes[__currentIndex + 1] << 16 | (uint)__wireBytes[__currentIndex + 2] << 8 | (uint)__wireBytes[__currentIndex + 3] << 0;
             __currentIndex += 4;
+            __sequenceList.Clear();
             for (int __i = 0; __i < count; __i++)
             {
                 if (__currentIndex + 4 > __indexLimit)
