@@ -29,7 +29,7 @@ namespace Welvitec.CmdPipe.BOA2.AttributeCodeRanges
         k_firstSerializationTest_TestBase = 32752,
         k_firstSerializationTest_TestBase2 = 32762,
         k_firstInheritanceTestingAttributeBase_AttributesBaseOnly = 32764,
-        k_firstInheritanceTestingBases_AttributesBase = 65534,
+        k_firstInheritanceTestingBases_AttributesBase = 32766,
         /// <summary>
         /// Equals k_config (32768) in each interface's AttributesEnum below, so class-specific
         /// codes always sit above the shared ranges.
