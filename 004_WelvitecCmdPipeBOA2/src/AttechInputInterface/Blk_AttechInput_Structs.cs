@@ -567,7 +567,7 @@ namespace Welvitec.CmdPipe.BOA2.AttechInputInterface
                 currentIndex += 4;
 
                 // A string longer than the remaining message fails the whole unpack.
-                if ((currentIndex + (int)__strLen) > __indexLimit)
+                if (((long)currentIndex + __strLen) > __indexLimit)
                 {
                     unpackStatus = false;
                     break;
