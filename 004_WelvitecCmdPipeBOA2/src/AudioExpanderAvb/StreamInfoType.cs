@@ -125,9 +125,9 @@ namespace Welvitec.CmdPipe.BOA2.AudioExpanderAvb
                             uint temp = (uint)((__wireBytes[__temp] << 24) | (__wireBytes[__temp + 1] << 16) | (__wireBytes[__temp + 2] << 8) | (__wireBytes[__temp + 3]));
                             __temp += 4;
 
-                            // The count is cast to int, so a count with the top bit set becomes
-                            // negative and gets past this bound check.
-                            if ((__temp + (int)temp) > __indexLimit)
+                            // The count is compared unsigned against the bytes remaining, so a
+                            // count with the top bit set cannot get past this bound check.
+                            if (temp > (uint)(__indexLimit - __temp))
                             {
                                 __retVal = false;
                             }
