@@ -456,15 +456,59 @@ IBAJsonClass
   }
 
   /// <summary>
-  /// Only mclkRatio and the five flags are read back. The byte-wide fields written by ToJson keep
-  /// their current values. Each listed key must exist: the explicit cast of a missing (null) node
-  /// throws.
+  /// All fields written by ToJson are read back. Each key must exist: the explicit cast of a
+  /// missing (null) node throws.
   /// </summary>
   public void FromJson(JsonNode jvalue)
   {
+    // field - versionMajor: IBANumberClass
+    {
+      versionMajor = ((byte)jvalue["versionMajor"]);
+    }
+
+    // field - versionMinor: IBANumberClass
+    {
+      versionMinor = ((byte)jvalue["versionMinor"]);
+    }
+
+    // field - numTransmitters: IBANumberClass
+    {
+      numTransmitters = ((byte)jvalue["numTransmitters"]);
+    }
+
+    // field - numReceivers: IBANumberClass
+    {
+      numReceivers = ((byte)jvalue["numReceivers"]);
+    }
+
+    // field - laneCount: IBANumberClass
+    {
+      laneCount = ((byte)jvalue["laneCount"]);
+    }
+
     // field - mclkRatio: IBANumberClass
     {
       mclkRatio = ((ushort)jvalue["mclkRatio"]);
+    }
+
+    // field - maxNumStreams: IBANumberClass
+    {
+      maxNumStreams = ((byte)jvalue["maxNumStreams"]);
+    }
+
+    // field - maxSlotDensity: IBANumberClass
+    {
+      maxSlotDensity = ((byte)jvalue["maxSlotDensity"]);
+    }
+
+    // field - minBurstLength: IBANumberClass
+    {
+      minBurstLength = ((byte)jvalue["minBurstLength"]);
+    }
+
+    // field - maxBurstMultiple: IBANumberClass
+    {
+      maxBurstMultiple = ((byte)jvalue["maxBurstMultiple"]);
     }
 
     // field - hasPinLoopback: IBABoolClass
