@@ -305,11 +305,12 @@ namespace Welvitec.CmdPipe.BOA2.AvbDefs
 		public void FromJson(System.Text.Json.Nodes.JsonNode jvalue)
 		{
 
-			// priority2 is not restored from JSON even though ToJson writes it; it keeps its
-			// previous value.
+			// priority2 is restored from JSON along with the other fields that ToJson writes.
 			primaryMac.FromJson(jvalue["primaryMac"]);
 
 			reserveMac.FromJson(jvalue["reserveMac"]);
+
+			priority2 = (byte)jvalue["priority2"];
 
     	    isAdvertising = (bool)jvalue["isAdvertising"];
 
