@@ -342,11 +342,15 @@ public sealed class AvbPtpPortStatus : IBAWireStructMarshalingClass, IBAJsonClas
         this.pathDelay = (uint)jvalue["pathDelay"];
         this.asCapable = (bool)jvalue["asCapable"];
         this.pttPortEnabled = (bool)jvalue["pttPortEnabled"];
+        this.portRole = (byte)jvalue["portRole"];
+        this.announceInterval = (byte)jvalue["announceInterval"];
+        this.syncInterval = (byte)jvalue["syncInterval"];
+        this.pdelayReqInterval = (byte)jvalue["pdelayReqInterval"];
     }
 
 
     /// <summary>
-    /// Compares all seven members, including those FromJson does not read.
+    /// Compares all seven members.
     /// </summary>
     public bool ValueEquals(IBAWireStructMarshalingClass __otherObj)
     {
