@@ -206,7 +206,8 @@ namespace Welvitec.CmdPipe.BOA2.AvbDefs
             // throws.
             this.eventSubType = Enum.Parse<ListenerStreamEventSubType>(jvalue["eventSubType"].ToString());
             this.streamHandle = ((UInt16)jvalue["streamHandle"]);
-            // Parsed items are appended to eventData, which is not cleared first.
+            // eventData is cleared first, so it holds only the parsed items.
+            this.eventData.Clear();
             this.__FromJsonHelper1(jvalue["eventData"], this.eventData);
         }
 
@@ -270,6 +271,7 @@ namespace Welvitec.CmdPipe.BOA2.AvbDefs
                     ((UInt32)(__wireBytes[__currentIndex + 3])));
                 __currentIndex += 4;
             
+                __sequenceList.Clear();
                 // __nLength is unsigned, so a count above int.MaxValue cannot wrap to a negative
                 // number. The comparison runs as long.
                 for (int __i = 0; __i < __nLength; ++__i) {
