@@ -219,11 +219,12 @@ namespace Welvitec.CmdPipe.BOA2.AvbSwitchCardInterface {
         }
 
         /// <summary>
-        /// The two grandmaster priority fields are not read from JSON and keep their current
-        /// values, even though ToJson writes them. Any other missing key throws during the cast.
+        /// Every field that ToJson writes is read back. A missing key throws during the cast.
         /// </summary>
         public void FromJson(JsonNode jvalue) {
             this.AvbPDelayThreshold = (UInt32) jvalue["avbPDelayThreshold"];
+            this.AvbPtpGrandmasterPriority1 = (byte) jvalue["avbPtpGrandmasterPriority1"];
+            this.AvbPtpGrandmasterPriority2 = (byte) jvalue["avbPtpGrandmasterPriority2"];
             this.AvbSrpJoinTimeout = (int) jvalue["avbSrpJoinTimeout"];
             this.AvbSrpPeriodicTransTimeout = (int) jvalue["avbSrpPeriodicTransTimeout"];
             this.AvbSrpTransmitInterval = (int) jvalue["avbSrpTransmitInterval"];
