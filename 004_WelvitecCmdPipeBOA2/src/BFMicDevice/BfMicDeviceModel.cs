@@ -371,7 +371,8 @@ namespace Welvitec.CmdPipe.BOA2.BFMicDevice
             // what ToString produces for unnamed values.
             pendantLEDState = (Welvitec.CmdPipe.BOA2.BFMicDevice.MicPendantLEDState)System.Enum.Parse(typeof(Welvitec.CmdPipe.BOA2.BFMicDevice.MicPendantLEDState), jvalue["pendantLEDState"].ToString());
             muteButtonOnMicEnabled = (bool)jvalue["muteButtonOnMicEnabled"];
-            // Parsed segments are appended to the current list rather than replacing it.
+            // Parsed segments replace the current contents of the list.
+            segmentSizes.Clear();
             __FromJsonHelper1(jvalue["segmentSizes"], segmentSizes);
             enableButtonLogic = (bool)jvalue["enableButtonLogic"];
             trackingMode = (Welvitec.CmdPipe.BOA2.BFMicDevice.BeamTrackingMode)System.Enum.Parse(typeof(Welvitec.CmdPipe.BOA2.BFMicDevice.BeamTrackingMode), jvalue["trackingMode"].ToString());
@@ -530,6 +531,7 @@ namespace Welvitec.CmdPipe.BOA2.BFMicDevice
                               | (((UInt32)__wireBytes[__currentIndex + 2]) << 8)
                               | ((UInt32)__wireBytes[__currentIndex + 3]);
                 __currentIndex += 4;
+                __sequenceList.Clear();
                 for (UInt32 _index = 0; _index < count; _index++)
                 {
                     var __item = new Welvitec.CmdPipe.BOA2.BFMicDevice.SegmentType();
@@ -767,8 +769,7 @@ namespace Welvitec.CmdPipe.BOA2.BFMicDevice
 
         public void FromJson(System.Text.Json.Nodes.JsonNode jvalue)
         {
-            // The attributes are read into the existing instance, so its segment list grows with
-            // each call.
+            // The attributes are read into the existing instance.
             chnlAttrs.FromJson(jvalue["chnlAttrs"]);
             partitionId = (Int32)jvalue["partitionId"];
             bufId = (Int32)jvalue["bufId"];
