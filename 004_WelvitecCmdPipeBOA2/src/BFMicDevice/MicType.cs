@@ -155,15 +155,14 @@ namespace Welvitec.CmdPipe.BOA2.BFMicDevice
 						__startIndex += 4;		// move index forward
 
 						// check for remaining length once more against wire size
-						if (__startIndex + __wireSize > __indexLimit)
+						if (__wireSize < 0 || __wireSize > __indexLimit - __startIndex)
 						{
 							__unpackOK = false;
 						}
 						else
 						{
 							// The wire length counts the trailing zero terminator, so 1 (or 0)
-							// means an empty string and only wireSize-1 bytes are decoded. The
-							// uint cast makes a negative length fall to the empty case.
+							// means an empty string and only wireSize-1 bytes are decoded.
 							if ((uint)__wireSize > 1)
 							{
 								boxSerialNumber = Encoding.UTF8.GetString(__wireBytes, __startIndex, __wireSize-1);
@@ -193,7 +192,7 @@ namespace Welvitec.CmdPipe.BOA2.BFMicDevice
 								__startIndex += 4;		// move index forward
 
 								// check for remaining length once more against wire size
-								if (__startIndex + __wireSize1 > __indexLimit)
+								if (__wireSize1 < 0 || __wireSize1 > __indexLimit - __startIndex)
 								{
 									__unpackOK = false;
 								}
@@ -225,7 +224,7 @@ namespace Welvitec.CmdPipe.BOA2.BFMicDevice
 										__startIndex += 4;		// move index forward
 
 										// check for remaining length once more against wire size
-										if (__startIndex + __wireSize2 > __indexLimit)
+										if (__wireSize2 < 0 || __wireSize2 > __indexLimit - __startIndex)
 										{
 											__unpackOK = false;
 										}
@@ -257,7 +256,7 @@ namespace Welvitec.CmdPipe.BOA2.BFMicDevice
 												__startIndex += 4;		// move index forward
 
 												// check for remaining length once more against wire size
-												if (__startIndex + __wireSize3 > __indexLimit)
+												if (__wireSize3 < 0 || __wireSize3 > __indexLimit - __startIndex)
 												{
 													__unpackOK = false;
 												}
@@ -289,7 +288,7 @@ namespace Welvitec.CmdPipe.BOA2.BFMicDevice
 														__startIndex += 4;		// move index forward
 
 														// check for remaining length once more against wire size
-														if (__startIndex + __wireSize4 > __indexLimit)
+														if (__wireSize4 < 0 || __wireSize4 > __indexLimit - __startIndex)
 														{
 															__unpackOK = false;
 														}
@@ -321,7 +320,7 @@ namespace Welvitec.CmdPipe.BOA2.BFMicDevice
 																__startIndex += 4;		// move index forward
 
 																// check for remaining length once more against wire size
-																if (__startIndex + __wireSize5 > __indexLimit)
+																if (__wireSize5 < 0 || __wireSize5 > __indexLimit - __startIndex)
 																{
 																	__unpackOK = false;
 																}
