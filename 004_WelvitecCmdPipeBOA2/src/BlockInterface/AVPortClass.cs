@@ -143,11 +143,11 @@ public sealed class AVPortClass : IBAWireStructMarshalingClass, IBAJsonClass, IB
                                 else
                                 {
                                     // The string length counts the trailing terminator byte. A
-                                    // value of 0 or 1 gives an empty name. The cast to int means a
-                                    // very large uint value becomes negative, and then this bounds
-                                    // check passes.
+                                    // value of 0 or 1 gives an empty name. The bounds check uses
+                                    // long arithmetic, so a very large uint value fails this
+                                    // check.
                                     var lStructSize = ((uint)__wireBytes[dataIndex++] << 24) | ((uint)__wireBytes[dataIndex++] << 16) | ((uint)__wireBytes[dataIndex++] << 8) | (uint)__wireBytes[dataIndex++];
-                                    if (dataIndex + (int)lStructSize > __indexLimit)
+                                    if ((long)dataIndex + lStructSize > __indexLimit)
                                     {
                                         result = false;
                                     }
