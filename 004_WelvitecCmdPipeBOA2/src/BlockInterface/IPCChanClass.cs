@@ -225,7 +225,7 @@ namespace Welvitec.CmdPipe.BOA2.BlockInterface
 
                         // The whole string block, terminator included, must lie inside the
                         // package. If it does not, the read fails and format is left untouched.
-                        if (index + (int)counted <= __indexLimit)
+                        if (counted <= (uint)(__indexLimit - index))
                         {
                             // The last byte is taken as the NUL and dropped. A length of 0 or 1
                             // gives an empty ipcId. Example: a length of 3 with bytes 'a','b',0
