@@ -259,7 +259,7 @@ namespace Welvitec.CmdPipe.BOA2.BlockInterface
                             // The name length must fit inside this structure's limit. Otherwise
                             // decoding stops at once with false, before the caller's index is
                             // moved.
-                            if ((index + (int)__sequenceList) > __indexLimit)
+                            if (__sequenceList > (uint)(__indexLimit - index))
                             {
                                 __memberDecodeSucceeded = false;
                                 return false;
