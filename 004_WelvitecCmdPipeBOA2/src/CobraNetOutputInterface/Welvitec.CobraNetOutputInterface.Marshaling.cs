@@ -222,7 +222,8 @@ public void FromJson(JsonNode jvalue)
 }
     private void __FromJsonHelper1(JsonNode __jvalue, List<PerChannelAttrs> __l)
     {
-    // Each array element becomes a new entry that is added after any entries already in the list.
+    // The list is emptied first, then each array element becomes a new entry.
+    __l.Clear();
     foreach ( var __jval in (JsonArray)__jvalue  )
     {
       PerChannelAttrs __val = new PerChannelAttrs();
@@ -255,6 +256,7 @@ public bool ValueEquals(IBAWireStructMarshalingClass __otherObj)
     // counts above int.MaxValue do not wrap negative.
     uint __numEntries = (uint)(__wireBytes[__currentIndex+0]<<24 | __wireBytes[__currentIndex+1]<<16 | __wireBytes[__currentIndex+2]<<8 | __wireBytes[__currentIndex+3]);
     __currentIndex += 4;
+    __sequenceList.Clear();
     for ( int i=0; i < (long)(ulong)__numEntries; ++i )
     {
       PerChannelAttrs __value = new PerChannelAttrs();
