@@ -582,9 +582,8 @@ namespace Welvitec.CmdPipe.BOA2.CompressorInterface
                     // yields an empty string.
                     uint __stringLength = ((uint)((0xff & (int)__wireBytes[__currentIndex]) << 24) | (uint)((0xff & (int)__wireBytes[__currentIndex + 1]) << 16) | (uint)((0xff & (int)__wireBytes[__currentIndex + 2]) << 8) | (uint)((0xff & (int)__wireBytes[__currentIndex + 3])));
                     __currentIndex = __currentIndex + 4;
-                    // The cast to int makes a length of 2^31 or more negative. The check can then
-                    // pass and UTF8.GetString receives a negative count.
-                    if (__currentIndex + (int)__stringLength > __indexLimit)
+                    // The length is compared unsigned against the bytes left in the struct.
+                    if (__stringLength > (uint)(__indexLimit - __currentIndex))
                         return false;
                     string __stringBytes;
                     if (__stringLength > 1)
