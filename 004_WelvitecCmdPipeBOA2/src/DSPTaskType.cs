@@ -148,13 +148,14 @@ namespace Welvitec.CmdPipe.BOA2
 		/// </summary>
 		DSP_TASKTYPE_ARBITRARY_EQ = 0x40,
 		DSP_TASKTYPE_FILTER_IIR_SS_MULTI = 0x41,
-		DSP_TASKTYPE_FILTER_HWFIR = 0x42,
-		DSP_TASKTYPE_FREQSHIFTER = 0x43,
+		DSP_TASKTYPE_FILTER_IIR_32 = 0x42,
+		DSP_TASKTYPE_FILTER_HWFIR = 0x43,
+		DSP_TASKTYPE_FREQSHIFTER = 0x44,
 		/// <summary>
-		/// Count of the contiguous task types 0x0 to 0x43. Add new contiguous types before it and
+		/// Count of the contiguous task types 0x0 to 0x44. Add new contiguous types before it and
 		/// move it up.
 		/// </summary>
-		DSP_NUM_TASKTYPES = 0x44,
+		DSP_NUM_TASKTYPES = 0x45,
 		/// <summary>
 		/// These values sit outside the counted range, starting at 0x3E8 (1000), and are not
 		/// included in DSP_NUM_TASKTYPES.
