@@ -156,7 +156,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteCardTypes
             currentIndex += 4;
             // The length on the wire includes the terminating zero byte, so a length of 0 or 1
             // gives an empty name and the zero byte is not decoded.
-            if (currentIndex + (int) nameSize > __indexLimit)
+            if (nameSize > (uint) (__indexLimit - currentIndex))
             {
               result = false;
             }
