@@ -290,9 +290,9 @@ namespace Welvitec.CmdPipe.BOA2.DanteMicInterface
                                     // trailing NUL byte; an empty string is sent as length 1.
                                     UInt32 __str_byteSize = (UInt32)((__wireBytes[__index] << 24) | (__wireBytes[__index + 1] << 16) | (__wireBytes[__index + 2] << 8) | (__wireBytes[__index + 3] << 0));
                                     __index += 4;
-                                    // A length with the top bit set casts to a negative int here,
-                                    // so this check alone does not bound it.
-                                    if (__index + (int)__str_byteSize > __indexLimit)
+                                    // The length is compared unsigned against the bytes left, so
+                                    // a length with the top bit set is bounded too.
+                                    if (__str_byteSize > (UInt32)(__indexLimit - __index))
                                     {
                                         __okay = false;
                                     }
@@ -381,7 +381,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteMicInterface
                                                                 {
                                                                     UInt32 __str_byteSize_ipAddress = (UInt32)((__wireBytes[__index] << 24) | (__wireBytes[__index + 1] << 16) | (__wireBytes[__index + 2] << 8) | (__wireBytes[__index + 3] << 0));
                                                                     __index += 4;
-                                                                    if (__index + (int)__str_byteSize_ipAddress > __indexLimit)
+                                                                    if (__str_byteSize_ipAddress > (UInt32)(__indexLimit - __index))
                                                                     {
                                                                         __okay = false;
                                                                     }
