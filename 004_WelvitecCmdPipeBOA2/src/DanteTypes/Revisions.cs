@@ -337,13 +337,21 @@ public sealed class Revisions :
     };
   }
   /// <summary>
-  /// Only the two bugfix fields are read here; every other field keeps its current value. A missing
-  /// key makes the ushort cast throw.
+  /// Every field is read here. A missing
+  /// key makes the cast throw.
   /// </summary>
   public void FromJson(JsonNode jvalue)
   {
+    danteAPIVersion_major = (byte)jvalue["danteAPIVersion_major"];
+    danteAPIVersion_minor = (byte)jvalue["danteAPIVersion_minor"];
     danteAPIVersion_bugfix = (ushort)jvalue["danteAPIVersion_bugfix"];
+    ubootVersion_major = (byte)jvalue["ubootVersion_major"];
+    ubootVersion_minor = (byte)jvalue["ubootVersion_minor"];
     ubootVersion_bugfix = (ushort)jvalue["ubootVersion_bugfix"];
+    welvitecVersion_major = (byte)jvalue["welvitecVersion_major"];
+    welvitecVersion_minor = (byte)jvalue["welvitecVersion_minor"];
+    welvitecVersion_dot = (byte)jvalue["welvitecVersion_dot"];
+    welvitecVersion_build = (byte)jvalue["welvitecVersion_build"];
   }
   public bool ValueEquals(IBAWireStructMarshalingClass __otherObj)
   {
