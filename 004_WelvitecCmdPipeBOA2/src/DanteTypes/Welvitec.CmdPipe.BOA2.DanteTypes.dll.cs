@@ -425,7 +425,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes {
                                                                     // The bounds check uses the full count, terminator
                                                                     // included. The terminator byte itself is skipped,
                                                                     // not checked.
-                                                                    if (((currentIndex + ((int)(byteCount))) 
+                                                                    if (((currentIndex + ((long)(byteCount))) 
                                                                                 > __indexLimit)) {
                                                                         retVal = false;
                                                                     }
@@ -448,7 +448,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes {
                                                                                         | ((uint)(__wireBytes[(currentIndex + 2)] << 8))) 
                                                                                         | __wireBytes[(currentIndex + 3)]));
                                                                             currentIndex = (currentIndex + 4);
-                                                                            if (((currentIndex + ((int)(byteCount1))) 
+                                                                            if (((currentIndex + ((long)(byteCount1))) 
                                                                                         > __indexLimit)) {
                                                                                 retVal = false;
                                                                             }
@@ -467,7 +467,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes {
                                                                                                 | ((uint)(__wireBytes[(currentIndex + 2)] << 8))) 
                                                                                                 | __wireBytes[(currentIndex + 3)]));
                                                                                     currentIndex = (currentIndex + 4);
-                                                                                    if (((currentIndex + ((int)(byteCount2))) 
+                                                                                    if (((currentIndex + ((long)(byteCount2))) 
                                                                                                 > __indexLimit)) {
                                                                                         retVal = false;
                                                                                     }
@@ -486,7 +486,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes {
                                                                                                         | ((uint)(__wireBytes[(currentIndex + 2)] << 8))) 
                                                                                                         | __wireBytes[(currentIndex + 3)]));
                                                                                             currentIndex = (currentIndex + 4);
-                                                                                            if (((currentIndex + ((int)(byteCount3))) 
+                                                                                            if (((currentIndex + ((long)(byteCount3))) 
                                                                                                         > __indexLimit)) {
                                                                                                 retVal = false;
                                                                                             }
