@@ -100,7 +100,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes
                                 // arrives as 1.
                                 UInt32 stringLen = ((UInt32)__wireBytes[localIndex] << 24) | ((UInt32)__wireBytes[localIndex + 1] << 16) | ((UInt32)__wireBytes[localIndex + 2] << 8) | __wireBytes[localIndex + 3];
                                 localIndex += 4;
-                                if (localIndex + (int)stringLen > __indexLimit)
+                                if (stringLen > (UInt32)(__indexLimit - localIndex))
                                 {
                                     ok = false;
                                 }
@@ -124,7 +124,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes
                                     {
                                         UInt32 stringLen1 = ((UInt32)__wireBytes[localIndex] << 24) | ((UInt32)__wireBytes[localIndex + 1] << 16) | ((UInt32)__wireBytes[localIndex + 2] << 8) | __wireBytes[localIndex + 3];
                                         localIndex += 4;
-                                        if (localIndex + (int)stringLen1 > __indexLimit)
+                                        if (stringLen1 > (UInt32)(__indexLimit - localIndex))
                                         {
                                             ok = false;
                                         }
@@ -144,7 +144,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes
                                             {
                                                 UInt32 stringLen2 = ((UInt32)__wireBytes[localIndex] << 24) | ((UInt32)__wireBytes[localIndex + 1] << 16) | ((UInt32)__wireBytes[localIndex + 2] << 8) | __wireBytes[localIndex + 3];
                                                 localIndex += 4;
-                                                if (localIndex + (int)stringLen2 > __indexLimit)
+                                                if (stringLen2 > (UInt32)(__indexLimit - localIndex))
                                                 {
                                                     ok = false;
                                                 }
@@ -164,7 +164,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes
                                                     {
                                                         UInt32 stringLen3 = ((UInt32)__wireBytes[localIndex] << 24) | ((UInt32)__wireBytes[localIndex + 1] << 16) | ((UInt32)__wireBytes[localIndex + 2] << 8) | __wireBytes[localIndex + 3];
                                                         localIndex += 4;
-                                                        if (localIndex + (int)stringLen3 > __indexLimit)
+                                                        if (stringLen3 > (UInt32)(__indexLimit - localIndex))
                                                         {
                                                             ok = false;
                                                         }
@@ -414,7 +414,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes
                         {
                             UInt32 stringLen = ((UInt32)__wireBytes[localIndex] << 24) | ((UInt32)__wireBytes[localIndex + 1] << 16) | ((UInt32)__wireBytes[localIndex + 2] << 8) | __wireBytes[localIndex + 3];
                             localIndex += 4;
-                            if (localIndex + (int)stringLen > __indexLimit)
+                            if (stringLen > (UInt32)(__indexLimit - localIndex))
                             {
                                 ok = false;
                             }
