@@ -88,7 +88,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                         uint __stringLength = (uint)__wireBytes[__startIndex++] << 24 | (uint)__wireBytes[__startIndex++] << 16 | (uint)__wireBytes[__startIndex++] << 8 | (uint)__wireBytes[__startIndex++];
                         // The length includes the trailing NUL. A length past the record end fails
                         // the read.
-                        if (__startIndex + (int)__stringLength <= __indexLimit)
+                        if ((long)__startIndex + __stringLength <= __indexLimit)
                         {
                             // Minus 1 to truncate trailing \0
                             if (__stringLength > 1)
@@ -106,7 +106,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                             if (__startIndex + 4 <= __indexLimit)
                             {
                                 uint __stringLength1 = (uint)__wireBytes[__startIndex++] << 24 | (uint)__wireBytes[__startIndex++] << 16 | (uint)__wireBytes[__startIndex++] << 8 | (uint)__wireBytes[__startIndex++];
-                                if (__startIndex + (int)__stringLength1 <= __indexLimit)
+                                if ((long)__startIndex + __stringLength1 <= __indexLimit)
                                 {
                                     // Minus 1 to truncate trailing \0
                                     if (__stringLength1 > 1)
