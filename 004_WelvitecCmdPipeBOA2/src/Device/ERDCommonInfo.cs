@@ -420,8 +420,9 @@ namespace Welvitec.CmdPipe.BOA2.Device
 
 
 
-            // The helper appends to the existing MAC list. A count that runs past the struct end
-            // fails the whole unpack.
+            // The MAC list is emptied first, so it holds only the bytes read. A count that runs
+            // past the struct end fails the whole unpack.
+            macAddress.Clear();
             if (!__UnpackHelper1(__wireBytes, ref __currentIndex, __indexLimit, macAddress))
             {
               goto JustFail;
