@@ -149,6 +149,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
 					} while (__success);
 				}
 			}
+			else __success = false;
 			if (__success) __index += __structSize;
 			return __success;
 		}
