@@ -352,7 +352,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                     uint ____strlen = (uint)((uint)__wireBytes[__currentIndex] << 24) | ((uint)__wireBytes[__currentIndex + 1] << 16) | ((uint)__wireBytes[__currentIndex + 2] << 8) | ((uint)__wireBytes[__currentIndex + 3]);
                     __currentIndex += 4;
                     // A length running past the record end fails the whole record.
-                    if (__currentIndex + (int)____strlen > __indexLimit)
+                    if (__currentIndex + (long)____strlen > __indexLimit)
                     {
                         __unpackOk = false;
                         break;
