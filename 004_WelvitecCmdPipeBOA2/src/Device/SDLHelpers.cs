@@ -183,7 +183,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
 
                 // The length counts the trailing zero byte; a length running past the struct end
                 // fails before any bytes are read.
-                if (__currentIndex + (int)__hostNameLength > __indexLimit)
+                if (__hostNameLength > (uint)(__indexLimit - __currentIndex))
                 {
                     return ( false );
                 }
