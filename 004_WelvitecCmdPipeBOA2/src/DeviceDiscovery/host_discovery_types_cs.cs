@@ -82,7 +82,7 @@ namespace Welvitec.CmdPipe.BOA2.DeviceDiscovery
 		{
 			int __startIndex = __index;
 			int __structSize = 0;
-			bool __marshalResult = true;
+			bool __marshalResult = __startIndex + 4 <= __indexLimit;
 			// The outer length prefix counts itself, so a valid struct is at least 5 bytes; the
 			// limit is then narrowed to this struct so member reads cannot run into the next
 			// struct in a sequence.
