@@ -111,7 +111,7 @@ namespace Welvitec.CmdPipe.BOA2.DeviceDiscoveryInterface
                         uint __stringLength = (uint)__wireBytes[__startIndex++] << 24 | (uint)__wireBytes[__startIndex++] << 16 | (uint)__wireBytes[__startIndex++] << 8 | (uint)__wireBytes[__startIndex++];
                         // The length counts the trailing NUL, so "ab" arrives as length 3. A
                         // length that runs past the record end fails the whole unpack.
-                        if (__startIndex + (int)__stringLength <= __indexLimit)
+                        if ((long)__startIndex + __stringLength <= __indexLimit)
                         {
                             // Minus 1 to truncate trailing \0
                             if (__stringLength > 1)
@@ -131,7 +131,7 @@ namespace Welvitec.CmdPipe.BOA2.DeviceDiscoveryInterface
                             if (__startIndex + 4 <= __indexLimit)
                             {
                                 uint __stringLength1 = (uint)__wireBytes[__startIndex++] << 24 | (uint)__wireBytes[__startIndex++] << 16 | (uint)__wireBytes[__startIndex++] << 8 | (uint)__wireBytes[__startIndex++];
-                                if (__startIndex + (int)__stringLength1 <= __indexLimit)
+                                if ((long)__startIndex + __stringLength1 <= __indexLimit)
                                 {
                                     // Minus 1 to truncate trailing \0
                                     if (__stringLength1 > 1)
@@ -149,7 +149,7 @@ namespace Welvitec.CmdPipe.BOA2.DeviceDiscoveryInterface
                                     if (__startIndex + 4 <= __indexLimit)
                                     {
                                         uint __stringLength2 = (uint)__wireBytes[__startIndex++] << 24 | (uint)__wireBytes[__startIndex++] << 16 | (uint)__wireBytes[__startIndex++] << 8 | (uint)__wireBytes[__startIndex++];
-                                        if (__startIndex + (int)__stringLength2 <= __indexLimit)
+                                        if ((long)__startIndex + __stringLength2 <= __indexLimit)
                                         {
                                             // Minus 1 to truncate trailing \0
                                             if (__stringLength2 > 1)
