@@ -103,7 +103,7 @@ namespace Welvitec.CmdPipe.BOA2.DialerInterface
 
             // The length word counts the trailing zero byte, so the string bytes plus terminator
             // must fit in the struct.
-            if (startIndex + (Int32)__num__sizetag > __indexLimit)
+            if (__num__sizetag > (uint)(__indexLimit - startIndex))
             {
               result = false;
             }
@@ -132,7 +132,7 @@ namespace Welvitec.CmdPipe.BOA2.DialerInterface
                 UInt32 __label__sizetag = (uint) __wireBytes[startIndex] << 24 | (uint) __wireBytes[startIndex + 1] << 16 | (uint) __wireBytes[startIndex + 2] << 8 | (uint) __wireBytes[startIndex + 3];
                 startIndex += 4;
 
-                if (startIndex + (Int32)__label__sizetag > __indexLimit)
+                if (__label__sizetag > (uint)(__indexLimit - startIndex))
                 {
                   result = false;
                 }
