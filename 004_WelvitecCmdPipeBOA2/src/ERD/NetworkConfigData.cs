@@ -199,7 +199,7 @@ public sealed class NetworkConfigData : IBAWireStructMarshalingClass, IBAJsonCla
   /// numbers.
   /// </summary>
   public void FromJson(System.Text.Json.Nodes.JsonNode jvalue) {
-    this.hostname = (string)jvalue["hostname"];
+    this.hostname = jvalue["hostname"].GetValue<string>();
     this.autoIPEnabled = (bool)jvalue["autoIPEnabled"];
     this.ip = (uint)jvalue["ip"];
     this.netmask = (uint)jvalue["netmask"];
