@@ -162,7 +162,7 @@ namespace Welvitec.CmdPipe.BOA2.EventSchedulerInterface
                                 // The length counts the terminator, so the text is length-1 bytes.
                                 // A length of 0 or 1 yields an empty string, and the cursor still
                                 // moves by the full length.
-                                if (__currentIndex + (int)descriptionLength > __indexLimit)
+                                if (descriptionLength > (uint)(__indexLimit - __currentIndex))
                                 {
                                     __success = false;
                                 }
@@ -186,7 +186,7 @@ namespace Welvitec.CmdPipe.BOA2.EventSchedulerInterface
                                         // compute this.presetName length
                                         uint presetNameLength = ((uint)__wireBytes[__currentIndex + 0] << 24) | ((uint)__wireBytes[__currentIndex + 1] << 16) | ((uint)__wireBytes[__currentIndex + 2] << 8) | (uint)(__wireBytes[__currentIndex + 3]);
                                         __currentIndex += 4;
-                                        if (__currentIndex + (int)presetNameLength > __indexLimit)
+                                        if (presetNameLength > (uint)(__indexLimit - __currentIndex))
                                         {
                                             __success = false;
                                         }
