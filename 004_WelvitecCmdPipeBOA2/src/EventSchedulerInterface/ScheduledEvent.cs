@@ -106,9 +106,9 @@ public sealed class ScheduledEvent : IBAWireStructMarshalingClass, IBAJsonClass,
                             __success = __start == __indexLimit;
                         } else {
                             var __string_length = ((uint)(__wireBytes[__start++]) << 24) | ((uint)(__wireBytes[__start++]) << 16) | ((uint)(__wireBytes[__start++]) << 8) | ((__wireBytes[__start++]));
-                            // The string length is read as unsigned, so a very large value can
-                            // turn negative when cast to int here.
-                            if (__start + (int)__string_length > __indexLimit) {
+                            // The string length is read as unsigned and compared, unsigned,
+                            // against the bytes that remain.
+                            if (__string_length > (uint)(__indexLimit - __start)) {
                                 __success = false;
                             } else {
                                 // The length includes the trailing zero, so one byte fewer is
