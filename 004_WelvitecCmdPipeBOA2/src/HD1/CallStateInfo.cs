@@ -195,7 +195,7 @@ public sealed class CallStateInfo : IBAWireStructMarshalingClass, IBAJsonClass, 
         __index = __index + 4;
         // The length includes the trailing NUL and must fit inside the record, or the unpack
         // fails.
-        if ((__index + (int)__itemByteLength5) > __indexLimit)
+        if (((long)__index + (long)__itemByteLength5) > __indexLimit)
         {
             return false;
         }
