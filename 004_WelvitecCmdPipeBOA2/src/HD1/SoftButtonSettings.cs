@@ -321,15 +321,15 @@ public sealed class SoftButtonSettings : IBAWireStructMarshalingClass, IBAJsonCl
   }
 
   /// <summary>
-  /// Each key is read separately; a key missing from the JSON sets that label to null rather than
+  /// Each key is read separately; a key missing from the JSON sets that label to empty rather than
   /// leaving it unchanged.
   /// </summary>
   public void FromJson(System.Text.Json.Nodes.JsonNode jvalue)
   {
-    label1 = (string)jvalue["label1"];
-    label2 = (string)jvalue["label2"];
-    label3 = (string)jvalue["label3"];
-    label4 = (string)jvalue["label4"];
+    label1 = (string)jvalue["label1"] ?? string.Empty;
+    label2 = (string)jvalue["label2"] ?? string.Empty;
+    label3 = (string)jvalue["label3"] ?? string.Empty;
+    label4 = (string)jvalue["label4"] ?? string.Empty;
   }
 
   /// <summary>
