@@ -726,6 +726,7 @@ namespace Welvitec.CmdPipe.BOA2.IEEE8021XCommon
         {
             if (__currentIndex + 4 <= __indexLimit)
             {
+                __sequenceList.Clear();
                 System.UInt32 __raw_size = 0;
                 __raw_size = (System.UInt32)((System.UInt32)__wireBytes[__currentIndex] << 24 | (System.UInt32)__wireBytes[__currentIndex + 1] << 16 | (System.UInt32)__wireBytes[__currentIndex + 2] << 8
                     | (System.UInt32)__wireBytes[__currentIndex + 3]);
@@ -754,6 +755,7 @@ namespace Welvitec.CmdPipe.BOA2.IEEE8021XCommon
         {
             if (__currentIndex + 4 <= __indexLimit)
             {
+                __sequenceList.Clear();
                 System.UInt32 __raw_size = 0;
                 __raw_size = (System.UInt32)((System.UInt32)__wireBytes[__currentIndex] << 24 | (System.UInt32)__wireBytes[__currentIndex + 1] << 16 | (System.UInt32)__wireBytes[__currentIndex + 2] << 8
                     | (System.UInt32)__wireBytes[__currentIndex + 3]);
