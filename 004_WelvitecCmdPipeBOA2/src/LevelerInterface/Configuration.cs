@@ -349,7 +349,7 @@ namespace Welvitec.CmdPipe.BOA2.LevelerInterface
 			__destination[__index++] = (byte)0;
 			__destination[__index++] = (byte)(bypass ? 1 : 0);  // And the actual value is always the last byte
 
-			// A null label throws here. FromJson can set it to null when the field is missing.
+			// A null label throws here. The Label setter can set it to null.
 			byte[] labelBytes = Encoding.UTF8.GetBytes(label);  // For now, I require a nul-terminator
 			Int32 labelLen = labelBytes.Length + 1;  // Include the null-term
 
@@ -405,7 +405,7 @@ namespace Welvitec.CmdPipe.BOA2.LevelerInterface
 			threshold = (float)jvalue["threshold"];
 			responseTime = (float)jvalue["responseTime"];
 			bypass = (bool)jvalue["bypass"];
-			label = (string) jvalue["label"];
+			label = (string) jvalue["label"] ?? label;
 			numChannels = (uint)jvalue["numChannels"];
 		}
 
