@@ -104,7 +104,7 @@ public sealed class PerChannelAttrs : IBAWireStructMarshalingClass, IBAJsonClass
                   
                   // The string length counts the terminator, so a length of 1 is an empty label.
                   // The terminator byte itself is skipped, not checked.
-                  if (__structStartIndex + (int)lenIndex <= __indexLimit)
+                  if (lenIndex <= (uint)(__indexLimit - __structStartIndex))
                   {
                      if (lenIndex > 1)
                      {
