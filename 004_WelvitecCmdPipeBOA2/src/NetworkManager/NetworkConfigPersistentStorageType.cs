@@ -184,7 +184,7 @@ public sealed class NetworkConfigPersistentStorageType : IBAWireStructMarshaling
 
                         // The hostname length includes the trailing '\0', so a length of 1 is an
                         // empty name and a length of 0 is also read as empty.
-                        if ((i + (int)__length) > __indexLimit)
+                        if (__length > (uint)(__indexLimit - i))
                         {
                             success = false;
                         }
