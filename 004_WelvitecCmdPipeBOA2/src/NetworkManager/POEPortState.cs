@@ -154,7 +154,7 @@ public sealed class POEPortState : IBAWireStructMarshalingClass
         index += 4;
         // The encoded length includes the zero terminator, which is why one byte is dropped when
         // decoding.
-        if (index + (int)__portNameLen > __indexLimit)
+        if (__portNameLen > (uint)(__indexLimit - index))
         {
             result = false;
             goto ExitPoint;
