@@ -177,7 +177,7 @@ public sealed class PageCode : IBAWireStructMarshalingClass, IBAJsonClass, IBAOb
                 // The label length includes the zero terminator, so only length - 1 bytes are
                 // decoded. Lengths of 0 or 1 give an empty label, and a length running past the
                 // record fails.
-                if (__currentIndex + (int) __stringLen <= __indexLimit)
+                if ((long) __currentIndex + __stringLen <= __indexLimit)
                 {
                     if (__stringLen > 1)
                     {
