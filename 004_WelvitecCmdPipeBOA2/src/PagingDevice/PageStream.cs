@@ -114,7 +114,7 @@ public sealed class PageStream : IBAWireStructMarshalingClass, IBAJsonClass, IBA
 			__localIndex = __localIndex + 4;
 			// The string must fit entirely before the limit; a length that overruns fails the
 			// whole unpack.
-			if(__localIndex + (int) __strLen > __indexLimit)
+			if(__localIndex + (long) __strLen > __indexLimit)
 			{
 				__retVal = false;
 			}
@@ -141,7 +141,7 @@ public sealed class PageStream : IBAWireStructMarshalingClass, IBAJsonClass, IBA
 		{
 			uint __streamNameStrLen = (uint) (__wireBytes[__localIndex]<<24 |__wireBytes[__localIndex+1]<<16 | __wireBytes[__localIndex+2]<<8 | __wireBytes[__localIndex+3]);
 			__localIndex = __localIndex + 4;
-			if(__localIndex + (int) __streamNameStrLen > __indexLimit)
+			if(__localIndex + (long) __streamNameStrLen > __indexLimit)
 			{
 				__retVal = false;
 			}
