@@ -1189,7 +1189,7 @@ namespace Welvitec.CmdPipe.BOA2.PagingDevice
 					(uint) __wireBytes[__indexBeginning++] << 16 |
 					(uint) __wireBytes[__indexBeginning++] << 8 |
 					__wireBytes[__indexBeginning++];
-				if (__indexBeginning + (int) __strLength > __indexLimit)
+				if (__strLength > (uint) (__indexLimit - __indexBeginning))
 				{
 					__success = false;
 				}
