@@ -123,7 +123,7 @@ namespace Welvitec.CmdPipe.BOA2.PartitionConnectorInputInterface {
                         __currentIndex += 4;
 
                         // string 'streamName' length check
-                        if (__currentIndex + (int)__wireSize > __indexLimit) {
+                        if (__currentIndex + (Int64)__wireSize > __indexLimit) {
                             __retVal = false;
                         } else {
                             // The wire length counts the trailing 0 byte, so one byte less is
