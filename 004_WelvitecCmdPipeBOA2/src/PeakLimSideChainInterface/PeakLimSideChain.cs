@@ -240,10 +240,11 @@ namespace Welvitec.CmdPipe.BOA2.PeakLimSideChainInterface
         }
 
         /// <summary>
-        /// Each element is added to the given list; nothing is removed first.
+        /// The given list is cleared first, then each element is added to it.
         /// </summary>
         private void __FromJsonHelper1(JsonNode jvalue, List<bool> __l)
         {
+            __l.Clear();
             foreach (var __jv in (JsonArray)jvalue) __l.Add((bool)__jv);
         }
 
@@ -276,6 +277,7 @@ namespace Welvitec.CmdPipe.BOA2.PeakLimSideChainInterface
             {
                 UInt32 __sequenceLength = (UInt32)__wireBytes[__currentIndex] << 24 | (UInt32)__wireBytes[__currentIndex + 1] << 16 | (UInt32)__wireBytes[__currentIndex + 2] << 8 | __wireBytes[__currentIndex + 3];
                 __currentIndex += 4;
+                __sequenceList.Clear();
                 for (int __i = 0; __i < __sequenceLength; __i++)
                 {
                     if ((__currentIndex + 4) > __indexLimit)
