@@ -59,9 +59,8 @@ channelcount = default;
         }
 
         /// <summary>
-        /// Fields are decoded in the same order as PackWireBytes writes them. Decoded levels are
-        /// appended to the existing list, so unpacking into an object that already holds levels
-        /// keeps the old entries.
+        /// Fields are decoded in the same order as PackWireBytes writes them. Any levels already
+        /// held are discarded before the decoded levels are read.
         /// </summary>
         public bool UnpackWireBytes(byte[] __wireBytes, ref int __index, int __indexLimit)
         {
@@ -98,6 +97,7 @@ channelcount = default;
             }
 
             /* Unpack Fields */
+            levels.Clear();
             if (__beginIndex == __indexLimit) { __index += __structSize; return true; }
             if (!__UnpackHelper1(__wireBytes, ref __beginIndex, __indexLimit, levels))
             {
