@@ -256,14 +256,14 @@ namespace Welvitec.CmdPipe.BOA2.RestfulDevice
         }
 
         /// <summary>
-        /// Each key is read through the JsonNode string conversion; absent keys are not replaced
+        /// Each key is read through the JsonNode string conversion; absent keys are replaced
         /// with empty strings.
         /// </summary>
         public void FromJson(System.Text.Json.Nodes.JsonNode jvalue)
         {
-            username = (string)jvalue["username"];
-            password = (string)jvalue["password"];
-            role = (string)jvalue["role"];
+            username = (string)jvalue["username"] ?? string.Empty;
+            password = (string)jvalue["password"] ?? string.Empty;
+            role = (string)jvalue["role"] ?? string.Empty;
         }
 
         /// <summary>
