@@ -159,7 +159,7 @@ public sealed class PerRoomAttrs : IBAWireStructMarshalingClass, IBAJsonClass, I
                                 );
                         __currentIndex += sizeof(uint);
 
-                        if (__currentIndex + (int)string_Size > __indexLimit)
+                        if (string_Size > (uint)(__indexLimit - __currentIndex))
                         {
                             __unpackedData = false;
                         }
