@@ -95,7 +95,7 @@ public sealed class PerSourceAttrs : IBAWireStructMarshalingClass, IBAJsonClass,
 
                     // A string that would run past this struct's declared end fails the whole
                     // unpack.
-                    if (__currentIndex + (int)string_Size > __indexLimit)
+                    if (string_Size > (uint)(__indexLimit - __currentIndex))
                     {
                         __unpackedData = false;
                     }
