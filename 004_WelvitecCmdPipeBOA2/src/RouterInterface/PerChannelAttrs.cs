@@ -60,8 +60,8 @@ namespace Welvitec.CmdPipe.BOA2.RouterInterface
         }
 
         /// <summary>
-        /// Reads one length-prefixed struct that holds a UTF-8 label. If the struct ends right
-        /// after its prefix, the read succeeds and the label is left unchanged.
+        /// Reads one length-prefixed struct that holds a UTF-8 label. A declared size of 4 or less
+        /// fails, so a struct holding only its prefix is rejected.
         /// </summary>
         public bool UnpackWireBytes(byte[] __wireBytes, ref int __index, int __indexLimit)
         {
@@ -163,9 +163,9 @@ namespace Welvitec.CmdPipe.BOA2.RouterInterface
 
         public void FromJson(JsonNode jvalue)
         {
-            // A missing "label" key or a JSON null leaves the label null, and WireByteSize and
-            // PackWireBytes would then fail on it.
-            this.label = ((string)jvalue["label"]);
+            // A missing "label" key or a JSON null gives an empty label, so WireByteSize and
+            // PackWireBytes never see null.
+            this.label = ((string)jvalue["label"]) ?? string.Empty;
         }
 
 
