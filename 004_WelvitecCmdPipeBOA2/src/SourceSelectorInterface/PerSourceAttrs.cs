@@ -133,9 +133,9 @@ namespace Welvitec.CmdPipe.BOA2.SourceSelectorInterface
                                             | (uint)__wireBytes[__currentIndex + 2] << 8
                                             | (uint)__wireBytes[__currentIndex + 3];
                                         __currentIndex += 4;
-                                        // Casting to int turns a length of 2^31 or more into a
-                                        // negative number, which then passes this bounds check.
-                                        if (__currentIndex + (int)__byteCount1 > __indexLimit) __success = false;
+                                        // The length is compared unsigned against the bytes that
+                                        // remain, so a length of 2^31 or more fails this check.
+                                        if (__byteCount1 > (uint)(__indexLimit - __currentIndex)) __success = false;
                                         else
                                         {
                                             // The last byte is treated as the terminator and is
