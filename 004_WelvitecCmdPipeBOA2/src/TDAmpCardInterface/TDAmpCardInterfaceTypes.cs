@@ -255,6 +255,7 @@ namespace Welvitec.CmdPipe.BOA2.TDAmpCardInterface {
                 // the bytes run out.
                 uint __count = (((uint)__wireBytes[__currentIndex + 0] << 24) | ((uint)__wireBytes[__currentIndex + 1]  << 16) | ((uint)__wireBytes[__currentIndex + 2] << 8) | ((uint)__wireBytes[__currentIndex + 3]));
                 __currentIndex += 4;
+                __sequenceList.Clear();
                 for (int i = 0; i < __count; i++) {
                     var __newVal = new ChannelIndicatorType();
                     // Reaching the record's limit exactly before the counted channels are all read
