@@ -87,6 +87,8 @@ public sealed class Configuration: IBAWireStructMarshalingClass, IBAJsonClass, I
                     __status = false;
                 }
             }
+        } else {
+            __status = false;
         }
 
         if (__status) {
