@@ -201,7 +201,7 @@ namespace Welvitec.CmdPipe.BOA2.TICommon
                                         __currentIndex = __currentIndex + 4;
                                         // The string length includes the terminating zero, so a
                                         // length of 3 covers two text bytes plus the 0.
-                                        if ((__currentIndex + (int)__stringLen) > __indexLimit)
+                                        if (((long)__currentIndex + __stringLen) > __indexLimit)
                                         {
                                             unpackSucceeded = false;
                                         }
