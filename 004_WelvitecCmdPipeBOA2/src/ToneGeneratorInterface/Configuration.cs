@@ -188,9 +188,9 @@ namespace Welvitec.CmdPipe.BOA2.ToneGeneratorInterface
 				}
 				// Any nonzero byte among the four reads as true.
 				mute =
-					(__wireBytes[__currentIndex++] != 0) ||
-						(__wireBytes[__currentIndex++] != 0) ||
-						(__wireBytes[__currentIndex++] != 0) ||
+					(__wireBytes[__currentIndex++] != 0) |
+						(__wireBytes[__currentIndex++] != 0) |
+						(__wireBytes[__currentIndex++] != 0) |
 						(__wireBytes[__currentIndex++] != 0);
 				if ((__currentIndex + 4) > __indexLimit) { 
 					return __currentIndex == __indexLimit;
@@ -207,9 +207,9 @@ namespace Welvitec.CmdPipe.BOA2.ToneGeneratorInterface
 					return __currentIndex == __indexLimit;
 				}
 				sweepEnable =
-					(__wireBytes[__currentIndex++] != 0) ||
-						(__wireBytes[__currentIndex++] != 0) ||
-						(__wireBytes[__currentIndex++] != 0) ||
+					(__wireBytes[__currentIndex++] != 0) |
+						(__wireBytes[__currentIndex++] != 0) |
+						(__wireBytes[__currentIndex++] != 0) |
 						(__wireBytes[__currentIndex++] != 0);
 				if ((__currentIndex + 4) > __indexLimit) { 
 					return __currentIndex == __indexLimit;
