@@ -183,7 +183,7 @@ namespace Welvitec.CmdPipe.BOA2.UsbInputExInterface
                         __currentIndex = __currentIndex + 4;
                         // The whole string, terminator included, must fit inside the struct.
                         // Otherwise the unpack fails instead of ending early.
-                        if ( __currentIndex + (int)__tmpLength > __indexLimit )
+                        if ( (long)__currentIndex + __tmpLength > __indexLimit )
                         {
                             __returnResult = false;
                             break;
