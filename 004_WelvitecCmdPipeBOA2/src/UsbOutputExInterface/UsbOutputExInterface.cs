@@ -147,11 +147,11 @@ public sealed class Configuration
                 if (__currentIndex + 4 > __indexLimit) {
                   __success = __currentIndex == __indexLimit;
                 } else {
-                  muteAsGroup = __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0;
+                  muteAsGroup = __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0;
                   if (__currentIndex + 4 > __indexLimit) {
                     __success = __currentIndex == __indexLimit;
                   } else {
-                    boaAddressValid = __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0;
+                    boaAddressValid = __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0;
                     if (__currentIndex == __indexLimit) {
                       __success = true;
                     } else if (!addr.UnpackWireBytes(__wireBytes, ref __currentIndex, __indexLimit)) {
@@ -510,7 +510,7 @@ public sealed class PerChannelAttrs
         } else {
           // Any nonzero byte in the 4-byte mute word reads as true. Pack always writes 0 0 0 1 or
           // all zeros.
-          mute = __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0;
+          mute = __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0;
           if (__currentIndex + 4 > __indexLimit) {
             __success = __currentIndex == __indexLimit;
           } else {
