@@ -220,7 +220,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPCommon
 		    __startCurrentIndex += 4;
 		    // The stored length counts a trailing zero byte after the UTF-8 text, so "abc" is
 		    // stored as length 4 followed by 'a' 'b' 'c' 0.
-		    if (__startCurrentIndex + (int)__stringLength <= __indexLimit)
+		    if (__stringLength <= (uint)(__indexLimit - __startCurrentIndex))
 		    {
 		      // A length of 0 or 1 carries no text and yields string.Empty. Longer lengths drop
 		      // the last byte, which is the terminator, before decoding.
@@ -244,7 +244,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPCommon
 				(((uint)__wireBytes[__startCurrentIndex + 2]) << 8) | 
 				(((uint)__wireBytes[__startCurrentIndex + 3]));
 		    __startCurrentIndex += 4;
-		    if (__startCurrentIndex + (int)__stringLength <= __indexLimit)
+		    if (__stringLength <= (uint)(__indexLimit - __startCurrentIndex))
 		    {
 		      if (__stringLength > 1)
 		        this.customizedCA = System.Text.Encoding.UTF8.GetString(__wireBytes, __startCurrentIndex, (int)__stringLength - 1);
@@ -266,7 +266,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPCommon
 				(((uint)__wireBytes[__startCurrentIndex + 2]) << 8) | 
 				(((uint)__wireBytes[__startCurrentIndex + 3]));
 		    __startCurrentIndex += 4;
-		    if (__startCurrentIndex + (int)__stringLength <= __indexLimit)
+		    if (__stringLength <= (uint)(__indexLimit - __startCurrentIndex))
 		    {
 		      if (__stringLength > 1)
 		        this.certificate = System.Text.Encoding.UTF8.GetString(__wireBytes, __startCurrentIndex, (int)__stringLength - 1);
@@ -288,7 +288,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPCommon
 				(((uint)__wireBytes[__startCurrentIndex + 2]) << 8) | 
 				(((uint)__wireBytes[__startCurrentIndex + 3]));
 		    __startCurrentIndex += 4;
-		    if (__startCurrentIndex + (int)__stringLength <= __indexLimit)
+		    if (__stringLength <= (uint)(__indexLimit - __startCurrentIndex))
 		    {
 		      if (__stringLength > 1)
 		        this.privateKey = System.Text.Encoding.UTF8.GetString(__wireBytes, __startCurrentIndex, (int)__stringLength - 1);
