@@ -141,6 +141,10 @@ public sealed class PerChannelCallStat : IBAWireStructMarshalingClass, IBAJsonCl
                 }
             }
         }
+        else
+        {
+            __retFlag = false;
+        }
         if (__retFlag)
         {
             __index = __index + __structSize;
