@@ -223,7 +223,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPCommon
         {
             // Both keys must be present. A missing or mistyped value makes the cast throw, and
             // fields set before it keep their new values.
-            keywords = (string)jvalue["keywords"];
+            keywords = (string)jvalue["keywords"] ?? throw new InvalidOperationException("keywords is missing or null");
             sipsUri = (bool)jvalue["sipsUri"];
         }
 
