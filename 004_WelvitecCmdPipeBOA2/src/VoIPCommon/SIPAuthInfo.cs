@@ -112,7 +112,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPCommon
 
                         // The encoded length includes the trailing NUL, so one byte is dropped
                         // when decoding. A length of 0 or 1 both yield an empty string.
-                        if( (__currentIndex + (int)__stringLength) > __indexLimit )
+                        if( __stringLength > (uint)(__indexLimit - __currentIndex) )
                         {
                             __unpack = false;
                         }
@@ -138,7 +138,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPCommon
                                 __stringLength = ((uint)(__wireBytes[__currentIndex++]) << 24 | (uint)(__wireBytes[__currentIndex++]) << 16 |
                                                   (uint)(__wireBytes[__currentIndex++]) << 8 | __wireBytes[__currentIndex++]);
 
-                                if( (__currentIndex + (int)__stringLength) > __indexLimit )
+                                if( __stringLength > (uint)(__indexLimit - __currentIndex) )
                                 {
                                     __unpack = false;
                                 }
@@ -164,7 +164,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPCommon
                                         __stringLength = ((uint)(__wireBytes[__currentIndex++]) << 24 | (uint)(__wireBytes[__currentIndex++]) << 16 |
                                                           (uint)(__wireBytes[__currentIndex++]) << 8 | __wireBytes[__currentIndex++]);
 
-                                        if( (__currentIndex + (int)__stringLength) > __indexLimit )
+                                        if( __stringLength > (uint)(__indexLimit - __currentIndex) )
                                         {
                                             __unpack = false;
                                         }
