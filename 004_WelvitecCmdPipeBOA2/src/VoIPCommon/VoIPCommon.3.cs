@@ -808,9 +808,9 @@ namespace Welvitec.CmdPipe.BOA2.VoIPCommon
                                 (bytes[idx + 3]));
             idx += 4;
             
-            // The length is cast to int, so a value of 0x80000000 or more becomes negative and
-            // passes this check.
-            if (idx + (int)_valuedialPlanSize > index_limit)
+            // The length is compared as unsigned against the bytes remaining, so a value of
+            // 0x80000000 or more is rejected here.
+            if (_valuedialPlanSize > (uint)(index_limit - idx))
             {
                 return false;
             }
