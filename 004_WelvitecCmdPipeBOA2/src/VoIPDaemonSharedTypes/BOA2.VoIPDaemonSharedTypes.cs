@@ -387,6 +387,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
         }
         public void FromJson(JsonNode jvalue)
         {
+            this.dialingTimeOut = (byte)jvalue["dialingTimeOut"];
             this.digitMap = (string)jvalue["digitMap"];
             __FromJsonHelper1(jvalue["normRules"], this.normRules);
         }
