@@ -551,6 +551,7 @@ public sealed class VoIPCallControl : IBAWireStructMarshalingClass, IBAJsonClass
       {
         UInt32 __newItemCount = (UInt32)((__wireBytes[__currentIndex] << 24) | (__wireBytes[__currentIndex + 1] << 16) | (__wireBytes[__currentIndex + 2] << 8) | __wireBytes[__currentIndex + 3]);
         __currentIndex = __currentIndex + 4;
+        __sequenceList.Clear();
         // The count comes straight from the wire. Each element needs at least one remaining byte,
         // so an inflated count fails at the buffer limit instead of looping past it.
         for (int __sequenceIndex = 0; __sequenceIndex < __newItemCount; ++__sequenceIndex)
