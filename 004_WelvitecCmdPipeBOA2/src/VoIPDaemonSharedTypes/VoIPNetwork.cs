@@ -101,7 +101,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
                         curIndex += 4;
                         // The length on the wire includes the terminator. A length that runs past
                         // the limit fails the whole unpack.
-                        if(curIndex + (Int32)ifNameLength > __indexLimit)
+                        if((Int64)curIndex + ifNameLength > __indexLimit)
                         {
                             success = false;
                         }
@@ -260,7 +260,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
                                // string is a SCALAR STRING
                                var stringLength = (UInt32)((__wireBytes[__currentIndex + 0] << 24) + (__wireBytes[__currentIndex + 1] << 16) + (__wireBytes[__currentIndex + 2] << 8) + (__wireBytes[__currentIndex+3]));
                                __currentIndex += 4;
-                               if(__currentIndex + (Int32)stringLength > __indexLimit)
+                               if((Int64)__currentIndex + stringLength > __indexLimit)
                                {
                                    return false;
                                }
