@@ -92,7 +92,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
                         curIndex += 4;
                         // A string whose declared length runs past the struct end fails the
                         // unpack. Fields decoded before it stay changed.
-                        if(curIndex + (Int32)labelLength > __indexLimit)
+                        if((Int64)curIndex + labelLength > __indexLimit)
                         {
                             success = false;
                         }
@@ -119,7 +119,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
                         // MatchPattern is a SCALAR STRING
                         var matchPatternLength = (UInt32)((__wireBytes[curIndex + 0] << 24) + (__wireBytes[curIndex + 1] << 16) + (__wireBytes[curIndex + 2] << 8) + (__wireBytes[curIndex+3]));
                         curIndex += 4;
-                        if(curIndex + (Int32)matchPatternLength > __indexLimit)
+                        if((Int64)curIndex + matchPatternLength > __indexLimit)
                         {
                             success = false;
                         }
@@ -144,7 +144,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
                         // TranslationPattern is a SCALAR STRING
                         var translationPatternLength = (UInt32)((__wireBytes[curIndex + 0] << 24) + (__wireBytes[curIndex + 1] << 16) + (__wireBytes[curIndex + 2] << 8) + (__wireBytes[curIndex+3]));
                         curIndex += 4;
-                        if(curIndex + (Int32)translationPatternLength > __indexLimit)
+                        if((Int64)curIndex + translationPatternLength > __indexLimit)
                         {
                             success = false;
                         }
