@@ -119,7 +119,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 						{
 							uint ____reason__Length = (uint) ((__wireBytes[index++] << 24) + (__wireBytes[index++] << 16) + (__wireBytes[index++] << 8) + __wireBytes[index++]);
 
-							if ((index + (int) ____reason__Length) > __indexLimit)
+							if (____reason__Length > (uint) (__indexLimit - index))
 							{
 								__success = false;
 							}
