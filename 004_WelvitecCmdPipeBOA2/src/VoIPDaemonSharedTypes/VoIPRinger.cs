@@ -103,10 +103,10 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 					else
 					{
 						// Read as uint and then cast to int, so a length of 0x80000000 or more
-						// turns negative. A negative length would pass the bounds check below.
+						// turns negative. The bounds check below therefore works in long arithmetic.
 						uint ____ringer__Length = (uint) ((__wireBytes[index++] << 24) + (__wireBytes[index++] << 16) + (__wireBytes[index++] << 8) + __wireBytes[index++]);
 
-						if ((index + (int) ____ringer__Length) > __indexLimit)
+						if (((long) index + ____ringer__Length) > __indexLimit)
 						{
 							__success = false;
 						}
