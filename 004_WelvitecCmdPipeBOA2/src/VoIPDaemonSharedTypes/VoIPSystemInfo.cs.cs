@@ -94,7 +94,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 													(uint)(__wireBytes[__idx+2] <<  8) |
 													(uint)(__wireBytes[__idx+3]));
 						__idx+=4;
-						if(__idx + (int)__elementSize <= __indexLimit)
+						if(__elementSize <= (uint)(__indexLimit - __idx))
 						{
 							// The stored length includes the terminator, so one byte less is
 							// decoded. A length of 0 or 1 gives an empty string.
@@ -115,7 +115,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 														(uint)(__wireBytes[__idx+2] <<  8) |
 														(uint)(__wireBytes[__idx+3]));
 								__idx+=4;
-								if(__idx + (int)__elementSize <= __indexLimit)
+								if(__elementSize <= (uint)(__indexLimit - __idx))
 								{
 									if(__elementSize > 1)
 									{
