@@ -92,7 +92,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 													(uint)(__wireBytes[__idx+2] <<  8) |
 													(uint)(__wireBytes[__idx+3]));
 						__idx+=4;
-						if(__idx + (int)__elementSize <= __indexLimit)
+						if(__elementSize <= (uint)(__indexLimit - __idx))
 						{
 							// The length on the wire includes the terminator, so it is not decoded
 							// as text. A length of 1 or less yields an empty string.
@@ -113,7 +113,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 														(uint)(__wireBytes[__idx+2] <<  8) |
 														(uint)(__wireBytes[__idx+3]));
 								__idx+=4;
-								if(__idx + (int)__elementSize <= __indexLimit)
+								if(__elementSize <= (uint)(__indexLimit - __idx))
 								{
 									if(__elementSize > 1)
 									{
