@@ -151,6 +151,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPReceiveInterface
 
 			UInt32 count = (UInt32) (((UInt32)(__wireBytes[__currentIndex + 0]) << 24) | ((UInt32)(__wireBytes[__currentIndex + 1]) << 16) | ((UInt32)(__wireBytes[__currentIndex + 2]) << 8) | (UInt32)(__wireBytes[__currentIndex + 3]));
 			__currentIndex += 4;
+			__sequenceList.Clear();
 			PerChannelAttrs i;
 
 			for(UInt32 __i = 0; __i < count; __i++) {
