@@ -104,7 +104,7 @@ public sealed class LevelConfiguration : IBAWireStructMarshalingClass, IBAJsonCl
 						else
 						{
 							uint __size = (uint)((__wireBytes[__readIndex++] << 24) | (__wireBytes[__readIndex++] << 16) | (__wireBytes[__readIndex++] << 8) | __wireBytes[__readIndex++]);
-							if((int)__size < 0 || __readIndex + (int)__size > __indexLimit) { __unpackOk = false; }
+							if((int)__size < 0 || (int)__size > __indexLimit - __readIndex) { __unpackOk = false; }
 							else
 							{
 								if(__size > 1)
