@@ -155,7 +155,7 @@ namespace Welvitec.CmdPipe.BOA2.WP1
 			// string, and only len-1 bytes are decoded.
 			UInt32 __len02 = ((UInt32)__wireBytes[__pos] << 24) | ((UInt32)__wireBytes[__pos + 1] << 16) | ((UInt32)__wireBytes[__pos + 2] << 8) | __wireBytes[__pos + 3];
 			__pos += 4;
-			if(__pos + (Int32)__len02 > __indexLimit)
+			if(__len02 > (UInt32)(__indexLimit - __pos))
 			{
 				return false;
 			}
@@ -178,7 +178,7 @@ namespace Welvitec.CmdPipe.BOA2.WP1
 
 			UInt32 __len03 = ((UInt32)__wireBytes[__pos] << 24) | ((UInt32)__wireBytes[__pos + 1] << 16) | ((UInt32)__wireBytes[__pos + 2] << 8) | __wireBytes[__pos + 3];
 			__pos += 4;
-			if(__pos + (Int32)__len03 > __indexLimit)
+			if(__len03 > (UInt32)(__indexLimit - __pos))
 			{
 				return false;
 			}
@@ -214,7 +214,7 @@ namespace Welvitec.CmdPipe.BOA2.WP1
 
 			UInt32 __len07 = ((UInt32)__wireBytes[__pos] << 24) | ((UInt32)__wireBytes[__pos + 1] << 16) | ((UInt32)__wireBytes[__pos + 2] << 8) | __wireBytes[__pos + 3];
 			__pos += 4;
-			if(__pos + (Int32)__len07 > __indexLimit)
+			if(__len07 > (UInt32)(__indexLimit - __pos))
 			{
 				return false;
 			}
@@ -254,7 +254,7 @@ namespace Welvitec.CmdPipe.BOA2.WP1
 
 			UInt32 __len11 = ((UInt32)__wireBytes[__pos] << 24) | ((UInt32)__wireBytes[__pos + 1] << 16) | ((UInt32)__wireBytes[__pos + 2] << 8) | __wireBytes[__pos + 3];
 			__pos += 4;
-			if(__pos + (Int32)__len11 > __indexLimit)
+			if(__len11 > (UInt32)(__indexLimit - __pos))
 			{
 				return false;
 			}
