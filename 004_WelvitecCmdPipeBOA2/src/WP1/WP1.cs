@@ -177,7 +177,7 @@ namespace Welvitec.CmdPipe.BOA2.WP1
                     // Reject a string whose declared length runs past the end of this struct. When
                     // this fails, the struct length is already consumed locally, but __index is
                     // left unchanged.
-                    if (__destinationIndex + (Int32) __size > __indexLimit)
+                    if (__size > (UInt32)(__indexLimit - __destinationIndex))
                     {
                         break;
                     }
@@ -802,7 +802,7 @@ namespace Welvitec.CmdPipe.BOA2.WP1
 
                     // Reject a title whose declared length runs past the struct end. The caller's
                     // index is unchanged on failure.
-                    if (__destinationIndex + (Int32) __size > __indexLimit)
+                    if (__size > (UInt32)(__indexLimit - __destinationIndex))
                     {
                         break;
                     }
