@@ -58,6 +58,8 @@ public sealed class BridgeID : IBAWireStructMarshalingClass, IBAJsonClass, IBAOb
                __goodWire = false;
             }
          }
+      } else {
+         __goodWire = false;
       }
 
       if (__goodWire) {
