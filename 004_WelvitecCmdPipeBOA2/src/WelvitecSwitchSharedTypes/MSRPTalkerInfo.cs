@@ -324,6 +324,7 @@ namespace Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes
         
         public void FromJson(JsonNode jvalue)
         {
+            talkerPort = (byte)jvalue["talkerPort"];
             destinationMac.FromJson(jvalue["destinationMac"]);
             // Enum.Parse throws if the text is neither a defined name nor a number.
             streamClass = Enum.Parse<MSRPTrafficClass>(jvalue["streamClass"].ToString());
