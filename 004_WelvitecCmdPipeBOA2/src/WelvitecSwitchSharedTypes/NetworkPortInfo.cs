@@ -120,7 +120,7 @@ namespace Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes
             // length of 0 or 1 both give an empty name.
             var __stringLength = (((uint)__wireBytes[__currentIndex++] << 24)) | (((uint)__wireBytes[__currentIndex++] << 16)) | (((uint)__wireBytes[__currentIndex++] << 8)) | ((uint)__wireBytes[__currentIndex++]);
             // A string that runs past the record end fails outright, with no early-end tolerance.
-            if (__currentIndex + (int)__stringLength > __indexLimit)
+            if ((long)__currentIndex + __stringLength > __indexLimit)
             {
                 return false;
             }
