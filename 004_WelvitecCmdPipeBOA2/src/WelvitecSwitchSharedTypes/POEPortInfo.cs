@@ -207,7 +207,7 @@ public sealed class POEPortInfo :
                         __sizeOfString |= (__wireBytes[__currentIndex++] << 8);
                         __sizeOfString |= (__wireBytes[__currentIndex++]);
                         // Make sure there are at least (__sizeOfString) bytes left in packet
-                        if (__currentIndex + __sizeOfString > __indexLimit)
+                        if (__sizeOfString < 0 || __sizeOfString > __indexLimit - __currentIndex)
                         {
                         __success = false;
                             break;
@@ -236,10 +236,9 @@ public sealed class POEPortInfo :
                     // ok, we're going to try to unpack deliveringPower
                     if ((__currentIndex + 4) <= __indexLimit)
                     {
-                        // The || stops at the first nonzero byte, so it skips the remaining
-                        // increments; a value with nonzero high bytes leaves __currentIndex short
-                        // of the next field.
-                        deliveringPower = ((__wireBytes[__currentIndex++] != 0)|| (__wireBytes[__currentIndex++] != 0) || (__wireBytes[__currentIndex++] != 0) || (__wireBytes[__currentIndex++] != 0));
+                        // The non-short-circuit | reads all four bytes, so __currentIndex always
+                        // advances by four whatever the value.
+                        deliveringPower = ((__wireBytes[__currentIndex++] != 0)| (__wireBytes[__currentIndex++] != 0) | (__wireBytes[__currentIndex++] != 0) | (__wireBytes[__currentIndex++] != 0));
                     }
                     else
                     {
@@ -253,9 +252,9 @@ public sealed class POEPortInfo :
                     // ok, we're going to try to unpack fault
                     if ((__currentIndex + 4) <= __indexLimit)
                     {
-                        // Read the same short-circuiting way as deliveringPower, with the same
+                        // Read the same way as deliveringPower, with the same
                         // effect on the index.
-                        fault = ((__wireBytes[__currentIndex++] != 0)|| (__wireBytes[__currentIndex++] != 0) || (__wireBytes[__currentIndex++] != 0) || (__wireBytes[__currentIndex++] != 0));
+                        fault = ((__wireBytes[__currentIndex++] != 0)| (__wireBytes[__currentIndex++] != 0) | (__wireBytes[__currentIndex++] != 0) | (__wireBytes[__currentIndex++] != 0));
                     }
                     else
                     {
