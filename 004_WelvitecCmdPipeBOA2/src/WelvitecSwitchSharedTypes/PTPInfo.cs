@@ -241,13 +241,14 @@ namespace Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes
         }
         
         /// <summary>
-        /// stepsRemoved is not read back here, so it keeps its previous value. Ports are appended
+        /// Every field written by ToJson is read back here. Ports are appended
         /// as in UnpackWireBytes. A missing key makes the cast throw.
         /// </summary>
         public void FromJson(System.Text.Json.Nodes.JsonNode jvalue)
         {
             gMID.FromJson(jvalue["gMID"]);
             thisSystemIsGM = (bool) jvalue["thisSystemIsGM"];
+            stepsRemoved = (byte) jvalue["stepsRemoved"];
             priority.FromJson(jvalue["priority"]);
             neighborPropDelayThreshholdNs = (uint) jvalue["neighborPropDelayThreshholdNs"];
             __FromJsonHelper1(jvalue["portInfo"],(List<PTPPortInfo>)portInfo);
