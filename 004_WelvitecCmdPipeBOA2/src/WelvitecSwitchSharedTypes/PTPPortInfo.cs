@@ -142,7 +142,7 @@ namespace Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes
                         __currentIndex += 4;
                         // The string length includes the trailing zero byte. A count of 0 or 1
                         // gives an empty name, and the zero byte itself is not decoded.
-                        if (__currentIndex + (int)count > __indexLimit)
+                        if (__currentIndex + (long)count > __indexLimit)
                             flag = false;
                         else
                         {
@@ -150,8 +150,8 @@ namespace Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes
                                 name = Encoding.UTF8.GetString(__wireBytes, __currentIndex, (int)count - 1);
                             else
                                 name = string.Empty;
-                            // The cast to int makes a count of 2^31 or more negative, so the
-                            // bounds check above does not reject it.
+                            // The bounds check above keeps count within the record, so the
+                            // cast to int cannot turn it negative.
                             __currentIndex += (int) count;
                             if (__currentIndex + 4 > __indexLimit)
                             {
