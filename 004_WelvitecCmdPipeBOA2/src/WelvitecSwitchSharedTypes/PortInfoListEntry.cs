@@ -170,7 +170,7 @@ public sealed class PortInfoListEntry :
                         __sizeOfString |= (__wireBytes[__currentIndex++] << 8);
                         __sizeOfString |= (__wireBytes[__currentIndex++]);
                         // Make sure there are at least (__sizeOfString) bytes left in packet
-                        if (__currentIndex + __sizeOfString > __indexLimit)
+                        if (__sizeOfString < 0 || __sizeOfString > __indexLimit - __currentIndex)
                         {
                         __success = false;
                             break;
