@@ -125,9 +125,9 @@ namespace Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes
                             uint __stringSize = (uint)__wireBytes[__currentIndex] << 24 | (uint)__wireBytes[__currentIndex + 1] << 16 | (uint)__wireBytes[__currentIndex + 2] << 8 | __wireBytes[__currentIndex + 3];
 
                             __currentIndex += 4;
-                            // The size is unsigned. A very large value becomes negative when cast
-                            // to int, which lets the bounds check pass.
-                            if (__currentIndex + (int)__stringSize > __indexLimit)
+                            // The size is unsigned, so it is compared with the remaining bytes
+                            // without casting it to int.
+                            if (__stringSize > (uint)(__indexLimit - __currentIndex))
                             {
                                 // Insufficient bytes in content buffer to hold the expected string length.
                                 //
