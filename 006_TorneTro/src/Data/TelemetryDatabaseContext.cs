@@ -108,6 +108,7 @@ public sealed class TelemetryDatabaseContext : ITelemetryDatabaseContext, IAsync
         await CreateTablesAsync(cancellationToken);
         await RunMigrationsAsync(cancellationToken);
         await VerifyIntegrityAsync(cancellationToken);
+        isInitialized = true;
     }
 
     private async Task CreateTablesAsync(CancellationToken cancellationToken)
