@@ -73,7 +73,10 @@ public sealed class IdleDiscoveryTracker : IIdleDiscoveryTracker
         {
             // Continuations run asynchronously so waiters do not resume inside the lock or on the
             // thread recording activity.
-            idleWaitTcs ??= new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+            if (idleWaitTcs is null || idleWaitTcs.Task.IsCompleted)
+            {
+                idleWaitTcs = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+            }
             tcs = idleWaitTcs;
         }
 
