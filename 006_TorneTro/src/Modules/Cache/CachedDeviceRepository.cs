@@ -322,7 +322,8 @@ public class CachedDeviceRepository : ICachedDeviceRepository
                 FirmwareVersion = GetNullableString(reader, "FirmwareVersion") ?? string.Empty,
                 ProvidedBy = GetNullableString(reader, "InformationProvidedBy") ?? string.Empty,
                 RetrievedAt = DateTime.Parse(
-                    GetNullableString(reader, "InformationRetrievedAt") ?? DateTime.UtcNow.ToString("O")),
+                    GetNullableString(reader, "InformationRetrievedAt") ?? DateTime.UtcNow.ToString("O"),
+                    System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind),
                 Capabilities = DeserializeDictionary(GetNullableString(reader, "Capabilities")),
                 Configuration = DeserializeDictionary(GetNullableString(reader, "Configuration")),
                 Status = DeserializeDictionary(GetNullableString(reader, "DeviceStatus"))
