@@ -40,8 +40,18 @@ public sealed class ModuleConfigurationLogSwitchProvider : ILogSwitchProvider
     /// <returns>True if the feature is enabled; false otherwise</returns>
     public bool IsEnabled(string name)
     {
+        // Unstored switches fall back to the descriptor default; the later descriptor wins, as in GetAll.
+        var defaultEnabled = false;
+        foreach (var descriptor in descriptors)
+        {
+            if (descriptor.Name == name)
+            {
+                defaultEnabled = descriptor.DefaultEnabled;
+            }
+        }
+
         // Read from module configuration which reads from database
-        return configuration.Get<bool>($"DiagnosticLog.{name}", false);
+        return configuration.Get<bool>($"DiagnosticLog.{name}", defaultEnabled);
     }
 
     /// <summary>
