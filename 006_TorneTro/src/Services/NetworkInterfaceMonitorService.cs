@@ -33,6 +33,9 @@ public sealed class NetworkInterfaceMonitorService(
 
     private Timer? debounceTimer;
 
+    // Selection of interfaces that a rescan removed, so it is restored when they return.
+    private readonly Dictionary<string, bool> removedSelections = new();
+
     public Task StartAsync(CancellationToken cancellationToken)
     {
         logger.Information("Starting network interface monitor");
@@ -137,13 +140,31 @@ public sealed class NetworkInterfaceMonitorService(
             }
 
             // Meaningful changes — propagate selection and apply differential update.
-            // ScanInterfaces() always returns IsSelected = false (selection is DB-only state),
+            // ScanInterfaces() returns the default IsSelected = true (selection is DB-only state),
             // so carry forward any existing DB selections into the fresh scan results.
             foreach (var ni in currentInterfaces)
             {
                 if (previousById.TryGetValue(ni.Id, out var prev))
                 {
                     ni.IsSelected = prev.IsSelected;
+                }
+                else
+                {
+                    lock (removedSelections)
+                    {
+                        if (removedSelections.Remove(ni.Id, out var wasSelected))
+                        {
+                            ni.IsSelected = wasSelected;
+                        }
+                    }
+                }
+            }
+
+            lock (removedSelections)
+            {
+                foreach (var ni in removed)
+                {
+                    removedSelections[ni.Id] = ni.IsSelected;
                 }
             }
 
