@@ -19,7 +19,7 @@ internal static class Boa2Protocol
         var request = new byte[16];
         var index = 0;
 
-        WriteUInt32(request, ref index, TransactionTypeSet);
+        WriteUInt32(request, ref index, TransactionTypeGet);
         WriteUInt32(request, ref index, DeviceInstanceId);
         WriteUInt16(request, ref index, ClassIdDevice);
         WriteUInt16(request, ref index, (ushort)attributeEnum);
