@@ -135,13 +135,11 @@ public sealed class ChannelAttributes : IBAWireStructMarshalingClass, IBAJsonCla
           valid = initialIndex == __indexLimit;
         else
           {
-          // Unlike the last field in PerChannelMute, this read short-circuits mid-record. A
-          // nonzero byte before the last one leaves initialIndex short, which shifts every later
-          // field. Packed data only ever sets the last byte, so its own output reads back
-          // correctly.
-          _audioOn = __wireBytes[initialIndex++] != 0 ||
-                     __wireBytes[initialIndex++] != 0 ||
-                     __wireBytes[initialIndex++] != 0 ||
+          // Any nonzero byte in the 4-byte field counts as true. The non-short-circuit | reads
+          // all four bytes, so initialIndex always advances by 4 and later fields stay aligned.
+          _audioOn = __wireBytes[initialIndex++] != 0 |
+                     __wireBytes[initialIndex++] != 0 |
+                     __wireBytes[initialIndex++] != 0 |
                      __wireBytes[initialIndex++] != 0;
           if (initialIndex + gainMinimumSize > __indexLimit)
             valid = initialIndex == __indexLimit;
@@ -160,9 +158,9 @@ public sealed class ChannelAttributes : IBAWireStructMarshalingClass, IBAJsonCla
               valid = initialIndex == __indexLimit;
             else
               {
-              _phantomPower = __wireBytes[initialIndex++] != 0 ||
-                              __wireBytes[initialIndex++] != 0 ||
-                              __wireBytes[initialIndex++] != 0 ||
+              _phantomPower = __wireBytes[initialIndex++] != 0 |
+                              __wireBytes[initialIndex++] != 0 |
+                              __wireBytes[initialIndex++] != 0 |
                               __wireBytes[initialIndex++] != 0;
               if (initialIndex + scaledFactorLevelMinimumSize > __indexLimit)
                 valid = initialIndex == __indexLimit;
@@ -176,17 +174,17 @@ public sealed class ChannelAttributes : IBAWireStructMarshalingClass, IBAJsonCla
                   valid = initialIndex == __indexLimit;
                 else
                   {
-                  _mute = __wireBytes[initialIndex++] != 0 ||
-                          __wireBytes[initialIndex++] != 0 ||
-                          __wireBytes[initialIndex++] != 0 ||
+                  _mute = __wireBytes[initialIndex++] != 0 |
+                          __wireBytes[initialIndex++] != 0 |
+                          __wireBytes[initialIndex++] != 0 |
                           __wireBytes[initialIndex++] != 0;
                   if (initialIndex + invertMinimumSize > __indexLimit)
                     valid = initialIndex == __indexLimit;
                   else
                     {
-                    _invert = __wireBytes[initialIndex++] != 0 ||
-                              __wireBytes[initialIndex++] != 0 ||
-                              __wireBytes[initialIndex++] != 0 ||
+                    _invert = __wireBytes[initialIndex++] != 0 |
+                              __wireBytes[initialIndex++] != 0 |
+                              __wireBytes[initialIndex++] != 0 |
                               __wireBytes[initialIndex++] != 0;
                     if (initialIndex + signalPresentThresholdMinimumSize > __indexLimit)
                       valid = initialIndex == __indexLimit;

@@ -138,13 +138,13 @@ namespace Welvitec.CmdPipe.BOA2.BluetoothControlStatusInterface {
                                 __ret = (__currentIndex == __indexLimit);
                             } else {
                                 // Each flag spans 4 bytes and reads true if any byte is nonzero.
-                                // The short-circuit stops the reads once a nonzero byte is seen,
-                                // so the index then lands short of the full 4 bytes.
-                                enable = __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0;
+                                // The non-short-circuit | reads all four bytes, so the index
+                                // always advances by the full 4 bytes.
+                                enable = __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0;
                                 if (__currentIndex + 4 > __indexLimit) {
                                     __ret = (__currentIndex == __indexLimit);
                                 } else {
-                                    discoverable = __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0 || __wireBytes[__currentIndex++] != 0;
+                                    discoverable = __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0 | __wireBytes[__currentIndex++] != 0;
                                     if (__currentIndex + 2 > __indexLimit) {
                                         __ret = (__currentIndex == __indexLimit);
                                     } else {
