@@ -157,7 +157,7 @@ namespace Welvitec.CmdPipe.BOA2.AVB17221OutputInterface
         {
             int __currentIndex = __index;
             int __structSize = 0;
-            bool __unpackWellFormed = true;
+            bool __unpackWellFormed = __currentIndex + 4 <= __indexLimit;
             if (__currentIndex + 4 <= __indexLimit)
             {
                 __structSize = __wireBytes[__currentIndex] << 24 | __wireBytes[__currentIndex + 1] << 16

@@ -62,7 +62,7 @@ namespace Welvitec.CmdPipe.BOA2.AVBlockCommon
         {
             int currentIndex = __index;
             var structSize = 0;
-            bool status = true;
+            bool status = currentIndex + 4 <= __indexLimit;
 
             // First portion is struct size
             if (currentIndex + 4 <= __indexLimit)

@@ -111,7 +111,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
         {
             int __currentIndex = __index;
             int __structSize = 0;
-            bool success = true;
+            bool success = __currentIndex + 4 <= __indexLimit;
             if (__currentIndex + 4 <= __indexLimit)
             {
                 __structSize = __wireBytes[__currentIndex++] << 24; // MSB
@@ -399,7 +399,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
         {
             int __currentIndex = __index;
             int __structSize = 0;
-            bool success = true;
+            bool success = __currentIndex + 4 <= __indexLimit;
             if (__currentIndex + 4 <= __indexLimit)
             {
                 __structSize = __wireBytes[__currentIndex++] << 24; // MSB
@@ -586,7 +586,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
         {
             int __currentIndex = __index;
             int __structSize = 0;
-            bool success = true;
+            bool success = __currentIndex + 4 <= __indexLimit;
             if (__currentIndex + 4 <= __indexLimit)
             {
                 __structSize = __wireBytes[__currentIndex++] << 24; // MSB
@@ -771,7 +771,7 @@ namespace Welvitec.CmdPipe.BOA2.RedundancyManagerInterface
         {
             int __currentIndex = __index;
             int __structSize = 0;
-            bool success = true;
+            bool success = __currentIndex + 4 <= __indexLimit;
             if (__currentIndex + 4 <= __indexLimit)
             {
                 __structSize = __wireBytes[__currentIndex++] << 24; // MSB
@@ -980,7 +980,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes
         {
             int __currentIndex = __index;
             int __structSize = 0;
-            bool success = true;
+            bool success = __currentIndex + 4 <= __indexLimit;
             if (__currentIndex + 4 <= __indexLimit)
             {
                 __structSize = __wireBytes[__currentIndex++] << 24; // MSB
@@ -1158,7 +1158,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteTypes
         {
             int __currentIndex = __index;
             int __structSize = 0;
-            bool success = true;
+            bool success = __currentIndex + 4 <= __indexLimit;
             if (__currentIndex + 4 <= __indexLimit)
             {
                 __structSize = __wireBytes[__currentIndex++] << 24; // MSB

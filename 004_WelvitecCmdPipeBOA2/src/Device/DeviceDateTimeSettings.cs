@@ -119,7 +119,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
 		{
 			int index = __index;
 			int __structSize = 0;
-			bool __success = true;
+			bool __success = index + 4 <= __indexLimit;
 			if (index + 4 <= __indexLimit)
 			{
 				__structSize = (int)((((uint)__wireBytes[index]) << 24) | (((uint)__wireBytes[index+1]) << 16) | (((uint)__wireBytes[index+2]) << 8) | ((uint)__wireBytes[index+3]));

@@ -382,7 +382,7 @@ namespace Welvitec.CmdPipe.BOA2.DeviceDiscovery
 		{
 			int __startIndex = __index;
 			int __structSize = 0;
-			bool __marshalResult = true;
+			bool __marshalResult = __startIndex + 4 <= __indexLimit;
 			if (__startIndex + 4 <= __indexLimit)
 			{
 				__structSize =
@@ -700,7 +700,7 @@ namespace Welvitec.CmdPipe.BOA2.DeviceDiscovery
 		{
 			int __startIndex = __index;
 			int __structSize = 0;
-			bool __marshalResult = true;
+			bool __marshalResult = __startIndex + 4 <= __indexLimit;
 			if (__startIndex + 4 <= __indexLimit)
 			{
 				__structSize =

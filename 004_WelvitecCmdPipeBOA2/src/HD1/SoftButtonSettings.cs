@@ -74,8 +74,8 @@ public sealed class SoftButtonSettings : IBAWireStructMarshalingClass, IBAJsonCl
   {
     var startIndex = __index;
     int __structSize = 0;
-    bool result = true;
-    // With fewer than four bytes left there is no record; result stays true and __index does not
+    bool result = startIndex + 4 <= __indexLimit;
+    // With fewer than four bytes left there is no record; result is false and __index does not
     // move.
     if (startIndex + 4 <= __indexLimit)
     {

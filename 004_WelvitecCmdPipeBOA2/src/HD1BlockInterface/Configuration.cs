@@ -107,7 +107,7 @@ public sealed class Configuration : IBAWireStructMarshalingClass, IBAJsonClass, 
   {
     var startIndex = __index;
     int __structSize = 0;
-    bool result = true;
+    bool result = startIndex + 4 <= __indexLimit;
     if (startIndex + 4 <= __indexLimit)
     {
       // len = N (includes len)

@@ -89,7 +89,7 @@ public sealed class AvbPilotStream_t : IBAWireStructMarshalingClass, IBAJsonClas
     {
         int __currentIndex = __index;
         int __structSize = 0;
-        bool __success = true;
+        bool __success = __currentIndex + 4 <= __indexLimit;
 
         // Retrieve struct length
         if (__currentIndex + 4 <= __indexLimit)

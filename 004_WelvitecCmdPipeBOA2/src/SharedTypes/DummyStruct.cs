@@ -67,7 +67,7 @@ public sealed class DummyStruct : IBAWireStructMarshalingClass, IBAJsonClass, IB
     {
         int __currentIndex = __index;
         int __structSize = 0;
-        bool __success = true;
+        bool __success = __currentIndex + 4 <= __indexLimit;
 
         // Retrieve struct length
         if (__currentIndex + 4 <= __indexLimit)

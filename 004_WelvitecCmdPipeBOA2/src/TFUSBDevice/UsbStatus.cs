@@ -156,7 +156,7 @@ public sealed class UsbStatus: IBAWireStructMarshalingClass, IBAJsonClass, IBAOb
     public bool UnpackWireBytes(byte[] __wireBytes, ref int __index, int __indexLimit) {
         int __currentIndex   = __index;
         int __structByteSize = 0;
-        bool __status        = true; // assume success
+        bool __status        = __currentIndex + 4 <= __indexLimit; // fail if no room for the size
 
         if (__currentIndex + 4 <= __indexLimit) {
             __structByteSize = (int)(__wireBytes[__currentIndex] << 24) | (int)(__wireBytes[__currentIndex + 1] << 16) | (int)(__wireBytes[__currentIndex + 2] << 8) | (int)__wireBytes[__currentIndex + 3];

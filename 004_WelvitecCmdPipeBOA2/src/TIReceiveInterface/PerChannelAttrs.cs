@@ -174,11 +174,10 @@ namespace Welvitec.CmdPipe.BOA2.TIReceiveInterface
             // The caller's index is only advanced at the end, so a failed read leaves __index
             // where it was, though fields already decoded stay changed on this object.
             int __temp_index = __index;
-            bool __wireOk = true;
+            bool __wireOk = __temp_index + 4 <= __indexLimit;
             int __structSize = 0;
-            // Fewer than four bytes left for the length prefix leaves __wireOk true with
-            // __structSize 0, so the call returns true without moving __index or changing any
-            // field.
+            // Fewer than four bytes left for the length prefix leaves __wireOk false, so the call
+            // fails without moving __index or changing any field.
             if (__temp_index + 4 <= __indexLimit)
             {
                 // The length prefix is a signed big-endian 32-bit count that includes its own four

@@ -127,10 +127,10 @@ public sealed class PerChannelAttrs : IBAWireStructMarshalingClass, IBAJsonClass
     {
         int __savedIndex = __index;
         int __structSize = 0;
-        bool __retFlag = true;
+        bool __retFlag = __savedIndex + 4 <= __indexLimit;
 
-        // Fewer than four bytes left for the prefix leaves __retFlag true and __structSize zero.
-        // The call reports success without moving __index.
+        // Fewer than four bytes left for the prefix leaves __retFlag false and __structSize zero.
+        // The call fails without moving __index.
         if (__savedIndex + 4 <= __indexLimit)
         {
             __structSize = (((__wireBytes[__savedIndex] << 24) | (__wireBytes[__savedIndex + 1] << 16) | (__wireBytes[__savedIndex + 2] << 8) | __wireBytes[__savedIndex + 3]));

@@ -147,7 +147,7 @@ public sealed class PerChannelCallData : IBAWireStructMarshalingClass, IBAJsonCl
     {
         int __savedIndex = __index;
         int __structSize = 0;
-        bool __retFlag = true;
+        bool __retFlag = __savedIndex + 4 <= __indexLimit;
 
         if (__savedIndex + 4 <= __indexLimit)
         {

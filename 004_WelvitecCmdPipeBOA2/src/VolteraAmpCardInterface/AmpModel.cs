@@ -114,11 +114,10 @@ outputMappings = new System.Collections.Generic.List<AmpOutputMapping>();
       int __structStart = __index;
       int __structSize = 0;
 
-      bool __ret = true;
+      bool __ret = __structStart + 4 <= __indexLimit;
 
-      // Fewer than 4 bytes left means no size header, so __ret was already true and is now set
-      // false below only by the size check. With no header at all, the method returns true without
-      // moving __index.
+      // Fewer than 4 bytes left means no size header, so __ret is already false and the method
+      // returns false without moving __index.
       if (__structStart + 4 <= __indexLimit)
       {
          __structSize = ((int)__wireBytes[__structStart] << 24) | ((int)__wireBytes[__structStart + 1] << 16) | ((int)__wireBytes[__structStart + 2] << 8) | (int)__wireBytes[__structStart + 3];

@@ -87,7 +87,7 @@ secondaryMonitor = (uint)(0);
       int __structStart = __index;
       int __structSize = 0;
 
-      bool __ret = true;
+      bool __ret = __structStart + 4 <= __indexLimit;
 
       if (__structStart + 4 <= __indexLimit)
       {

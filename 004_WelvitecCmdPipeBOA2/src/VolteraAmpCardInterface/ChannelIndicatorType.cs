@@ -81,7 +81,7 @@ thermal = thermalFaultValue.THERMAL_NONE;
       int __structStart = __index;
       int __structSize = 0;
 
-      bool __ret = true;
+      bool __ret = __structStart + 4 <= __indexLimit;
 
       if (__structStart + 4 <= __indexLimit)
       {

@@ -88,7 +88,7 @@ public sealed class DigitalConfiguration : IBAWireStructMarshalingClass , IBAJso
     {
         int __currentIndex = __index;
         int __structSize = 0;
-        bool retval = true;
+        bool retval = __currentIndex + 4 <= __indexLimit;
         
         if (((__currentIndex + 4) <= __indexLimit)) 
         {

@@ -89,6 +89,8 @@ public sealed class MSRPInfo : IBAWireStructMarshalingClass, IBAJsonClass, IBAOb
                __goodWire = false;
             }
          }
+      } else {
+         __goodWire = false;
       }
 
       if (__goodWire) {

@@ -127,6 +127,8 @@ public sealed class MSRPListenerInfo : IBAWireStructMarshalingClass, IBAJsonClas
                }
             }
          }
+      } else {
+         __goodWire = false;
       }
       if (__goodWire) {
          __index += __structSize;

@@ -58,6 +58,8 @@ public sealed class MacAddress : IBAWireStructMarshalingClass, IBAJsonClass, IBA
                __goodWire = false;
             }
          }
+      } else {
+         __goodWire = false;
       }
 
       if (__goodWire) {
