@@ -300,7 +300,7 @@ public static class ModuleEndpoints
             {
                 Name = d.Name,
                 Description = d.Description,
-                Enabled = moduleConfig?.Get<bool>("DiagnosticLog." + d.Name, false) ?? false
+                Enabled = moduleConfig?.Get<bool>("DiagnosticLog." + d.Name, d.DefaultEnabled) ?? d.DefaultEnabled
             }).ToList();
 
             return Results.Ok(new LoggerModuleSettings { ModuleName = module.Name, SubLoggers = subLoggers });
@@ -352,7 +352,7 @@ public static class ModuleEndpoints
             {
                 Name = d.Name,
                 Description = d.Description,
-                Enabled = moduleConfig.Get<bool>("DiagnosticLog." + d.Name, false)
+                Enabled = moduleConfig.Get<bool>("DiagnosticLog." + d.Name, d.DefaultEnabled)
             }).ToList();
 
             return Results.Ok(new LoggerModuleSettings { ModuleName = module.Name, SubLoggers = subLoggers });
