@@ -30,6 +30,20 @@ public class BoaClientTests
         Assert.Equal((net + "3", "core-2"), (list.Value.Single().Ip, list.Value.Single().Hostname));
     }
 
+    [Fact]
+    public async Task AttributeReadIsSentAsGet()
+    {
+        var (net, udpPort) = RenvidexTestBed.NewBlock();
+        await using var standIn = await RenvidexTestBed.StartAsync(udpPort, new DeviceData { Address = net + "2", Hostname = "core-1", Serial = "RVX-77" });
+
+        await using var client = new BoaClient(timeoutSeconds: 2);
+        await client.ConnectAsync(IPAddress.Parse(net + "2"));
+        var info = await client.GetDeviceAttributeAsync(32768);
+
+        // The device repeats the request head in its answer; transaction type 1 is GET.
+        Assert.Equal(new byte[] { 0, 0, 0, 1 }, info.RawResponse![..4]);
+    }
+
     /// <summary>
     /// Responses pass a relay that alters them: a header byte changed in transit, or the first
     /// (authentic) response replayed as the answer to the second request.

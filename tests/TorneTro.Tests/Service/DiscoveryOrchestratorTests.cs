@@ -194,6 +194,28 @@ public sealed class DiscoveryOrchestratorTests : IAsyncLifetime
         Assert.Equal(DevicePresenceStatus.Present, (await cache.GetDeviceAsync("kept"))!.Status);
     }
 
+    [Fact]
+    public async Task RestartWhileIdle_WaitsForActivityBeforeTheNextCycle()
+    {
+        for (var i = 0; i < 14; i++)
+        {
+            tracker.CompletedCycle();
+        }
+
+        Start();
+        await NextCycleAsync();
+        await Task.Delay(100);
+        await orchestrator.StopAsync(CancellationToken.None);
+
+        // The stopped loop's idle wait was cancelled; the next loop waits for activity again.
+        Start();
+        var first = await NextCycleAsync();
+        await Task.Delay(300);
+        Assert.Equal(first.CycleId, orchestrator.CurrentState.CycleId);
+        tracker.RecordActivity();
+        Assert.NotEqual(first.CycleId, (await NextCycleAsync()).CycleId);
+    }
+
     private void Start()
     {
         orchestrator = new DiscoveryOrchestrator(

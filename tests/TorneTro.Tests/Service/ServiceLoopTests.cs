@@ -8,7 +8,10 @@ using TorneTro.Data;
 using TorneTro.Hubs.Dto;
 using TorneTro.Models;
 using TorneTro.Modules.Cache;
+using TorneTro.Modules.Configuration;
+using TorneTro.Modules.Loading;
 using TorneTro.Modules.Models;
+using Welvitec.Diagnostics;
 
 namespace TorneTro.Tests.Service;
 
@@ -167,6 +170,36 @@ public sealed class NetworkInterfaceMonitorTests : IClassFixture<ServiceHost>
         var after = await second.GetJsonAsync(second.CreateClient(), "/api/v2/network/interfaces");
         Assert.False((bool)after["interfaces"]!.AsArray().Single(i => (string?)i!["id"] == "kept0")!["isSelected"]!);
     }
+
+    [Fact]
+    public async Task BriefDrop_KeepsTheStoredSelectionOfTheReturningInterface()
+    {
+        var client = host.CreateClient();
+        await using var connection = host.BuildHubConnection();
+        var pushes = new ConcurrentQueue<IReadOnlyList<NetworkInterfaceDto>>();
+        connection.On<IReadOnlyList<NetworkInterfaceDto>>("NetworkInterfacesChangedAsync", pushes.Enqueue);
+        await connection.StartAsync();
+
+        async Task<NetworkInterfaceDto?> CycleUntil(Func<NetworkInterfaceDto?, bool> until, string what)
+        {
+            pushes.Clear();
+            var pushed = await ServiceHost.WaitForAsync(
+                async () => { await client.PostAsync("/api/v2/discovery/trigger", null); return pushes.LastOrDefault(); },
+                p => p is not null && until(p.SingleOrDefault(i => i.Id == "drop0")), what);
+            return pushed!.SingleOrDefault(i => i.Id == "drop0");
+        }
+
+        // Stored unselected; one rescan misses it, and it returns with the scanner's default.
+        host.Scanner.Interfaces.Add(new NetworkInformation { Id = "drop0", Name = "drop0", IpAddress = "127.0.0.6", IsSelected = false });
+        await CycleUntil(i => i is not null, "the added interface");
+        host.Scanner.Interfaces.Clear();
+        await CycleUntil(i => i is null, "the drop");
+        host.Scanner.Interfaces.Add(new NetworkInformation { Id = "drop0", Name = "drop0", IpAddress = "127.0.0.6", IsSelected = true });
+        var returned = await CycleUntil(i => i is not null, "the return");
+        host.Scanner.Interfaces.Clear();
+
+        Assert.False(returned!.IsSelected);
+    }
 }
 
 /// <summary>
@@ -203,6 +236,17 @@ public sealed class ModuleDiagnosticLogTests : IClassFixture<ServiceHost>
         Assert.Contains("No response from 127.0.0.66", subLog);
         Assert.True(HasMarker(subLog, "CYCLE END"));
         Assert.Empty(Directory.GetFiles(Path.Combine(host.DataDirectory, "logs"), "module-Renvidex-boa-*.log"));
+    }
+
+    [Fact]
+    public void DefaultOnSwitch_OpensItsSubLogWithoutAStoredValue()
+    {
+        var configuration = host.Get<IModuleLoader>().GetModuleConfiguration("MDNS-SD")!;
+        SubLoggerDescriptor[] descriptors = [new("traffic", "Every packet", DefaultEnabled: true)];
+        using var manager = new DiagnosticLogManager(Path.Combine(host.DataDirectory, "logs"), "Switches", descriptors,
+            new ModuleConfigurationLogSwitchProvider(configuration, descriptors));
+
+        Assert.NotNull(manager.GetSubLogger("traffic"));
     }
 }
 
