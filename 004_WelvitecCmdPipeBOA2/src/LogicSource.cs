@@ -235,14 +235,14 @@ using System.Text.Json.Nodes;  // For the Json Parser
 										else
 										{
 											// Cast to uint, so a length with its top bit set
-											// becomes a large value. The (int) cast below can turn
-											// it negative again.
+											// becomes a large value, and the long sum below
+											// rejects it.
 											uint hostnameLen = (uint)((-16777216) & ((__wireBytes[index+0])<<24))
 												| (uint)((16711680) & ((__wireBytes[index+1])<<16))
 												| (uint)((65280) & ((__wireBytes[index+2])<<8))
 												| (uint)((255) & ((__wireBytes[index+3])));
 											index += 4;
-											if(index + (int)hostnameLen > __indexLimit)
+											if(index + (long)hostnameLen > __indexLimit)
 											{
 												retVal = false;
 											}

@@ -188,7 +188,7 @@ namespace Welvitec.CmdPipe.BOA2.AVBOutputInterface
 
                 // The name length includes the terminating zero, so a length of 0 or 1 both give
                 // an empty name and the zero byte itself is never decoded.
-                if (__index + (int)streamNameLen > __newIndexLimit)
+                if (__index + (long)streamNameLen > __newIndexLimit)
                 {
                     return false;
                 }

@@ -108,9 +108,9 @@ namespace Welvitec.CmdPipe.BOA2.AVRouterInterface
                                          (__wireBytes[__currentIndex + 3]));
 
                 __currentIndex += 4;
-                // Casting a count above int.MaxValue gives a negative number and slips past this
-                // check. The later GetString call then throws instead of returning false.
-                if (__currentIndex + (int)__stringSize > __indexLimit)
+                // The sum is taken as a long, so a count above int.MaxValue fails this check and
+                // the unpack returns false.
+                if (__currentIndex + (long)__stringSize > __indexLimit)
                 {
                     return false;
                 }

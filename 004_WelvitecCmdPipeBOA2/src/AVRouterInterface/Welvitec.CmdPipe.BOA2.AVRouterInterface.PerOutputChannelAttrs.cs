@@ -115,8 +115,8 @@ namespace Welvitec.CmdPipe.BOA2.AVRouterInterface
                                          (__wireBytes[__currentIndex + 3]));
 
                 __currentIndex += 4;
-                // Same negative-cast case as for input labels when the count exceeds int.MaxValue.
-                if (__currentIndex + (int)__stringSize > __indexLimit)
+                // As for input labels, a count above int.MaxValue fails this check.
+                if (__currentIndex + (long)__stringSize > __indexLimit)
                 {
                     return false;
                 }

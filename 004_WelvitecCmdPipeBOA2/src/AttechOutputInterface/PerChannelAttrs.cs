@@ -137,7 +137,7 @@ namespace Welvitec.CmdPipe.BOA2.AttechOutputInterface
 
 									// The length counts the trailing zero byte; a negative length
 									// or one running past the struct end fails the parse.
-									if (__utf8BytesTotalLength < 0 || __currentIndex + __utf8BytesTotalLength > __indexLimit) __parse = false;
+									if (__utf8BytesTotalLength < 0 || __utf8BytesTotalLength > __indexLimit - __currentIndex) __parse = false;
 									if (__parse)
 									{
 										// A length of 0 or 1 gives an empty name; otherwise the

@@ -173,7 +173,7 @@ public sealed class StreamConfig : IBAWireStructMarshalingClass, IBAJsonClass, I
         __currentIndex += 4;
         // Unlike the fixed-size members, a name length that overruns the limit always fails rather
         // than truncating.
-        if ((__currentIndex + (int) __streamNameLength) > __indexLimit) {
+        if ((__currentIndex + (long) __streamNameLength) > __indexLimit) {
             return false;
         }
         // The length includes the terminating zero byte, which is not decoded; a length of 0 or 1

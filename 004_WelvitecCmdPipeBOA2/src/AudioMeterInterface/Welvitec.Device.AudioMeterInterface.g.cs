@@ -418,7 +418,7 @@ namespace Welvitec.CmdPipe.BOA2.AudioMeterInterface
                                         (UInt32)__wireBytes[__currentIndex+2] << 8 |
                                         (UInt32)__wireBytes[__currentIndex+3]);
                                     __currentIndex += 4;
-                                    if (__currentIndex + (int)__strLen > __indexLimit)
+                                    if (__currentIndex + (long)__strLen > __indexLimit)
                                     {
                                         __result = false;
                                     }

@@ -593,7 +593,7 @@ namespace Welvitec.CmdPipe.BOA2.AvbCardInterface
 							// or 1 yields an empty string.
 							uint __stringLength = ((uint)(__wireBytes[__currentIndex] << 24 | __wireBytes[__currentIndex + 1] << 16 | __wireBytes[__currentIndex + 2] << 8 | __wireBytes[__currentIndex + 3]));
 							__currentIndex += 4;
-							if (__currentIndex + (int)__stringLength <= __indexLimit)
+							if (__currentIndex + (long)__stringLength <= __indexLimit)
 							{
 								if(__stringLength > 1)
 								{
@@ -653,7 +653,7 @@ namespace Welvitec.CmdPipe.BOA2.AvbCardInterface
 																{
 																	uint __stringLength2 = ((uint)(__wireBytes[__currentIndex] << 24 | __wireBytes[__currentIndex + 1] << 16 | __wireBytes[__currentIndex + 2] << 8 | __wireBytes[__currentIndex + 3]));
 																	__currentIndex += 4;
-																	if (__currentIndex + (int)__stringLength2 <= __indexLimit)
+																	if (__currentIndex + (long)__stringLength2 <= __indexLimit)
 																	{
 																		if(__stringLength2 > 1)
 																		{
@@ -668,7 +668,7 @@ namespace Welvitec.CmdPipe.BOA2.AvbCardInterface
 																		{
 																			uint __stringLength3 = ((uint)(__wireBytes[__currentIndex] << 24 | __wireBytes[__currentIndex + 1] << 16 | __wireBytes[__currentIndex + 2] << 8 | __wireBytes[__currentIndex + 3]));
 																			__currentIndex += 4;
-																			if (__currentIndex + (int)__stringLength3 <= __indexLimit)
+																			if (__currentIndex + (long)__stringLength3 <= __indexLimit)
 																			{
 																				if(__stringLength3 > 1)
 																				{

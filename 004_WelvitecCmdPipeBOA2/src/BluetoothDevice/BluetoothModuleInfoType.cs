@@ -169,7 +169,7 @@ namespace Welvitec.CmdPipe.BOA2.BluetoothDevice
                 ((uint)__wireBytes[__runner + 3]);
             __runner += WIRE_HEADER_SIZE;
 
-            if(__runner + (int)__length_moduleMACAddress > __indexLimit)
+            if(__runner + (long)__length_moduleMACAddress > __indexLimit)
                 return false;
 
             // The terminator byte is dropped by decoding length minus one bytes. The runner still
@@ -198,7 +198,7 @@ namespace Welvitec.CmdPipe.BOA2.BluetoothDevice
                 ((uint)__wireBytes[__runner + 3]);
             __runner += WIRE_HEADER_SIZE;
 
-            if(__runner + (int)__length_moduleFwVersion > __indexLimit)
+            if(__runner + (long)__length_moduleFwVersion > __indexLimit)
                 return false;
 
             if(__length_moduleFwVersion > 1)

@@ -207,7 +207,7 @@ namespace Welvitec.CmdPipe.BOA2.BluetoothDevice
                 ((uint)__wireBytes[__runner + 3]);
             __runner += WIRE_HEADER_SIZE;
 
-            if(__runner + (int)__length_profiles > __indexLimit)
+            if(__runner + (long)__length_profiles > __indexLimit)
                 return false;
 
             if(__length_profiles > 1)

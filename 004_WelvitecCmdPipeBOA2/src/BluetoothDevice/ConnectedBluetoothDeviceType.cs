@@ -149,7 +149,7 @@ private string friendlyName;
 
 		// The length prefix counts the trailing null, so a declared length of 5 covers 4 text
 		// bytes plus the terminator.
-		if (__tempIndex + (int)member__size1 > __indexLimit)
+		if (__tempIndex + (long)member__size1 > __indexLimit)
 			return false;
 
         // A length of 0 or 1 carries no text. Skipping the decode also avoids a negative count
@@ -179,7 +179,7 @@ private string friendlyName;
         member__size2 |= (uint)__wireBytes[__tempIndex + 3] << 0;
         __tempIndex += 4;
 
-		if (__tempIndex + (int)member__size2 > __indexLimit)
+		if (__tempIndex + (long)member__size2 > __indexLimit)
 			return false;
 
         if (member__size2 > 1) {

@@ -168,7 +168,7 @@ private ushort inactivityTimeout;
         member__size1 |= (uint)__wireBytes[__tempIndex + 3] << 0;
         __tempIndex += 4;
 
-		if (__tempIndex + (int)member__size1 > __indexLimit)
+		if (__tempIndex + (long)member__size1 > __indexLimit)
 			return false;
 
         if (member__size1 > 1) {

@@ -97,7 +97,7 @@ public sealed class  NetworkConfigInfo : IBAWireStructMarshalingClass, IBAJsonCl
             __currentIndex += 4;
             // The string length counts the terminating zero, so only stringLen - 1 bytes are
             // decoded. A length of 0 or 1 yields an empty string.
-            if (__currentIndex + (int)__stringLen > __indexLimit) {
+            if (__currentIndex + (long)__stringLen > __indexLimit) {
               __result = false;
             } else {
               if (__stringLen > 1) {
@@ -437,7 +437,7 @@ public sealed class  ResponseStruct : IBAWireStructMarshalingClass, IBAJsonClass
                                           (uint)__wireBytes[__currentIndex + 3];
           __currentIndex += 4;
           // The length includes the terminating zero, so the decoded text is one byte shorter.
-          if (__currentIndex + (int)__stringLen > __indexLimit) {
+          if (__currentIndex + (long)__stringLen > __indexLimit) {
             __result = false;
           } else {
             if (__stringLen > 1) {

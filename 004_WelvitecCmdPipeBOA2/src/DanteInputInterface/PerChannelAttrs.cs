@@ -168,7 +168,7 @@ namespace Welvitec.CmdPipe.BOA2.DanteInputInterface
          }
          uint k_Listlength_chanName = unchecked((uint) ((((__wireBytes[__currentIndex]) << 24) | (__wireBytes[__currentIndex + 1]) << 16) | ((__wireBytes[__currentIndex + 2]) << 8) | __wireBytes[__currentIndex + 3]));
          __currentIndex += 4;
-         if ((__currentIndex + (int) k_Listlength_chanName) > __indexLimit) {
+         if ((__currentIndex + (long) k_Listlength_chanName) > __indexLimit) {
             // Don't have enough data left.
             __goodUnpack = false;
             goto __fail;

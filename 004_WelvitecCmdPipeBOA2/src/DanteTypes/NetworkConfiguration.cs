@@ -100,7 +100,7 @@ public sealed class NetworkConfiguration :
           UInt32 __byteLength;
           __byteLength = (UInt32)(__wireBytes[index] << 24 | __wireBytes[index + 1] << 16 | __wireBytes[index + 2] << 8 | __wireBytes[index + 3]);
           index += 4;
-          value = value && ((index + (int)__byteLength) <= __indexLimit);
+          value = value && (__byteLength <= (UInt32)(__indexLimit - index));
           if (value)
           {
             // The stored length counts the trailing zero byte, so it is left out of the string; a

@@ -137,7 +137,7 @@ namespace Welvitec.CmdPipe.BOA2.Device {
                 // The length counts the terminating nul. For "ab" it is 3, followed by the bytes
                 // 'a', 'b' and 0.
                 string_length = ((uint)__wireBytes[i++] << 24) + ((uint)__wireBytes[i++] << 16) + ((uint)__wireBytes[i++] << 8) + (uint)__wireBytes[i++];
-                if (i+(int)string_length <= __indexLimit)
+                if (i+(long)string_length <= __indexLimit)
                 {
                     // A length of 0 or 1 gives an empty string. The last byte counted is taken to
                     // be the nul and is left out of the text.

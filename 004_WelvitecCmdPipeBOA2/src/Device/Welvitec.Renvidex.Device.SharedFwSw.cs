@@ -147,7 +147,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                         idx += 4;
                         // A count that overruns the struct end fails the whole unpack; fields
                         // already decoded before this point keep their new values.
-                        if (idx + (int) lmacAddressByteCount > __indexLimit)
+                        if (idx + (long) lmacAddressByteCount > __indexLimit)
                             status = false;
                         else
                         {
@@ -181,7 +181,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                                     {
                                         UInt32 lipByteCount = (UInt32) __wireBytes[idx] << 24 | (UInt32) __wireBytes[idx + 1] << 16 | (UInt32) __wireBytes[idx + 2] << 8 | __wireBytes[idx + 3];
                                         idx += 4;
-                                        if (idx + (int) lipByteCount > __indexLimit)
+                                        if (idx + (long) lipByteCount > __indexLimit)
                                             status = false;
                                         else
                                         {
@@ -196,7 +196,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                                             {
                                                 UInt32 lnetmaskByteCount = (UInt32) __wireBytes[idx] << 24 | (UInt32) __wireBytes[idx + 1] << 16 | (UInt32) __wireBytes[idx + 2] << 8 | __wireBytes[idx + 3];
                                                 idx += 4;
-                                                if (idx + (int) lnetmaskByteCount > __indexLimit)
+                                                if (idx + (long) lnetmaskByteCount > __indexLimit)
                                                     status = false;
                                                 else
                                                 {
@@ -211,7 +211,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                                                     {
                                                         UInt32 lgatewayByteCount = (UInt32) __wireBytes[idx] << 24 | (UInt32) __wireBytes[idx + 1] << 16 | (UInt32) __wireBytes[idx + 2] << 8 | __wireBytes[idx + 3];
                                                         idx += 4;
-                                                        if (idx + (int) lgatewayByteCount > __indexLimit)
+                                                        if (idx + (long) lgatewayByteCount > __indexLimit)
                                                             status = false;
                                                         else
                                                         {
@@ -226,7 +226,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                                                             {
                                                                 UInt32 ldhcpLeaseObtainedDateByteCount = (UInt32) __wireBytes[idx] << 24 | (UInt32) __wireBytes[idx + 1] << 16 | (UInt32) __wireBytes[idx + 2] << 8 | __wireBytes[idx + 3];
                                                                 idx += 4;
-                                                                if (idx + (int) ldhcpLeaseObtainedDateByteCount > __indexLimit)
+                                                                if (idx + (long) ldhcpLeaseObtainedDateByteCount > __indexLimit)
                                                                     status = false;
                                                                 else
                                                                 {
@@ -241,7 +241,7 @@ namespace Welvitec.CmdPipe.BOA2.Device
                                                                     {
                                                                         UInt32 ldhcpLeaseExpiresDateByteCount = (UInt32) __wireBytes[idx] << 24 | (UInt32) __wireBytes[idx + 1] << 16 | (UInt32) __wireBytes[idx + 2] << 8 | __wireBytes[idx + 3];
                                                                         idx += 4;
-                                                                        if (idx + (int) ldhcpLeaseExpiresDateByteCount > __indexLimit)
+                                                                        if (idx + (long) ldhcpLeaseExpiresDateByteCount > __indexLimit)
                                                                             status = false;
                                                                         else
                                                                         {

@@ -105,7 +105,7 @@ namespace Welvitec.CmdPipe.BOA2.FlipFlopInterface
                      // the last counted byte is dropped when decoding.
                      uint __stringlen = (uint)__wireBytes[__currentIndex + 0] << 24 | (uint)__wireBytes[__currentIndex + 1] << 16 | (uint)__wireBytes[__currentIndex + 2] << 8 | __wireBytes[__currentIndex + 3];
                      __currentIndex += 4;
-                     if (__currentIndex + (int)__stringlen > __indexLimit)
+                     if (__currentIndex + (long)__stringlen > __indexLimit)
                      {
                         __status = false;
                      }

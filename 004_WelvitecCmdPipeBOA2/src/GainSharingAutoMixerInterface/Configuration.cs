@@ -169,7 +169,7 @@ public sealed class Configuration
             // label and a length of n decodes n-1 bytes.
             var stringBytes = __UnpackUInt(__wireBytes, ref __current);
             
-            if (__current + (int)stringBytes > __indexLimit)
+            if (__current + (long)stringBytes > __indexLimit)
             {
                 return false;
             }

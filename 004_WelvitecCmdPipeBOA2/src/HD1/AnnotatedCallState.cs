@@ -158,7 +158,7 @@ public sealed class AnnotatedCallState : IBAWireStructMarshalingClass, IBAJsonCl
         __index = __index + 4;
         // The wire length includes the terminating NUL; a length past the record's end fails the
         // whole unpack.
-        if ((__index + (int)__itemByteLength3) > __indexLimit)
+        if ((__index + (long)__itemByteLength3) > __indexLimit)
         {
             return false;
         }
@@ -180,7 +180,7 @@ public sealed class AnnotatedCallState : IBAWireStructMarshalingClass, IBAJsonCl
         }
         UInt32 __itemByteLength4 = unchecked((((UInt32)(__wireBytes[__index]) << 24) | ((UInt32)(__wireBytes[__index + 1]) << 16) | ((UInt32)(__wireBytes[__index + 2]) << 8) | ((UInt32)(__wireBytes[__index + 3]))));
         __index = __index + 4;
-        if ((__index + (int)__itemByteLength4) > __indexLimit)
+        if ((__index + (long)__itemByteLength4) > __indexLimit)
         {
             return false;
         }

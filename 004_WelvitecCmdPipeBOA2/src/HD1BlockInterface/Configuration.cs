@@ -147,7 +147,7 @@ public sealed class Configuration : IBAWireStructMarshalingClass, IBAJsonClass, 
             + (__wireBytes[startIndex++] << 8)
             + (__wireBytes[startIndex++]));
           // The count includes the terminating zero, which is left out of the decoded string.
-          if (startIndex + (int)____details > __indexLimit)
+          if (startIndex + (long)____details > __indexLimit)
           {
             result = false;
           }
@@ -264,7 +264,7 @@ public sealed class Configuration : IBAWireStructMarshalingClass, IBAJsonClass, 
                       + (__wireBytes[startIndex++]));
                     // callInNumber is the last field; bytes after it within the declared length
                     // are skipped.
-                    if (startIndex + (int)____details > __indexLimit)
+                    if (startIndex + (long)____details > __indexLimit)
                     {
                       result = false;
                     }

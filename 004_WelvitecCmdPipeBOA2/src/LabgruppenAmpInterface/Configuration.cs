@@ -180,7 +180,7 @@ namespace Welvitec.CmdPipe.BOA2.LabgruppenAmpInterface
                     oldIndex += 4;
                     // The count covers the name bytes plus the terminating zero, so it must fit
                     // entirely within the struct.
-                    if (oldIndex + (int) __nitems > __indexLimit)
+                    if (oldIndex + (long) __nitems > __indexLimit)
                     {
                         success = false;
                     }

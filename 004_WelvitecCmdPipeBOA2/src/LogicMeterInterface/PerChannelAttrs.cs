@@ -95,9 +95,9 @@ namespace Welvitec.CmdPipe.BOA2.LogicMeterInterface
                                           __wireBytes[currentIndex + 3]));
                     currentIndex += 4;
                     
-                    // The int cast means a length of 0x80000000 or more turns negative, and the
-                    // check does not catch that.
-                    if (currentIndex + (int)stringSize > __indexLimit)
+                    // The sum is taken as a long, so a length of 0x80000000 or more fails the
+                    // check instead of turning negative.
+                    if (currentIndex + (long)stringSize > __indexLimit)
                     {
                         result = false;
                     }

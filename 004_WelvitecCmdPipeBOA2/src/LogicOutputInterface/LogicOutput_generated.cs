@@ -685,7 +685,7 @@ namespace Welvitec.CmdPipe.BOA2.LogicOutputInterface
                             __currentIndex += 4;
 
                             // A label that runs past the struct's end fails the unpack.
-                            if(__currentIndex + (int)__strlen_label > __indexLimit)
+                            if(__currentIndex + (long)__strlen_label > __indexLimit)
                             {
                                 __result = false;
                             }

@@ -500,7 +500,7 @@ namespace Welvitec.CmdPipe.BOA2.LogicPulseInterface
                                        (((UInt32)__wireBytes[__localindex+2]) << 8) |
                                        __wireBytes[__localindex+3] );
          __localindex += 4;
-         if (__localindex + (int)label_StringSize > __indexLimit)
+         if (__localindex + (long)label_StringSize > __indexLimit)
          {
             return false;
          }

@@ -108,7 +108,7 @@ namespace Welvitec.CmdPipe.BOA2.LogicStateInterface
 
 						// The string length includes the terminator and has to fit inside this
 						// record.
-						if ((__currentIndex + (int)length) > __indexLimit)
+						if ((__currentIndex + (long)length) > __indexLimit)
 						{
 							ok = false;
 						}

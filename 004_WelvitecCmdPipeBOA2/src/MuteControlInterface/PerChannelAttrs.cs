@@ -164,7 +164,7 @@ public sealed class PerChannelAttrs : IBAWireStructMarshalingClass
             (uint)__wireBytes[index + 3]);
         index += 4;
         // The label length includes the zero terminator, and it must fit inside the struct.
-        if (index + (int)__labelLen > __indexLimit)
+        if (index + (long)__labelLen > __indexLimit)
         {
             result = false;
             goto ExitPoint;

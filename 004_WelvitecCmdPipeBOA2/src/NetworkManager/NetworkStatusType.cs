@@ -151,7 +151,7 @@ namespace Welvitec.CmdPipe.BOA2.NetworkManager
                     // The string length includes a trailing zero byte, so a length running past
                     // the struct limit fails outright instead of being treated as a truncated
                     // tail.
-                    if (__currentIndex + (int)hostname_BufferLength > __indexLimit)
+                    if (__currentIndex + (long)hostname_BufferLength > __indexLimit)
                     {
                         __retVal = false;
                         goto EndOfDeserialization;
@@ -180,7 +180,7 @@ namespace Welvitec.CmdPipe.BOA2.NetworkManager
                         (__wireBytes[__currentIndex + 2] << 8) |
                         (__wireBytes[__currentIndex + 3]));
                     __currentIndex += 4;
-                    if (__currentIndex + (int)defaultGatewayStatus_BufferLength > __indexLimit)
+                    if (__currentIndex + (long)defaultGatewayStatus_BufferLength > __indexLimit)
                     {
                         __retVal = false;
                         goto EndOfDeserialization;

@@ -116,7 +116,7 @@ public sealed class AvbPilotStream_t : IBAWireStructMarshalingClass, IBAJsonClas
                     __currentIndex += 4;                    // Totally undocumented, but string size is number of raw string bytes + 1 (for 0 terminator)
                     // The name length includes the zero terminator. A length of 0 or 1 yields an
                     // empty name.
-                    if (__currentIndex + (int)__memberLen > __indexLimit)
+                    if (__currentIndex + (long)__memberLen > __indexLimit)
                     {
                         __success = false;
                     }

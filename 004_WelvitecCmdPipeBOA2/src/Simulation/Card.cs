@@ -164,7 +164,7 @@ namespace Welvitec.CmdPipe.BOA2.Simulation
                                 __myIndex += 4;
 
                                 // A string length that overruns the struct fails the whole unpack.
-                                if ((__myIndex + (int)__utf8Size0) > __indexLimit)
+                                if ((__myIndex + (long)__utf8Size0) > __indexLimit)
                                 {
                                     __myOk = false;
                                 }
@@ -192,7 +192,7 @@ namespace Welvitec.CmdPipe.BOA2.Simulation
                                         uint __utf8Size1 = (uint)(((((__wireBytes[__myIndex]) << 24) | ((__wireBytes[__myIndex + 1]) << 16)) | ((__wireBytes[__myIndex + 2]) << 8)) | (__wireBytes[__myIndex + 3]));
                                         __myIndex += 4;
 
-                                        if ((__myIndex + (int)__utf8Size1) > __indexLimit)
+                                        if ((__myIndex + (long)__utf8Size1) > __indexLimit)
                                         {
                                             __myOk = false;
                                         }
@@ -217,7 +217,7 @@ namespace Welvitec.CmdPipe.BOA2.Simulation
                                                 uint __utf8Size2 = (uint)(((((__wireBytes[__myIndex]) << 24) | ((__wireBytes[__myIndex + 1]) << 16)) | ((__wireBytes[__myIndex + 2]) << 8)) | (__wireBytes[__myIndex + 3]));
                                                 __myIndex += 4;
 
-                                                if ((__myIndex + (int)__utf8Size2) > __indexLimit)
+                                                if ((__myIndex + (long)__utf8Size2) > __indexLimit)
                                                 {
                                                     __myOk = false;
                                                 }

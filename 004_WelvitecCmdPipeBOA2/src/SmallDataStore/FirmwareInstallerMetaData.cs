@@ -145,7 +145,7 @@ namespace Welvitec.CmdPipe.BOA2.SmallDataStore
 				localIndex += 4;
 				// The length prefix counts the text bytes plus the trailing zero byte. It is
 				// checked against the limit before any bytes are read.
-				if (localIndex + (int)stringLengthx > __indexLimit)
+				if (localIndex + (long)stringLengthx > __indexLimit)
 				{
 					haveValidData = false;
 				}

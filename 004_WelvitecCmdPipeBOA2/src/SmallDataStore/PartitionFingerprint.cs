@@ -113,7 +113,7 @@ namespace Welvitec.CmdPipe.BOA2.SmallDataStore
 					localIndex += 4;
 					// The string length counts the text plus its zero terminator, and it is
 					// bounded by the struct's own limit.
-					if (localIndex + (int)stringLengthx > __indexLimit)
+					if (localIndex + (long)stringLengthx > __indexLimit)
 					{
 						haveValidData = false;
 					}

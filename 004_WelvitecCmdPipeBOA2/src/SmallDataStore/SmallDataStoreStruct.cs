@@ -744,7 +744,7 @@ namespace Welvitec.CmdPipe.BOA2.SmallDataStore
               index += 4;
               // A declared string length that runs past the struct's own end fails the whole
               // unpack rather than reading into the next record.
-              if ((index + (int)hostNameByteLength) > __indexLimit)
+              if ((index + (long)hostNameByteLength) > __indexLimit)
               {
                 ok = false;
               }

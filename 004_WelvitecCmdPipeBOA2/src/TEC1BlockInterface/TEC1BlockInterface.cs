@@ -236,7 +236,7 @@ public sealed class Configuration : IBAWireStructMarshalingClass, IBAJsonClass, 
 		        	                       __wireBytes[st_idx + 2] << 8 |
 		            	                   __wireBytes[st_idx + 3]);
 			st_idx += 4;
-			if( st_idx + (int)tt_strSize > __indexLimit)
+			if( st_idx + (long)tt_strSize > __indexLimit)
 			{
 				break;
 			}
@@ -264,7 +264,7 @@ public sealed class Configuration : IBAWireStructMarshalingClass, IBAJsonClass, 
 		        	                       __wireBytes[st_idx + 2] << 8 |
 		            	                   __wireBytes[st_idx + 3]);
 			st_idx += 4;
-			if( st_idx + (int)tt_strSize0 > __indexLimit)
+			if( st_idx + (long)tt_strSize0 > __indexLimit)
 			{
 				break;
 			}
@@ -793,7 +793,7 @@ public sealed class ControlItemType : IBAWireStructMarshalingClass, IBAJsonClass
 		        	                       __wireBytes[st_idx + 2] << 8 |
 		            	                   __wireBytes[st_idx + 3]);
 			st_idx += 4;
-			if( st_idx + (int)tt_strSize > __indexLimit)
+			if( st_idx + (long)tt_strSize > __indexLimit)
 			{
 				break;
 			}

@@ -760,7 +760,7 @@ namespace Welvitec.CmdPipe.BOA2.UsbDevice
 
                     // Rejects a string whose stated length would run past the record's end, rather
                     // than reading into the bytes that follow it.
-                    if (localIndex + (int)wireStringLength > __indexLimit)
+                    if (localIndex + (long)wireStringLength > __indexLimit)
                         ok = false;
                     else
                     {

@@ -125,7 +125,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 
 						// The string body including its terminator must fit before the record end,
 						// otherwise unpacking fails.
-						if (__runningIndex + (int)__strLength <= __indexLimit)
+						if (__runningIndex + (long)__strLength <= __indexLimit)
 						{
 							if (__strLength > 1)
 							{
@@ -150,7 +150,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 									uint __strLength0 = ((uint)(__wireBytes[__runningIndex] << 24 | __wireBytes[__runningIndex + 1] << 16 | __wireBytes[__runningIndex + 2] << 8 | __wireBytes[__runningIndex + 3]));
 									__runningIndex += 4;
 
-									if (__runningIndex + (int)__strLength0 <= __indexLimit)
+									if (__runningIndex + (long)__strLength0 <= __indexLimit)
 									{
 										if (__strLength0 > 1)
 										{
@@ -171,7 +171,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 											uint __strLength1 = ((uint)(__wireBytes[__runningIndex] << 24 | __wireBytes[__runningIndex + 1] << 16 | __wireBytes[__runningIndex + 2] << 8 | __wireBytes[__runningIndex + 3]));
 											__runningIndex += 4;
 
-											if (__runningIndex + (int)__strLength1 <= __indexLimit)
+											if (__runningIndex + (long)__strLength1 <= __indexLimit)
 											{
 												if (__strLength1 > 1)
 												{
@@ -189,7 +189,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 													uint __strLength2 = ((uint)(__wireBytes[__runningIndex] << 24 | __wireBytes[__runningIndex + 1] << 16 | __wireBytes[__runningIndex + 2] << 8 | __wireBytes[__runningIndex + 3]));
 													__runningIndex += 4;
 
-													if (__runningIndex + (int)__strLength2 <= __indexLimit)
+													if (__runningIndex + (long)__strLength2 <= __indexLimit)
 													{
 														if (__strLength2 > 1)
 														{

@@ -95,7 +95,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 						uint __strLength = ((uint)(__wireBytes[__runningIndex] << 24 | __wireBytes[__runningIndex + 1] << 16 | __wireBytes[__runningIndex + 2] << 8 | __wireBytes[__runningIndex + 3]));
 						__runningIndex += 4;
 
-						if (__runningIndex + (int)__strLength <= __indexLimit)
+						if (__runningIndex + (long)__strLength <= __indexLimit)
 						{
 							if (__strLength > 1)
 							{

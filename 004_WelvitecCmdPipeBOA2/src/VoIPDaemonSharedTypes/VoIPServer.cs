@@ -102,7 +102,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 					{
 						uint ____addr__Length = (uint) ((__wireBytes[index++] << 24) + (__wireBytes[index++] << 16) + (__wireBytes[index++] << 8) + __wireBytes[index++]);
 
-						if ((index + (int) ____addr__Length) > __indexLimit)
+						if ((index + (long) ____addr__Length) > __indexLimit)
 						{
 							__success = false;
 						}

@@ -105,7 +105,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 					{
 						uint ____num__Length = (uint) ((__wireBytes[index++] << 24) + (__wireBytes[index++] << 16) + (__wireBytes[index++] << 8) + __wireBytes[index++]);
 
-						if ((index + (int) ____num__Length) > __indexLimit)
+						if ((index + (long) ____num__Length) > __indexLimit)
 						{
 							__success = false;
 						}
@@ -134,7 +134,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
 
 								// Label's length is checked against this struct's limit, so a
 								// label cannot read into the following struct's bytes.
-								if ((index + (int) ____label__Length) > __indexLimit)
+								if ((index + (long) ____label__Length) > __indexLimit)
 								{
 									__success = false;
 								}

@@ -94,7 +94,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
                   uint __structCount = ((uint)(__wireBytes[__currentIndex]) << 24) | ((uint)(__wireBytes[__currentIndex + 1]) << 16) | ((uint)(__wireBytes[__currentIndex + 2]) << 8) | ((uint)(__wireBytes[__currentIndex + 3])); 
                   __currentIndex += 4;
                   // A count that runs past the declared size is rejected before any text is read.
-                  if (__currentIndex + (int)__structCount > __indexLimit)
+                  if (__currentIndex + (long)__structCount > __indexLimit)
                   {
                      __result = false;
                      break;

@@ -140,7 +140,7 @@ namespace Welvitec.CmdPipe.BOA2.VolteraDMainBoard
                         // The length counts the trailing zero byte, so it must fit within the
                         // struct limit and may not be negative when the high bit of the prefix is
                         // set.
-                        if ((stringLength < 0) || ((__index + stringLength) > __indexLimit))
+                        if ((stringLength < 0) || (stringLength > (__indexLimit - __index)))
                         {
                             unpackResult = false;
                         }
@@ -166,7 +166,7 @@ namespace Welvitec.CmdPipe.BOA2.VolteraDMainBoard
                             {
                                 int stringLength1 = (int)(((__wireBytes[__index + 0]) << 24) | ((__wireBytes[__index + 1]) << 16) | ((__wireBytes[__index + 2]) << 8) | ((__wireBytes[__index + 3]) << 0));
                                 __index += 4;
-                                if ((stringLength1 < 0) || ((__index + stringLength1) > __indexLimit))
+                                if ((stringLength1 < 0) || (stringLength1 > (__indexLimit - __index)))
                                 {
                                     unpackResult = false;
                                 }
@@ -189,7 +189,7 @@ namespace Welvitec.CmdPipe.BOA2.VolteraDMainBoard
                                     {
                                         int stringLength2 = (int)(((__wireBytes[__index + 0]) << 24) | ((__wireBytes[__index + 1]) << 16) | ((__wireBytes[__index + 2]) << 8) | ((__wireBytes[__index + 3]) << 0));
                                         __index += 4;
-                                        if ((stringLength2 < 0) || ((__index + stringLength2) > __indexLimit))
+                                        if ((stringLength2 < 0) || (stringLength2 > (__indexLimit - __index)))
                                         {
                                             unpackResult = false;
                                         }
@@ -446,7 +446,7 @@ namespace Welvitec.CmdPipe.BOA2.VolteraDMainBoard
                             __index += 4;
                             // The length includes the trailing zero byte and must stay within the
                             // declared struct size.
-                            if ((stringLength < 0) || ((__index + stringLength) > __indexLimit))
+                            if ((stringLength < 0) || (stringLength > (__indexLimit - __index)))
                             {
                                 unpackResult = false;
                             }
@@ -635,7 +635,7 @@ namespace Welvitec.CmdPipe.BOA2.VolteraDMainBoard
                             __index += 4;
                             // The length counts the zero terminator and must fit inside the
                             // struct.
-                            if ((stringLength < 0) || ((__index + stringLength) > __indexLimit))
+                            if ((stringLength < 0) || (stringLength > (__indexLimit - __index)))
                             {
                                 unpackResult = false;
                             }

@@ -117,7 +117,7 @@ public sealed class DynamicUiConfig : IBAWireStructMarshalingClass, IBAJsonClass
 					uint __size = (uint)((__wireBytes[__readIndex++] << 24) | (__wireBytes[__readIndex++] << 16) | (__wireBytes[__readIndex++] << 8) | __wireBytes[__readIndex++]);
 					// The wire length includes the terminator. A value with the top bit set is
 					// rejected instead of being treated as a large unsigned length.
-					if((int)__size < 0 || __readIndex + (int)__size > __indexLimit) { __unpackOk = false; }
+					if((int)__size < 0 || (int)__size > __indexLimit - __readIndex) { __unpackOk = false; }
 					else
 					{
 						// The last byte (the terminator) is dropped. Lengths of 0 and 1 both give
@@ -135,7 +135,7 @@ public sealed class DynamicUiConfig : IBAWireStructMarshalingClass, IBAJsonClass
 						else
 						{
 							__size = (uint)((__wireBytes[__readIndex++] << 24) | (__wireBytes[__readIndex++] << 16) | (__wireBytes[__readIndex++] << 8) | __wireBytes[__readIndex++]);
-							if((int)__size < 0 || __readIndex + (int)__size > __indexLimit) { __unpackOk = false; }
+							if((int)__size < 0 || (int)__size > __indexLimit - __readIndex) { __unpackOk = false; }
 							else
 							{
 								if(__size > 1)
@@ -161,7 +161,7 @@ public sealed class DynamicUiConfig : IBAWireStructMarshalingClass, IBAJsonClass
 									else
 									{
 										__size = (uint)((__wireBytes[__readIndex++] << 24) | (__wireBytes[__readIndex++] << 16) | (__wireBytes[__readIndex++] << 8) | __wireBytes[__readIndex++]);
-										if((int)__size < 0 || __readIndex + (int)__size > __indexLimit) { __unpackOk = false; }
+										if((int)__size < 0 || (int)__size > __indexLimit - __readIndex) { __unpackOk = false; }
 										else
 										{
 											if(__size > 1)
@@ -198,7 +198,7 @@ public sealed class DynamicUiConfig : IBAWireStructMarshalingClass, IBAJsonClass
 														else
 														{
 															__size = (uint)((__wireBytes[__readIndex++] << 24) | (__wireBytes[__readIndex++] << 16) | (__wireBytes[__readIndex++] << 8) | __wireBytes[__readIndex++]);
-															if((int)__size < 0 || __readIndex + (int)__size > __indexLimit) { __unpackOk = false; }
+															if((int)__size < 0 || (int)__size > __indexLimit - __readIndex) { __unpackOk = false; }
 															else
 															{
 																if(__size > 1)

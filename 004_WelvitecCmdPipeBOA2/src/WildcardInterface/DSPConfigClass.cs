@@ -118,7 +118,7 @@ public sealed class DSPConfigClass : IBAWireStructMarshalingClass, IBAJsonClass,
                         __stringLength = ((uint)__wireBytes[__currentIndex++] << 24 | (uint)__wireBytes[__currentIndex++] << 16 | (uint)__wireBytes[__currentIndex++] << 8 | __wireBytes[__currentIndex++]);
                         // The wire length includes the zero terminator, so a length of 5 means 4
                         // text bytes plus the zero.
-                        if (__currentIndex + (int)__stringLength > __indexLimit)
+                        if (__currentIndex + (long)__stringLength > __indexLimit)
                         {
                             __result = false;
                         }

@@ -540,7 +540,7 @@ namespace Welvitec.CmdPipe.BOA2.WildcardInterface {
                         __currentIndex += 4;
                         // The length must fit inside this block. It includes the terminator, so
                         // only count - 1 bytes are decoded.
-                        if (__currentIndex + (int)count > __indexLimit) {
+                        if (__currentIndex + (long)count > __indexLimit) {
                             __result = false;
                         } else {
                             // A length of 0 or 1 yields an empty name. The terminator byte itself
