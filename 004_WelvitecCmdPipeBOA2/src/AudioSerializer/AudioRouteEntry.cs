@@ -112,11 +112,8 @@ namespace Welvitec.CmdPipe.BOA2.AudioSerializer {
         /// Byte fields are written as JSON numbers in the range 0 to 255.
         /// </summary>
         public JsonNode ToJson() { return new JsonObject() { {"sourcePort", sourcePort}, {"sourceSlot", sourceSlot}, {"destPort", destPort}, {"destSlot", destSlot}}; }
-        /// <summary>
-        /// This method reads nothing, so JSON input leaves every field as it was.
-        /// </summary>
         public void FromJson(JsonNode jvalue)
-        {}
+        { sourcePort = (byte)jvalue["sourcePort"]; sourceSlot = (byte)jvalue["sourceSlot"]; destPort = (byte)jvalue["destPort"]; destSlot = (byte)jvalue["destSlot"]; }
         #endregion
         #region ---Comparison Methods---
         public bool ValueEquals(IBAWireStructMarshalingClass __otherObj)

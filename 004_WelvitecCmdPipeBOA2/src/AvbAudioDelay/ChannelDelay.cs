@@ -204,12 +204,10 @@ namespace Welvitec.CmdPipe.BOA2.AvbAudioDelay
             };
         }
 
-        /// <summary>
-        /// Only delayUs is read back from JSON. The channel fields keep their current values even
-        /// though ToJson writes them, so a JSON round trip does not restore them.
-        /// </summary>
         public void FromJson(JsonNode jvalue)
         {
+            inputChannel = (byte)jvalue["inputChannel"];
+            outputChannel = (byte)jvalue["outputChannel"];
             delayUs = (uint)jvalue["delayUs"];
         }
 

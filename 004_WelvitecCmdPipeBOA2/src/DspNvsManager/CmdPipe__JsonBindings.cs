@@ -448,6 +448,10 @@ namespace Welvitec.CmdPipe.BOA2.DspNvsManager
 
         public void FromJson(System.Text.Json.Nodes.JsonNode jvalue)
         {
+            this.majorRev = (byte)jvalue["majorRev"];
+            this.minorRev = (byte)jvalue["minorRev"];
+            this.dotRev = (byte)jvalue["dotRev"];
+            this.buildRev = (byte)jvalue["buildRev"];
         }
 
         /// <summary>

@@ -140,6 +140,8 @@ public sealed class AvbPtpPriorities : IBAWireStructMarshalingClass, IBAJsonClas
 
     public void FromJson(System.Text.Json.Nodes.JsonNode jvalue)
     {
+        priority1 = (byte)jvalue["priority1"];
+        priority2 = (byte)jvalue["priority2"];
     }
     public bool ValueEquals(IBAWireStructMarshalingClass __otherObj)
     {

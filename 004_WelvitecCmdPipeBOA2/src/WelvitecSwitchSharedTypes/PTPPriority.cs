@@ -145,12 +145,10 @@ namespace Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes
             return (System.Text.Json.Nodes.JsonNode) new System.Text.Json.Nodes.JsonObject() { ["priority1"] = (System.Text.Json.Nodes.JsonNode) priority1, ["priority2"] = (System.Text.Json.Nodes.JsonNode) priority2};
         }
         
-        /// <summary>
-        /// The body is empty, so a JSON round trip does not restore priority1 or priority2. Values
-        /// read here stay as they were.
-        /// </summary>
         public void FromJson(System.Text.Json.Nodes.JsonNode jvalue)
         {
+            priority1 = (byte) jvalue["priority1"];
+            priority2 = (byte) jvalue["priority2"];
         }
         
         public bool ValueEquals(IBAWireStructMarshalingClass __otherObj)
