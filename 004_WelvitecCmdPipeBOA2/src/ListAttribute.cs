@@ -84,6 +84,7 @@ namespace Welvitec.CmdPipe.BOA2
             else {
                 uint list_count = ((uint)__wireBytes[__index] << 24) + ((uint)__wireBytes[__index + 1] << 16) + ((uint)__wireBytes[__index + 2] << 8) + ((uint)__wireBytes[__index + 3]);
                 __index = __index + 4;
+                list = new List<T>();
                 // The count comes from the wire and is not bounded here; reading stops early when
                 // the data runs out or an element fails.
                 for (ulong __i = 0; __i < list_count; __i++) {
@@ -98,7 +99,6 @@ namespace Welvitec.CmdPipe.BOA2
                         __retVal = false;
                         break;
                     }
-                    // Elements are appended to the current list; it is not cleared first.
                     list.Add(list2);
                 }
             }

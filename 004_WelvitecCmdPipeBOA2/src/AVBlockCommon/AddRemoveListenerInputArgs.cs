@@ -22,7 +22,7 @@ namespace Welvitec.CmdPipe.BOA2.AVBlockCommon
             this.listenerPort = AVPortType.INVALID_AVPORTTYPE;
             this.listenerPortIndex = 0;
             // The MAC lists are created once here and are never replaced, so callers fill them
-            // through the getters and unpacking appends to them.
+            // through the getters, and unpacking and FromJson refill them.
             this.listenerPrimaryMac = new System.Collections.Generic.List<byte>();
             this.listenerSecondaryMac = new System.Collections.Generic.List<byte>();
             this.listenerHdcpEnable = false;
@@ -152,8 +152,7 @@ namespace Welvitec.CmdPipe.BOA2.AVBlockCommon
             // A sequence is only optional at an exact field boundary. After this point its 4-byte
             // count must be present.
             if (v == __indexLimit) return true;        // the struct may end before this field.
-            // Elements are appended to the existing list, which is not cleared first. Unpacking
-            // into an object that already holds MAC bytes leaves those old bytes in front.
+            // Each helper clears its list first, so the list holds only the MAC bytes read.
             if (!__UnpackHelper1(__wireBytes, ref v, __indexLimit, this.listenerPrimaryMac)) return false;     // unpack the sequence.
 
             if (v == __indexLimit) return true;        // the struct may end before this field.
@@ -385,6 +384,7 @@ namespace Welvitec.CmdPipe.BOA2.AVBlockCommon
             if (__currentIndex + 4 > __indexLimit) return false;   // there is not enough wire bytes for a sequence count.
             uint __count = (uint)((((uint)__wireBytes[__currentIndex]) << 24) + (((uint)__wireBytes[__currentIndex + 1]) << 16) + (((uint)__wireBytes[__currentIndex + 2]) << 8) + (((uint)__wireBytes[__currentIndex + 3])));
             __currentIndex += 4;            // consume the bytes.
+            __sequenceList.Clear();
             // The count is unsigned and is not checked against the remaining length. A huge count
             // stops at the per-element bound check, but only after adding the bytes that were
             // available.
@@ -403,6 +403,7 @@ namespace Welvitec.CmdPipe.BOA2.AVBlockCommon
             if (__currentIndex + 4 > __indexLimit) return false;   // there is not enough wire bytes for a sequence count.
             uint __count = (uint)((((uint)__wireBytes[__currentIndex]) << 24) + (((uint)__wireBytes[__currentIndex + 1]) << 16) + (((uint)__wireBytes[__currentIndex + 2]) << 8) + (((uint)__wireBytes[__currentIndex + 3])));
             __currentIndex += 4;            // consume the bytes.
+            __sequenceList.Clear();
             for (int __ei = 0; __ei < __count; ++__ei)
             {
                 if (__currentIndex >= __indexLimit) return false;   // there is not enough wire bytes for the sequence.

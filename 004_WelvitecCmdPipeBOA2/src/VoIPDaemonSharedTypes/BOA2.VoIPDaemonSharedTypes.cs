@@ -424,7 +424,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
             return __sizeB;
         }
         /// <summary>
-        /// The item count is read as unsigned. Rules are appended to what the list already holds.
+        /// The item count is read as unsigned. Rules replace what the list already holds.
         /// The result is false when the count is cut off, or when the record ends or a rule fails
         /// before all counted items are read.
         /// </summary>
@@ -432,6 +432,7 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
             if (__currentIndex + 4 <= __indexLimit) {
                 UInt32 __itemCount = (UInt32)__wireBytes[__currentIndex + 0] << 24 | (UInt32)__wireBytes[__currentIndex + 1] << 16 | (UInt32)__wireBytes[__currentIndex + 2] << 8 | __wireBytes[__currentIndex + 3];
                 __currentIndex += 4;
+                __sequenceList.Clear();
                 for (int __n0 = 0; __n0 < __itemCount; __n0++) {
                     VoIPNormRule __item1 = new VoIPNormRule();
                     // Reaching the limit with items still expected means the record was cut short,
