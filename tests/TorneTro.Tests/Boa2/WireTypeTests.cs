@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Text.Json.Nodes;
 using Welvitec.CmdPipe.BOA2;
 
 namespace TorneTro.Tests.Boa2;
@@ -31,4 +33,86 @@ public class WireTypeTests
         Assert.True(wire > 800 && json > 800, $"only {wire} wire and {json} JSON types found");
         Assert.True(failures.Count == 0, $"{failures.Count} failures:\n" + string.Join("\n", failures));
     }
+
+    [Theory]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AudioSerializer.SerializerCaps))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AvbDefs.AvbMcnParameters))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AvbDefs.AvbPtpPortStatus))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AvbSwitchCardInterface.PersistentData))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.DanteTypes.Revisions))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes.VoIPDialPlan))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes.MSRPTalkerInfo))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.WelvitecSwitchSharedTypes.PTPInfo))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.SharedTypes.AvbPtpPriorities))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AudioSerializer.AudioRouteEntry))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.DspNvsManager.FirmwareRevision))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AvbAudioDelay.ChannelDelay))]
+    public void JsonReadsBackEveryFieldWithNonDefaultValues(Type type)
+    {
+        var value = (IBAWireStructMarshalingClass)Filled(type);
+        var copy = (IBAWireStructMarshalingClass)Activator.CreateInstance(type)!;
+        ((IBAJsonClass)copy).FromJson(JsonNode.Parse(((IBAJsonClass)value).ToJson().ToJsonString())!);
+
+        Assert.True(value.ValueEquals(copy), ((IBAJsonClass)copy).ToJson().ToJsonString());
+    }
+
+    [Theory]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AbyssAmpCardInterface.AggPowerPersistentData))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AvbDefs.ListenerStreamEvent))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.BFMicDevice.ChannelAttributes))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.CobraNetOutputInterface.Configuration))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.Device.ERDCommonInfo))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.IEEE8021XCommon.PortAuthInfo))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.PeakLimSideChainInterface.Configuration))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.PubSub.Test.Configuration))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.TDAmpCardInterface.AmpIndicatorType))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes.VoIPCallControl))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.VoIPReceiveInterface.Configuration))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AVBlockCommon.AddRemoveListenerInputArgs))]
+    [InlineData(typeof(ListAttribute<UInt32Attribute>))]
+    public void UnpackingTwiceIntoOneInstanceKeepsOnlyTheLastListItems(Type type)
+    {
+        var value = (IBAWireStructMarshalingClass)Filled(type);
+        byte[] bytes = value.PackWireBytes();
+        var copy = (IBAWireStructMarshalingClass)Activator.CreateInstance(type)!;
+
+        Assert.True(copy.UnpackWireBytes(bytes));
+        Assert.True(copy.UnpackWireBytes(bytes));
+        Assert.True(value.ValueEquals(copy), ((IBAJsonClass)copy).ToJson().ToJsonString());
+    }
+
+    /// <summary>
+    /// A new instance whose settable scalars hold non-default values, whose lists hold one item,
+    /// and whose nested records are filled alike.
+    /// </summary>
+    private static object Filled(Type type)
+    {
+        object value = Activator.CreateInstance(type)!;
+        Fill(value);
+        return value;
+    }
+
+    private static void Fill(object value)
+    {
+        foreach (var p in value.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+        {
+            if (p.GetIndexParameters().Length != 0)
+                continue;
+            if (p.SetMethod is { IsPublic: true } && Sample(p.PropertyType) is { } sample)
+                p.SetValue(value, sample);
+            else if (p.GetValue(value) is IList list && p.PropertyType.IsGenericType)
+                list.Add(Sample(p.PropertyType.GetGenericArguments()[0]) ?? Filled(p.PropertyType.GetGenericArguments()[0]));
+            else if (p.GetValue(value) is IBAWireStructMarshalingClass nested && !ReferenceEquals(nested, value))
+                Fill(nested);
+        }
+    }
+
+    private static object? Sample(Type t) =>
+        t == typeof(bool) ? true
+        : t == typeof(string) ? "x"
+        : t == typeof(float) ? 1.5f
+        : t == typeof(double) ? 1.5
+        : t.IsEnum ? Enum.GetValues(t).Cast<object>().Last()
+        : t.IsPrimitive && t != typeof(char) && t != typeof(IntPtr) && t != typeof(UIntPtr) ? Convert.ChangeType(7, t)
+        : null;
 }
