@@ -60,7 +60,7 @@ internal sealed class DiscoveredInterface
 /// <summary>
 /// Summary of a module's current configuration.
 /// </summary>
-internal sealed class ModuleConfiguration2
+internal sealed class ModuleConfigurationDto
 {
     public string ModuleName { get; set; } = string.Empty;
     /// <summary>

@@ -245,7 +245,7 @@ public static class KnownDeviceEndpoints
             return Results.Ok(existing.ToDto());
         })
         .WithName("UpdateKnownDevice")
-        .Produces<DeviceDto2>()
+        .Produces<KnownDeviceDto>()
         .Produces(StatusCodes.Status404NotFound);
 
         // Delete a single known device by id

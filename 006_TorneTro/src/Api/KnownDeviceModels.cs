@@ -5,7 +5,7 @@ namespace TorneTro.Api;
 /// <summary>
 /// A stored known device, as returned by the API (also named DeviceRecord).
 /// </summary>
-internal sealed class DeviceDto2
+internal sealed class KnownDeviceDto
 {
     public int Id { get; init; }
     public string ModuleName { get; init; } = string.Empty;
@@ -19,7 +19,7 @@ internal sealed class DeviceDto2
 /// </summary>
 internal sealed class DeviceList
 {
-    public List<DeviceDto2> Devices { get; init; } = new();
+    public List<KnownDeviceDto> Devices { get; init; } = new();
 }
 
 /// <summary>
@@ -53,7 +53,7 @@ internal sealed class DeviceCollection
 
 internal static class KnownDeviceExtensions
 {
-    public static DeviceDto2 ToDto(this KnownDevice device) => new()
+    public static KnownDeviceDto ToDto(this KnownDevice device) => new()
     {
         Id = device.Id,
         ModuleName = device.ModuleName,

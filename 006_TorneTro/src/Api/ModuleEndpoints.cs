@@ -189,7 +189,7 @@ public static class ModuleEndpoints
             // name.
             var configuration = await configRepository.GetAllAsync(module.Name, cancellationToken);
 
-            var dto = new ModuleConfiguration2
+            var dto = new ModuleConfigurationDto
             {
                 ModuleName = module.Name,
                 Configuration = configuration
@@ -197,7 +197,7 @@ public static class ModuleEndpoints
 
             return Results.Ok(dto);
         }).WithName("GetModuleConfiguration")
-        .Produces<ModuleConfiguration2>(StatusCodes.Status200OK)
+        .Produces<ModuleConfigurationDto>(StatusCodes.Status200OK)
         .Produces(StatusCodes.Status404NotFound);
 
         group.MapPut("/{moduleName}/configuration/{key}", async (

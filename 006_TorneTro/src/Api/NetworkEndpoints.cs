@@ -16,7 +16,7 @@ public static class NetworkEndpoints
             // lazy query over the repository result.
             return Results.Ok(new NetworkInterfacesResponse
             {
-                Interfaces = interfaces.Select(ni => new NetworkInterfaceDto2
+                Interfaces = interfaces.Select(ni => new NetworkInterfaceEntryDto
                 {
                     Id = ni.Id,
                     Name = ni.Name,

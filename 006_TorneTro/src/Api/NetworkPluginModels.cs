@@ -5,13 +5,13 @@ namespace TorneTro.Api;
 /// </summary>
 internal sealed class NetworkInterfacesResponse
 {
-    public List<NetworkInterfaceDto2> Interfaces { get; init; } = new();
+    public List<NetworkInterfaceEntryDto> Interfaces { get; init; } = new();
 }
 
 /// <summary>
 /// A network interface entry.
 /// </summary>
-internal sealed class NetworkInterfaceDto2
+internal sealed class NetworkInterfaceEntryDto
 {
     /// <summary>
     /// Init-only properties, so a response cannot change once it is built.

@@ -17,7 +17,7 @@ public static class SettingsEndpoints
     /// Shared by export and import, so an exported file reads back: camelCase names, names read
     /// without regard to case, indented output.
     /// </summary>
-    private static readonly Lazy<JsonSerializerOptions> JsonOptions2 = new(() => new JsonSerializerOptions(JsonSerializerDefaults.Web)
+    private static readonly Lazy<JsonSerializerOptions> ExportJsonOptions = new(() => new JsonSerializerOptions(JsonSerializerDefaults.Web)
     {
         WriteIndented = true,
         DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull
@@ -94,7 +94,7 @@ public static class SettingsEndpoints
 
             // Uses the same options as import, so an exported file can be read back by the import
             // endpoint.
-            var json = JsonSerializer.Serialize(exportData, JsonOptions2.Value);
+            var json = JsonSerializer.Serialize(exportData, ExportJsonOptions.Value);
             var bytes = Encoding.UTF8.GetBytes(json);
             // The file name is built from UTC time at second resolution, for example
             // discovery-settings-20240102-030405.json.
@@ -124,7 +124,7 @@ public static class SettingsEndpoints
                 using var stream = file.OpenReadStream();
                 // Only JsonException maps to a 400; any other failure while reading the upload is
                 // not caught here.
-                importData = await JsonSerializer.DeserializeAsync<ExportData>(stream, JsonOptions2.Value, cancellationToken);
+                importData = await JsonSerializer.DeserializeAsync<ExportData>(stream, ExportJsonOptions.Value, cancellationToken);
             }
             catch (JsonException)
             {

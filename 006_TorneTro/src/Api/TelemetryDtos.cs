@@ -104,7 +104,7 @@ internal sealed class CycleListDto
 /// <summary>
 /// DTO for diagnostics summary.
 /// </summary>
-internal sealed class TelemetrySummaryDto2
+internal sealed class TelemetryDiagnosticsSummaryDto
 {
     /// <summary>
     /// Null when the start time is unknown.

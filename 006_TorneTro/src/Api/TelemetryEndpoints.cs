@@ -136,7 +136,7 @@ public static class TelemetryEndpoints
             var summary = await repository.GetSummaryAsync(
                 serviceInfo?.UptimeStartedAt, cancellationToken);
 
-            return Results.Ok(new TelemetrySummaryDto2
+            return Results.Ok(new TelemetryDiagnosticsSummaryDto
             {
                 ServiceStartedAt = summary.ServiceStartedAt?.ToString("O"),
                 UptimeSeconds = summary.UptimeSeconds,
@@ -148,7 +148,7 @@ public static class TelemetryEndpoints
             });
         })
         .WithName("GetTelemetrySummary")
-        .Produces<TelemetrySummaryDto2>();
+        .Produces<TelemetryDiagnosticsSummaryDto>();
 
         return app;
     }
