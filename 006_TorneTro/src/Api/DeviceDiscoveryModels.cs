@@ -1,9 +1,9 @@
 namespace TorneTro.Api;
 
 /// <summary>
-/// Device information returned by discovery endpoints.
+/// A discovery module's name, description, version, type and protocols, as listed by GET /api/v2/modules.
 /// </summary>
-internal sealed class DriverInfo
+internal sealed class ModuleInfo
 {
     public string Name { get; set; } = string.Empty;
     public string Description { get; set; } = string.Empty;

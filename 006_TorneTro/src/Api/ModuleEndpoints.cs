@@ -25,7 +25,7 @@ public static class ModuleEndpoints
         {
             // Only discovery modules are listed, so Type is always "Discovery".
             var modules = moduleLoader.GetDiscoveryModules()
-                .Select(m => new DriverInfo
+                .Select(m => new ModuleInfo
                 {
                     Name = m.Name,
                     Description = m.Description,
@@ -37,7 +37,7 @@ public static class ModuleEndpoints
 
             return Results.Ok(modules);
         }).WithName("GetModules")
-        .Produces<List<DriverInfo>>(StatusCodes.Status200OK);
+        .Produces<List<ModuleInfo>>(StatusCodes.Status200OK);
 
         group.MapGet("/{moduleName}/network-interfaces", async (
             string moduleName,
