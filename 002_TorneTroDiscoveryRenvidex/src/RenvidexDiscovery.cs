@@ -1551,14 +1551,14 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
   /// </summary>
   private DeviceInformation MapToDeviceInformation(string deviceAddress, DeviceInfo deviceInfo)
   {
-    var mySystemInfo = deviceInfo.MyDeviceInfo;
+    var myDeviceInfo = deviceInfo.MyDeviceInfo;
     var timestamp = DateTime.UtcNow;
 
-    var firmwareVersion = $"{mySystemInfo.FWMajorRev}.{mySystemInfo.FWMinorRev}.{mySystemInfo.FWDotRev}.{mySystemInfo.FWBuildRev}";
+    var firmwareVersion = $"{myDeviceInfo.FWMajorRev}.{myDeviceInfo.FWMinorRev}.{myDeviceInfo.FWDotRev}.{myDeviceInfo.FWBuildRev}";
 
     // Generate unique ID from device address or serial number
-    var uniqueId = !string.IsNullOrEmpty(mySystemInfo.SerialNumber)
-      ? mySystemInfo.SerialNumber
+    var uniqueId = !string.IsNullOrEmpty(myDeviceInfo.SerialNumber)
+      ? myDeviceInfo.SerialNumber
       : $"RENVIDEX-{deviceAddress.Replace(".", "").GetHashCode():X8}";
 
     // Build capabilities dictionary
@@ -1579,10 +1579,10 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
       status["system.hasSurface"] = deviceInfo.MySystemInfo.HasSurface.ToString().ToLowerInvariant();
       status["system.hasMosaicFile"] = deviceInfo.MySystemInfo.HasMosaicFile.ToString().ToLowerInvariant();
     }
-    status["device.state"] = mySystemInfo.DeviceState.ToString();
-    status["device.isProtected"] = mySystemInfo.IsProtected.ToString().ToLowerInvariant();
-    status["device.isSleeping"] = mySystemInfo.IsSleeping.ToString().ToLowerInvariant();
-    status["device.locateMode"] = mySystemInfo.LocateMode.ToString().ToLowerInvariant();
+    status["device.state"] = myDeviceInfo.DeviceState.ToString();
+    status["device.isProtected"] = myDeviceInfo.IsProtected.ToString().ToLowerInvariant();
+    status["device.isSleeping"] = myDeviceInfo.IsSleeping.ToString().ToLowerInvariant();
+    status["device.locateMode"] = myDeviceInfo.LocateMode.ToString().ToLowerInvariant();
 
     var configuration = new Dictionary<string, string>
     {
@@ -1590,24 +1590,24 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
     };
 
     logger.Debug("Retrieved information from Renvidex device {Model} ({SerialNumber}) at {Address}",
-      mySystemInfo.DeviceModelName, mySystemInfo.SerialNumber, deviceAddress);
+      myDeviceInfo.DeviceModelName, myDeviceInfo.SerialNumber, deviceAddress);
 
     // The whole cache is cleared once it reaches 200 entries, so CreateDeviceModel can return null
     // for devices cached earlier in a large run.
     if (cachedDeviceInfo.Count >= MaxCachedDeviceInfoEntries)
       cachedDeviceInfo.Clear();
 
-    var cacheKey = !string.IsNullOrEmpty(mySystemInfo.SerialNumber) ? mySystemInfo.SerialNumber : uniqueId;
+    var cacheKey = !string.IsNullOrEmpty(myDeviceInfo.SerialNumber) ? myDeviceInfo.SerialNumber : uniqueId;
     cachedDeviceInfo[cacheKey] = deviceInfo;
 
     return new DeviceInformation
     {
       UniqueId = uniqueId,
       Hostname = deviceInfo.MyNetworkInfo?.ControlNetworkStatus?.Hostname ?? deviceInfo.MyNetworkInfo?.ControlNetworkConfig?.Hostname ?? string.Empty,
-      DeviceType = mySystemInfo.DeviceModelName,
+      DeviceType = myDeviceInfo.DeviceModelName,
       Manufacturer = "Northwind Audio",
-      ModelNumber = mySystemInfo.DeviceModelName,
-      SerialNumber = mySystemInfo.SerialNumber,
+      ModelNumber = myDeviceInfo.DeviceModelName,
+      SerialNumber = myDeviceInfo.SerialNumber,
       FirmwareVersion = firmwareVersion,
       ProvidedBy = "Renvidex",
       ProductFamily = "Renvidex",
