@@ -453,8 +453,8 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
         try
         {
           // Convert string IP addresses to IPAddress objects
-          var (localAddress, broadcastMask) = GetInterfaceAddresses(networkInfo);
-          if (localAddress == null || broadcastMask == null)
+          var (localAddress, subnetMask) = GetInterfaceAddresses(networkInfo);
+          if (localAddress == null || subnetMask == null)
           {
             logger.Warning("Could not get address info for interface {InterfaceName}, skipping",
               networkInfo.Name);
@@ -463,7 +463,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
 
           var discovery = new RenvidexBroadcastDiscovery(
             localAddress,
-            broadcastMask,
+            subnetMask,
             networkInfo.Id,
             networkInfo.Name,
             logger,
@@ -506,7 +506,7 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
   /// <summary>
   /// Gets IP address information for a network interface by finding the matching .NET NetworkInterface.
   /// </summary>
-  private (IPAddress? localAddress, IPAddress? broadcastMask) GetInterfaceAddresses(NetworkInformation networkInfo)
+  private (IPAddress? localAddress, IPAddress? subnetMask) GetInterfaceAddresses(NetworkInformation networkInfo)
   {
     // Parse the IP address from networkInfo
     if (!IPAddress.TryParse(networkInfo.IpAddress, out var localAddress))
@@ -548,9 +548,9 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
       }
 
       // Get the subnet mask for broadcast address calculation
-      var broadcastMask = unicastAddress.IPv4Mask;
+      var subnetMask = unicastAddress.IPv4Mask;
 
-      return (localAddress, broadcastMask);
+      return (localAddress, subnetMask);
     }
     catch (Exception ex)
     {
@@ -753,13 +753,13 @@ public sealed class RenvidexDiscovery : IDiscoveryModule
       {
         try
         {
-          var (localAddress, broadcastMask) = GetInterfaceAddresses(networkInfo);
-          if (localAddress == null || broadcastMask == null) continue;
+          var (localAddress, subnetMask) = GetInterfaceAddresses(networkInfo);
+          if (localAddress == null || subnetMask == null) continue;
 
           var broadcastLog = diagnosticLogManager?.GetSubLogger("broadcast");
 
           discoveryInstances.Add(new RenvidexBroadcastDiscovery(
-            localAddress, broadcastMask,
+            localAddress, subnetMask,
             networkInfo.Id, networkInfo.Name,
             logger, broadcastLog, udpDiscoveryPort));
         }
