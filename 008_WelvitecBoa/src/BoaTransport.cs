@@ -242,9 +242,9 @@ internal sealed class BoaTransport : IAsyncDisposable
             return -1;
         }
 
-        var headerSize = (ushort)((headerBytes[8] << 8) | headerBytes[9]);
-        var myHeaderSize = (ushort)((BoaVersion[0] << 8) | BoaVersion[1]);
-        if (headerSize > myHeaderSize)
+        var version = (ushort)((headerBytes[8] << 8) | headerBytes[9]);
+        var supportedVersion = (ushort)((BoaVersion[0] << 8) | BoaVersion[1]);
+        if (version > supportedVersion)
         {
             return -1;
         }
