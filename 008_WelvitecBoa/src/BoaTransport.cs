@@ -26,7 +26,7 @@ internal sealed class BoaTransport : IAsyncDisposable
     private static readonly byte[] BoaFlags = new byte[2];
     private static readonly int BoaHeaderByteCount = 76;
     private static readonly int BoaFooterByteCount = 20;
-    private static readonly int BoaHeaderMinusMacByteCount = BoaHeaderByteCount - 20;
+    private static readonly int BoaHeaderMinusMacByteCount = BoaHeaderByteCount - (int)BAHmacSha1.MacByteCount;
 
     internal BoaTransport(int timeoutSeconds, ILogger logger)
     {
@@ -143,10 +143,10 @@ internal sealed class BoaTransport : IAsyncDisposable
         await stream.WriteAsync(seedBytes, cancellationToken).ConfigureAwait(false);
         await stream.FlushAsync(cancellationToken).ConfigureAwait(false);
 
-        var receivedSeed = new byte[8];
+        var receivedSeed = new byte[NonceGenerator.NonceByteCount];
         await ReadExactlyAsync(stream, receivedSeed, cancellationToken).ConfigureAwait(false);
 
-        if (receivedSeed[0] == 0xbb && receivedSeed[1] == 0x00 && receivedSeed[2] == 0xaa)
+        if (receivedSeed.AsSpan().StartsWith(BoaMagic))
         {
             throw new InvalidOperationException("Nonce handshake failed: received BOA message instead of seed.");
         }
@@ -205,9 +205,9 @@ internal sealed class BoaTransport : IAsyncDisposable
         {
             sum += unchecked((ushort)BitConverter.ToInt16(header, i));
         }
-        while (sum >> BasicHeaderSize != 0)
+        while (sum >> 16 != 0)
         {
-            sum = (sum & 0xffff) + (sum >> BasicHeaderSize);
+            sum = (sum & 0xffff) + (sum >> 16);
         }
         BitConverter.GetBytes(unchecked((ushort)~sum)).CopyTo(header, offset);
 
@@ -237,7 +237,7 @@ internal sealed class BoaTransport : IAsyncDisposable
 
     private int ValidateHeaderAndGetLength(byte[] headerBytes)
     {
-        if (headerBytes[0] != 0xbb || headerBytes[1] != 0x00 || headerBytes[2] != 0xaa)
+        if (!headerBytes.AsSpan().StartsWith(BoaMagic))
         {
             return -1;
         }
@@ -265,7 +265,7 @@ internal sealed class BoaTransport : IAsyncDisposable
             }
         }
 
-        var nameBytes = new byte[32];
+        var nameBytes = new byte[PrincipalToken.MaxPrincipalNameLength];
         Encoding.UTF8.GetBytes(principalToken.Name).CopyTo(nameBytes, 0);
         for (var i = 0; i < nameBytes.Length; i++)
         {
@@ -281,7 +281,7 @@ internal sealed class BoaTransport : IAsyncDisposable
     private byte[] UnwrapMessage(byte[] fullMessage)
     {
         var nonceOffset = 48;
-        var nonceBytes = new byte[8];
+        var nonceBytes = new byte[NonceGenerator.NonceByteCount];
         Array.Copy(fullMessage, nonceOffset, nonceBytes, 0, nonceBytes.Length);
 
         if (!nonce.CheckReceivedNonce(nonceBytes))
@@ -310,9 +310,9 @@ internal sealed class BoaTransport : IAsyncDisposable
         {
             sum += unchecked((ushort)BitConverter.ToInt16(buffer, i));
         }
-        while (sum >> BasicHeaderSize != 0)
+        while (sum >> 16 != 0)
         {
-            sum = (sum & 0xffff) + (sum >> BasicHeaderSize);
+            sum = (sum & 0xffff) + (sum >> 16);
         }
         return unchecked((ushort)~sum) == 0;
     }
