@@ -21,6 +21,7 @@ internal sealed class BoaTransport : IAsyncDisposable
     private const byte MessageTypeKeepAlive = 3;
 
     private const int BasicHeaderSize = 16;
+    private const int NonceOffset = 48;
     private static readonly byte[] BoaMagic = [0xbb, 0x00, 0xaa];
     private static readonly byte[] BoaVersion = [0x02, 0x00];
     private static readonly byte[] BoaFlags = new byte[2];
@@ -213,8 +214,7 @@ internal sealed class BoaTransport : IAsyncDisposable
 
         Encoding.UTF8.GetBytes(principalToken.Name).CopyTo(header, BasicHeaderSize);
 
-        var nonceOffset = 48;
-        nonce.GetSendNonce().CopyTo(header, nonceOffset);
+        nonce.GetSendNonce().CopyTo(header, NonceOffset);
 
         var mac = new BAHmacSha1(principalToken.SecretKey);
         mac.Process(header, 0, (uint)BoaHeaderMinusMacByteCount);
@@ -280,9 +280,8 @@ internal sealed class BoaTransport : IAsyncDisposable
 
     private byte[] UnwrapMessage(byte[] fullMessage)
     {
-        var nonceOffset = 48;
         var nonceBytes = new byte[NonceGenerator.NonceByteCount];
-        Array.Copy(fullMessage, nonceOffset, nonceBytes, 0, nonceBytes.Length);
+        Array.Copy(fullMessage, NonceOffset, nonceBytes, 0, nonceBytes.Length);
 
         if (!nonce.CheckReceivedNonce(nonceBytes))
         {
