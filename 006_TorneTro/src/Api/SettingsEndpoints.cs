@@ -41,7 +41,7 @@ public static class SettingsEndpoints
             var errors = new List<string>();
 
             // Bounds are inclusive: 15 and 300 are accepted, 14 and 301 are rejected.
-            if (request.DiscoveryWindowSeconds < 15 || request.DiscoveryWindowSeconds > 300)
+            if (request.DiscoveryWindowSeconds < UserSettings.MinDiscoveryWindowSeconds || request.DiscoveryWindowSeconds > UserSettings.MaxDiscoveryWindowSeconds)
                 errors.Add("discoveryWindowSeconds must be between 15 and 300");
 
             if (errors.Count > 0)
@@ -139,7 +139,7 @@ public static class SettingsEndpoints
             // Same 15 to 300 second range as the PUT endpoint; both checks must change together.
             // The check runs before anything is saved, so a rejected file leaves stored data
             // untouched.
-            if (importData.Settings.DiscoveryWindowSeconds < 15 || importData.Settings.DiscoveryWindowSeconds > 300)
+            if (importData.Settings.DiscoveryWindowSeconds < UserSettings.MinDiscoveryWindowSeconds || importData.Settings.DiscoveryWindowSeconds > UserSettings.MaxDiscoveryWindowSeconds)
                 return Results.BadRequest(new { error = "discoveryWindowSeconds must be between 15 and 300" });
 
             // The previous window is read before the save so the telemetry event can report

@@ -85,7 +85,7 @@ public sealed class ServiceApiTests : IClassFixture<ServiceHost>
         Assert.True((bool)status["lastCycle"]!["wasManualTrigger"]!);
         Assert.False((bool)status["lastCycle"]!["wasCanceled"]!);
         Assert.Equal("Idle", (string?)status["currentWindow"]!["phase"]);
-        Assert.Equal(60, (int)status["settings"]!["discoveryWindowSeconds"]!);
+        Assert.Equal(UserSettings.DefaultDiscoveryWindowSeconds, (int)status["settings"]!["discoveryWindowSeconds"]!);
         Assert.Equal(HttpStatusCode.NoContent, (await client.PostAsync("/api/v2/discovery/keepalive", null)).StatusCode);
     }
 
