@@ -820,7 +820,7 @@ public class MdnsDiscovery : IDiscoveryModule
 
         // 5353 is the standard mDNS port. The query goes straight to the device by unicast instead
         // of to the multicast group.
-        var endpoint = new IPEndPoint(target, 5353);
+        var endpoint = new IPEndPoint(target, MdnsClient.MdnsPort);
         var timeout = TimeSpan.FromSeconds(ProbeTimeoutSeconds);
 
         // Service types are tried one after another, each waiting up to ProbeTimeoutSeconds. With

@@ -20,7 +20,7 @@ public class ServiceBrowserTests
         var address = IPAddress.Parse("127.0.0.21");
         using var device = MdnsStandIn.Start(address, Advertised);
 
-        var instances = await ServiceBrowser.ProbeAsync(new IPEndPoint(address, 5353), MpxType + ".", TimeSpan.FromSeconds(3));
+        var instances = await ServiceBrowser.ProbeAsync(new IPEndPoint(address, MdnsClient.MdnsPort), MpxType + ".", TimeSpan.FromSeconds(3));
 
         var instance = Assert.Single(instances);
         Assert.Equal("Lab MPX.East._bwp-tinfo._tcp.local", instance.InstanceName);
@@ -37,9 +37,9 @@ public class ServiceBrowserTests
         var watch = Stopwatch.StartNew();
 
         // The stand-in stays silent for a type it lacks: the probe ends at its time-out.
-        Assert.Empty(await ServiceBrowser.ProbeAsync(new IPEndPoint(address, 5353), "_other._tcp.local", TimeSpan.FromMilliseconds(300)));
+        Assert.Empty(await ServiceBrowser.ProbeAsync(new IPEndPoint(address, MdnsClient.MdnsPort), "_other._tcp.local", TimeSpan.FromMilliseconds(300)));
         Assert.InRange(watch.Elapsed, TimeSpan.FromMilliseconds(250), TimeSpan.FromSeconds(3));
         // Nothing listens on this address: the refusal ends the probe at once.
-        Assert.Empty(await ServiceBrowser.ProbeAsync(new IPEndPoint(IPAddress.Parse("127.0.0.23"), 5353), MpxType, TimeSpan.FromSeconds(3)));
+        Assert.Empty(await ServiceBrowser.ProbeAsync(new IPEndPoint(IPAddress.Parse("127.0.0.23"), MdnsClient.MdnsPort), MpxType, TimeSpan.FromSeconds(3)));
     }
 }
