@@ -53,10 +53,10 @@ internal sealed class RenvidexDeviceQueryService : IDisposable
         await client.ConnectAsync(address, boaPort, token).ConfigureAwait(false);
         diagnosticLogger?.Debug("Connected to {Address}:{Port}", address, boaPort);
 
-        var infoResponse = await client.GetDeviceAttributeAsync(32768, token).ConfigureAwait(false);
+        var infoResponse = await client.GetDeviceAttributeAsync((int)AttributesEnum.k_allDeviceInfo, token).ConfigureAwait(false);
         if (infoResponse.IsOk && infoResponse.Payload is not null)
         {
-            deviceInfo = Boa2Deserializer.DeserializeAttribute<DeviceInfo>(infoResponse.Payload, 32768, logger, diagnosticLogger);
+            deviceInfo = Boa2Deserializer.DeserializeAttribute<DeviceInfo>(infoResponse.Payload, (int)AttributesEnum.k_allDeviceInfo, logger, diagnosticLogger);
             if (deviceInfo is null)
             {
                 logger.Warning("Device info deserialization failed for {Address}", address);
@@ -70,11 +70,11 @@ internal sealed class RenvidexDeviceQueryService : IDisposable
 
         if (queryKnownServers)
         {
-            var serversResponse = await client.GetDeviceAttributeAsync(32780, token).ConfigureAwait(false);
+            var serversResponse = await client.GetDeviceAttributeAsync((int)AttributesEnum.k_discoveredServers, token).ConfigureAwait(false);
             if (serversResponse.IsOk && serversResponse.Payload is not null)
             {
                 knownServers = Boa2Deserializer.DeserializeAttribute<List<DiscoveredDevice>>(
-                    serversResponse.Payload, 32780, logger, diagnosticLogger);
+                    serversResponse.Payload, (int)AttributesEnum.k_discoveredServers, logger, diagnosticLogger);
                 diagnosticLogger?.Debug("Received {Count} known server(s) from {Address}", knownServers?.Count ?? 0, address);
             }
             else

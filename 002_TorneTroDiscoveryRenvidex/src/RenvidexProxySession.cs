@@ -99,7 +99,7 @@ internal sealed class RenvidexProxySession
                 proxyServerIp, targetHostname);
 
             var portResponse = await allocClient.SetStringDataAsync(
-                4162, targetHostname, cancellationToken
+                (int)ServicesEnum.k_requestBOAProxyPort, targetHostname, cancellationToken
             ).ConfigureAwait(false);
 
             // The payload null check and the length check keep the byte indexing below from
@@ -163,7 +163,7 @@ internal sealed class RenvidexProxySession
 
                 // Query DeviceInfo (attribute 32768).
                 var attrResponse = await proxyClient.GetDeviceAttributeAsync(
-                    32768, cancellationToken
+                    (int)AttributesEnum.k_allDeviceInfo, cancellationToken
                 ).ConfigureAwait(false);
 
                 if (attrResponse.IsOk && attrResponse.Payload is not null)
@@ -172,7 +172,7 @@ internal sealed class RenvidexProxySession
                     // check and the null check are both needed. Either failure leaves deviceInfo
                     // null while the session still continues to the known-servers query.
                     deviceInfo = Boa2Deserializer.DeserializeAttribute<DeviceInfo>(
-                        attrResponse.Payload, 32768,
+                        attrResponse.Payload, (int)AttributesEnum.k_allDeviceInfo,
                         logger, diagnosticLogger);
 
                     if (deviceInfo is not null)
@@ -202,7 +202,7 @@ internal sealed class RenvidexProxySession
                 if (queryKnownServers)
                 {
                     var knownServersResponse = await proxyClient.GetDeviceAttributeAsync(
-                        32780, cancellationToken
+                        (int)AttributesEnum.k_discoveredServers, cancellationToken
                     ).ConfigureAwait(false);
 
                     if (knownServersResponse.IsOk && knownServersResponse.Payload is not null)
@@ -211,7 +211,7 @@ internal sealed class RenvidexProxySession
                         // as when the table was never queried.
                         knownServers = Boa2Deserializer.DeserializeAttribute<List<DiscoveredDevice>>(
                             knownServersResponse.Payload,
-                            32780,
+                            (int)AttributesEnum.k_discoveredServers,
                             logger, diagnosticLogger);
 
                         if (knownServers is not null)
@@ -256,7 +256,7 @@ internal sealed class RenvidexProxySession
                     // The release request carries the target hostname, not the port number, so it
                     // must be exactly the string used for the allocation request.
                     await releaseClient.SetStringDataAsync(
-                        4163, targetHostname, CancellationToken.None
+                        (int)ServicesEnum.k_releaseBOAProxyPort, targetHostname, CancellationToken.None
                     ).ConfigureAwait(false);
 
                     diagnosticLogger?.Debug("Proxy: released port {Port} on server {ServerIp} for {Target}",
