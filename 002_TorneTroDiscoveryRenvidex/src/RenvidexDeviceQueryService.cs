@@ -20,7 +20,7 @@ internal record DeviceQueryResult(DeviceInfo? DeviceInfo, List<DiscoveredDevice>
 /// </summary>
 internal sealed class RenvidexDeviceQueryService : IDisposable
 {
-    private const int DefaultBoaPort = 61451;
+    internal const int DefaultBoaPort = 61451;
 
     private readonly int timeoutSeconds;
     private readonly ILogger logger;

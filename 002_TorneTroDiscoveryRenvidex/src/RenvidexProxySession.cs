@@ -94,7 +94,7 @@ internal sealed class RenvidexProxySession
         // and returns it as a big-endian uint16 in the response payload.
         await using (var allocClient = new BoaClient(timeoutSeconds, logger))
         {
-            await allocClient.ConnectAsync(proxyServerIp, 61451, cancellationToken).ConfigureAwait(false);
+            await allocClient.ConnectAsync(proxyServerIp, RenvidexDeviceQueryService.DefaultBoaPort, cancellationToken).ConfigureAwait(false);
             diagnosticLogger?.Debug("Proxy: connected to server {ServerIp} for {Target}",
                 proxyServerIp, targetHostname);
 
@@ -249,7 +249,7 @@ internal sealed class RenvidexProxySession
                     // CancellationToken.None is used on purpose, so that a cancelled caller still
                     // releases the port it was given. Cancelling here would leave the allocation
                     // held on the proxy server.
-                    await releaseClient.ConnectAsync(proxyServerIp, 61451, CancellationToken.None).ConfigureAwait(false);
+                    await releaseClient.ConnectAsync(proxyServerIp, RenvidexDeviceQueryService.DefaultBoaPort, CancellationToken.None).ConfigureAwait(false);
                     diagnosticLogger?.Debug("Proxy: reconnected to server {ServerIp} for port release",
                         proxyServerIp);
 
