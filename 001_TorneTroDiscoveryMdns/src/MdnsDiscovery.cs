@@ -186,7 +186,7 @@ public class MdnsDiscovery : IDiscoveryModule
         // Before InitializeAsync, or after shutdown, discovery yields an empty stream.
         if (!isInitialized)
         {
-            return System.Reactive.Linq.Observable.Empty<DiscoveredDeviceResult>();
+            return Observable.Empty<DiscoveredDeviceResult>();
         }
 
         // Passive browsing needs at least one interface. Probing needs the setting enabled and at
@@ -198,7 +198,7 @@ public class MdnsDiscovery : IDiscoveryModule
         if (!canDoPassive && !canDoProbe)
         {
             logger!.Warning("No network interfaces and no known devices -- skipping mDNS-SD discovery");
-            return System.Reactive.Linq.Observable.Empty<DiscoveredDeviceResult>();
+            return Observable.Empty<DiscoveredDeviceResult>();
         }
 
         if (!canDoPassive)
@@ -209,7 +209,7 @@ public class MdnsDiscovery : IDiscoveryModule
         logger!.Information("Starting mDNS-SD discovery: passive={Passive} ({InterfaceCount} interfaces), known_devices={KnownDevices} ({KnownDeviceCount} addresses)",
             canDoPassive, networkInterfaces.Count, canDoProbe, knownDevices.Count);
 
-        return System.Reactive.Linq.Observable.Create<DiscoveredDeviceResult>(async (observer, token) =>
+        return Observable.Create<DiscoveredDeviceResult>(async (observer, token) =>
         {
             // Either the caller's token or disposal of the subscription ends the discovery window.
             using var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, token);

@@ -24,7 +24,7 @@ public partial class ModuleConfiguration : IModuleConfiguration
     public ModuleConfiguration(string moduleName, IModuleConfigurationRepository repository)
     {
         // Rejects null and "" alike; every repository call uses this name to scope its rows.
-        System.ArgumentException.ThrowIfNullOrEmpty(moduleName);
+        ArgumentException.ThrowIfNullOrEmpty(moduleName);
         ArgumentNullException.ThrowIfNull(repository);
 
         this._moduleName = moduleName;
@@ -50,7 +50,7 @@ public partial class ModuleConfiguration : IModuleConfiguration
     /// <returns>Configuration value, or defaultValue if key doesn't exist</returns>
     public T? Get<T>(string key, T? defaultValue = default)
     {
-        System.ArgumentException.ThrowIfNullOrEmpty(key);
+        ArgumentException.ThrowIfNullOrEmpty(key);
 
         // Check cache first (thread-safe: ConcurrentDictionary.TryGetValue)
         if (cache.TryGetValue(key, out var cachedValue))
@@ -73,7 +73,7 @@ public partial class ModuleConfiguration : IModuleConfiguration
     /// <returns>A task that resolves to the configuration value, or defaultValue if key doesn't exist</returns>
     public async Task<T?> GetAsync<T>(string key, T? defaultValue = default, CancellationToken cancellationToken = default)
     {
-        System.ArgumentException.ThrowIfNullOrEmpty(key);
+        ArgumentException.ThrowIfNullOrEmpty(key);
 
         string? value = await repository.GetValueAsync(_moduleName, key, cancellationToken).ConfigureAwait(false);
         
@@ -102,7 +102,7 @@ public partial class ModuleConfiguration : IModuleConfiguration
     {
         // The value is written to the database before the cache. If SetValueAsync throws, the
         // cache keeps its old value, so the two do not diverge.
-        System.ArgumentException.ThrowIfNullOrEmpty(key);
+        ArgumentException.ThrowIfNullOrEmpty(key);
 
         // Convert to string
         string stringValue = ConvertToString(value);

@@ -601,8 +601,8 @@ public class ModuleLoader : IModuleLoader
     /// <returns>Service version string.</returns>
     private static string GetServiceVersion()
     {
-        var assembly = System.Reflection.Assembly.GetExecutingAssembly();
-        var informationalVersion = assembly.GetCustomAttribute<System.Reflection.AssemblyInformationalVersionAttribute>()?.InformationalVersion;
+        var assembly = Assembly.GetExecutingAssembly();
+        var informationalVersion = assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion;
 
         if (!string.IsNullOrEmpty(informationalVersion))
         {
