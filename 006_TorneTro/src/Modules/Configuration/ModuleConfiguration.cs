@@ -7,7 +7,7 @@ namespace TorneTro.Modules.Configuration;
 /// Default implementation of IModuleConfiguration for managing module configuration.
 /// Provides async methods for interacting with the module configuration repository.
 /// </summary>
-public partial class ModuleConfiguration : IModuleConfiguration
+public class ModuleConfiguration : IModuleConfiguration
 {
     private readonly string _moduleName;
     private readonly IModuleConfigurationRepository repository;
