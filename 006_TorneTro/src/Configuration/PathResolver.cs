@@ -61,9 +61,7 @@ public sealed class PathResolver : IPathResolver
         var expandedPath = Environment.ExpandEnvironmentVariables(path);
 
         // Normalize path separators to platform-specific format
-        var normalizedPath = Path.GetFullPath(expandedPath);
-
-        return normalizedPath;
+        return Path.GetFullPath(expandedPath);
     }
 
     /// <summary>

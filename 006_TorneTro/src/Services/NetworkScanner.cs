@@ -125,9 +125,7 @@ public sealed class NetworkScanner : INetworkScanner
         }
         else
         {
-            var ipv4Result = ClassifyIpv4(ipProperties);
-            var ipv4 = ipv4Result.Item1;
-            var reason = ipv4Result.Item2;
+            var (ipv4, reason) = ClassifyIpv4(ipProperties);
 
             if (ipv4 is null)
             {
