@@ -58,7 +58,7 @@ internal sealed class BoaTransport : IAsyncDisposable
         }
         finally
         {
-            connectCts?.Dispose();
+            connectCts.Dispose();
         }
     }
 
@@ -117,7 +117,7 @@ internal sealed class BoaTransport : IAsyncDisposable
         }
         finally
         {
-            ioCts?.Dispose();
+            ioCts.Dispose();
         }
     }
 

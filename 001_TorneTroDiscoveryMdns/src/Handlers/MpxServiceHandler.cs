@@ -264,7 +264,7 @@ internal sealed class MpxServiceHandler : IMdnsServiceHandler
         {
             // Disposal runs on every path, including the invalid address, failed connect, empty
             // banner and unparsable banner throws, so no telnet connection outlives the query.
-            telnetClient?.Dispose();
+            telnetClient.Dispose();
         }
     }
 
