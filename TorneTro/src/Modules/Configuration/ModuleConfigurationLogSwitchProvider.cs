@@ -41,14 +41,7 @@ public sealed class ModuleConfigurationLogSwitchProvider : ILogSwitchProvider
     public bool IsEnabled(string name)
     {
         // Unstored switches fall back to the descriptor default; the later descriptor wins, as in GetAll.
-        var defaultEnabled = false;
-        foreach (var descriptor in descriptors)
-        {
-            if (descriptor.Name == name)
-            {
-                defaultEnabled = descriptor.DefaultEnabled;
-            }
-        }
+        var defaultEnabled = descriptors.LastOrDefault(d => d.Name == name)?.DefaultEnabled ?? false;
 
         // Read from module configuration which reads from database
         return configuration.Get<bool>($"DiagnosticLog.{name}", defaultEnabled);
