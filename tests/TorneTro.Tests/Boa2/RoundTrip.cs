@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Reflection;
 using System.Text.Json.Nodes;
 using Welvitec.CmdPipe.BOA2;
@@ -76,4 +77,39 @@ internal static class RoundTrip
         }
         return found;
     }
+
+    /// <summary>
+    /// A new instance whose settable scalars hold non-default values, whose lists hold one item,
+    /// and whose nested records are filled alike.
+    /// </summary>
+    public static object Filled(Type type)
+    {
+        object value = Activator.CreateInstance(type)!;
+        Fill(value);
+        return value;
+    }
+
+    private static void Fill(object value)
+    {
+        foreach (var p in value.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+        {
+            if (p.GetIndexParameters().Length != 0)
+                continue;
+            if (p.SetMethod is { IsPublic: true } && Sample(p.PropertyType) is { } sample)
+                p.SetValue(value, sample);
+            else if (p.GetValue(value) is IList list && p.PropertyType.IsGenericType)
+                list.Add(Sample(p.PropertyType.GetGenericArguments()[0]) ?? Filled(p.PropertyType.GetGenericArguments()[0]));
+            else if (p.GetValue(value) is IBAWireStructMarshalingClass nested && !ReferenceEquals(nested, value))
+                Fill(nested);
+        }
+    }
+
+    private static object? Sample(Type t) =>
+        t == typeof(bool) ? true
+        : t == typeof(string) ? "x"
+        : t == typeof(float) ? 1.5f
+        : t == typeof(double) ? 1.5
+        : t.IsEnum ? Enum.GetValues(t).Cast<object>().Last()
+        : t.IsPrimitive && t != typeof(char) && t != typeof(IntPtr) && t != typeof(UIntPtr) ? Convert.ChangeType(7, t)
+        : null;
 }

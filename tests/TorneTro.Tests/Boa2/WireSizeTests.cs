@@ -26,7 +26,7 @@ public class WireSizeTests
     public void BooleanWordWithLeadingNonzeroByteKeepsLaterFieldsAligned(string typeName, string flag)
     {
         var type = RoundTrip.Boa2.GetType("Welvitec.CmdPipe.BOA2." + typeName, throwOnError: true)!;
-        var value = Filled(type);
+        var value = (IBAWireStructMarshalingClass)RoundTrip.Filled(type);
         var flagProperty = type.GetProperty(flag)!;
         flagProperty.SetValue(value, false);
         var packedFalse = value.PackWireBytes();
@@ -69,28 +69,5 @@ public class WireSizeTests
             Assert.False(value.UnpackWireBytes(new byte[2 + left + 5], ref index, 2 + left), $"{typeName} with {left} bytes left");
             Assert.Equal(2, index);
         }
-    }
-
-    /// <summary>A new instance with every settable bool, number and string set to a non-default value.</summary>
-    private static IBAWireStructMarshalingClass Filled(Type type)
-    {
-        var value = (IBAWireStructMarshalingClass)Activator.CreateInstance(type)!;
-        foreach (var p in type.GetProperties().Where(p => p.CanWrite))
-        {
-            object? v = Type.GetTypeCode(p.PropertyType) switch
-            {
-                TypeCode.Boolean => true,
-                TypeCode.Single => 1.5f,
-                TypeCode.UInt32 => 7u,
-                TypeCode.Int32 => 7,
-                TypeCode.UInt16 => (ushort)9,
-                TypeCode.Byte => (byte)3,
-                TypeCode.String => "ab",
-                _ => null,
-            };
-            if (v is not null && !p.PropertyType.IsEnum)
-                p.SetValue(value, v);
-        }
-        return value;
     }
 }

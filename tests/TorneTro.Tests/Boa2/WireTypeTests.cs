@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Text.Json.Nodes;
 using Welvitec.CmdPipe.BOA2;
 
@@ -49,7 +48,7 @@ public class WireTypeTests
     [InlineData(typeof(Welvitec.CmdPipe.BOA2.AvbAudioDelay.ChannelDelay))]
     public void JsonReadsBackEveryFieldWithNonDefaultValues(Type type)
     {
-        var value = (IBAWireStructMarshalingClass)Filled(type);
+        var value = (IBAWireStructMarshalingClass)RoundTrip.Filled(type);
         var copy = (IBAWireStructMarshalingClass)Activator.CreateInstance(type)!;
         ((IBAJsonClass)copy).FromJson(JsonNode.Parse(((IBAJsonClass)value).ToJson().ToJsonString())!);
 
@@ -72,7 +71,7 @@ public class WireTypeTests
     [InlineData(typeof(ListAttribute<UInt32Attribute>))]
     public void UnpackingTwiceIntoOneInstanceKeepsOnlyTheLastListItems(Type type)
     {
-        var value = (IBAWireStructMarshalingClass)Filled(type);
+        var value = (IBAWireStructMarshalingClass)RoundTrip.Filled(type);
         byte[] bytes = value.PackWireBytes();
         var copy = (IBAWireStructMarshalingClass)Activator.CreateInstance(type)!;
 
@@ -80,39 +79,4 @@ public class WireTypeTests
         Assert.True(copy.UnpackWireBytes(bytes));
         Assert.True(value.ValueEquals(copy), ((IBAJsonClass)copy).ToJson().ToJsonString());
     }
-
-    /// <summary>
-    /// A new instance whose settable scalars hold non-default values, whose lists hold one item,
-    /// and whose nested records are filled alike.
-    /// </summary>
-    private static object Filled(Type type)
-    {
-        object value = Activator.CreateInstance(type)!;
-        Fill(value);
-        return value;
-    }
-
-    private static void Fill(object value)
-    {
-        foreach (var p in value.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
-        {
-            if (p.GetIndexParameters().Length != 0)
-                continue;
-            if (p.SetMethod is { IsPublic: true } && Sample(p.PropertyType) is { } sample)
-                p.SetValue(value, sample);
-            else if (p.GetValue(value) is IList list && p.PropertyType.IsGenericType)
-                list.Add(Sample(p.PropertyType.GetGenericArguments()[0]) ?? Filled(p.PropertyType.GetGenericArguments()[0]));
-            else if (p.GetValue(value) is IBAWireStructMarshalingClass nested && !ReferenceEquals(nested, value))
-                Fill(nested);
-        }
-    }
-
-    private static object? Sample(Type t) =>
-        t == typeof(bool) ? true
-        : t == typeof(string) ? "x"
-        : t == typeof(float) ? 1.5f
-        : t == typeof(double) ? 1.5
-        : t.IsEnum ? Enum.GetValues(t).Cast<object>().Last()
-        : t.IsPrimitive && t != typeof(char) && t != typeof(IntPtr) && t != typeof(UIntPtr) ? Convert.ChangeType(7, t)
-        : null;
 }
