@@ -187,8 +187,8 @@ sealed public class AggPowerPersistentData : IBAWireStructMarshalingClass, IBAJs
         // A missing key or a value that is not a number throws instead of leaving the default.
         version = (uint)jvalue["version"];
         lasttime = (uint)jvalue["lasttime"];
-        // Items are appended to the existing list, so calling this on a populated object keeps the
-        // old readings in front of the new ones.
+        // Items replace the existing list, so calling this on a populated object drops the old
+        // readings.
         __FromJsonHelper1(jvalue["powerValues"], powerValues);
         powerValuesIndex = (uint)jvalue["powerValuesIndex"];
     }
@@ -205,6 +205,7 @@ sealed public class AggPowerPersistentData : IBAWireStructMarshalingClass, IBAJs
 
     private void __FromJsonHelper1(JsonNode jvalue, List<float> __l)
     {
+        __l.Clear();
         foreach (var item in (JsonArray)jvalue)
         {
           __l.Add((float)item);

@@ -212,7 +212,7 @@ namespace Welvitec.CmdPipe.BOA2.TDAmpCardInterface {
             psuTempFault = (bool)jvalue["psuTempFault"];
             psuPowerLimit = (bool)jvalue["psuPowerLimit"];
             psuPowerGood = (bool)jvalue["psuPowerGood"];
-            // Channels read from JSON are appended to the existing list rather than replacing it.
+            // Channels read from JSON replace the existing list rather than being appended to it.
             __FromJsonHelper1(jvalue["channelIndicators"], channelIndicators);
         }
         private JsonNode __ToJsonHelper1(List<ChannelIndicatorType> __member) {
@@ -223,6 +223,7 @@ namespace Welvitec.CmdPipe.BOA2.TDAmpCardInterface {
             return __jarray;
         }
         private void __FromJsonHelper1(JsonNode jvalue, List<ChannelIndicatorType> __l) {
+            __l.Clear();
             // The node must be a JSON array, or the cast throws.
             foreach (var __val in (JsonArray)jvalue) {
                 var __newVal = new ChannelIndicatorType();

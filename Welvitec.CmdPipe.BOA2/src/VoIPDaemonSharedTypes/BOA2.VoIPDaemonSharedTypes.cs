@@ -398,8 +398,9 @@ namespace Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes
             return __jarray;
         }
         void __FromJsonHelper1(JsonNode jvalue, List<VoIPNormRule> __l) {
-            // Each element is parsed into a new rule and appended, so rules already in the list
-            // are kept ahead of the new ones.
+            // Each element is parsed into a new rule, and the rules replace what the list
+            // already holds.
+            __l.Clear();
             foreach (JsonNode __item0 in jvalue.AsArray()) {
                 VoIPNormRule __item1 = new VoIPNormRule();
                 __item1.FromJson(__item0);

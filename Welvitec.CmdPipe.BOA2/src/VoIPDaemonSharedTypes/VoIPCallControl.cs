@@ -458,7 +458,7 @@ public sealed class VoIPCallControl : IBAWireStructMarshalingClass, IBAJsonClass
       dialPlan.FromJson(jvalue["dialPlan"]);
       tone.FromJson(jvalue["tone"]);
       ringer = (string) jvalue["ringer"];
-      // Codecs from JSON are appended to whatever the list already holds.
+      // Codecs from JSON replace whatever the list already holds.
       __FromJsonHelper1(jvalue["codecs"], codecs);
       comfortNoise = (bool) jvalue["comfortNoise"];
     }
@@ -477,6 +477,7 @@ public sealed class VoIPCallControl : IBAWireStructMarshalingClass, IBAJsonClass
     private void __FromJsonHelper1(JsonNode jvalue, List<VoIPCodec> __l)
     {
       JsonArray __jsonArray = (JsonArray)jvalue;
+      __l.Clear();
       for (int i = 0; i < __jsonArray.Count; i++)
       {
         VoIPCodec codecsItem = new VoIPCodec();

@@ -79,4 +79,21 @@ public class WireTypeTests
         Assert.True(copy.UnpackWireBytes(bytes));
         Assert.True(value.ValueEquals(copy), ((IBAJsonClass)copy).ToJson().ToJsonString());
     }
+
+    [Theory]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.AbyssAmpCardInterface.AggPowerPersistentData))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.PubSub.Test.Configuration))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.TDAmpCardInterface.AmpIndicatorType))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes.VoIPCallControl))]
+    [InlineData(typeof(Welvitec.CmdPipe.BOA2.VoIPDaemonSharedTypes.VoIPDialPlan))]
+    public void ReadingJsonTwiceIntoOneInstanceKeepsOnlyTheLastListItems(Type type)
+    {
+        var value = (IBAWireStructMarshalingClass)RoundTrip.Filled(type);
+        string text = ((IBAJsonClass)value).ToJson().ToJsonString();
+        var copy = (IBAWireStructMarshalingClass)Activator.CreateInstance(type)!;
+
+        ((IBAJsonClass)copy).FromJson(JsonNode.Parse(text)!);
+        ((IBAJsonClass)copy).FromJson(JsonNode.Parse(text)!);
+        Assert.True(value.ValueEquals(copy), ((IBAJsonClass)copy).ToJson().ToJsonString());
+    }
 }

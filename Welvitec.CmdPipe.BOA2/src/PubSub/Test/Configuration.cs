@@ -173,11 +173,12 @@ channelcount = default;
         }
 
         /// <summary>
-        /// Levels are appended to the current list, not replacing it. Calling FromJson twice
-        /// doubles the list.
+        /// Levels replace the current list, as unpacking does. Calling FromJson twice keeps
+        /// only the last levels.
         /// </summary>
         public void FromJson(JsonNode jvalue) 
         {
+            levels.Clear();
             __FromJsonHelper1(jvalue["levels"], levels);
             channelcount = (uint)jvalue["channelcount"];
         }
