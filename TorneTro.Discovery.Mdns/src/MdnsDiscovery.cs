@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reactive.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using Serilog;
 using TorneTro.Discovery.Mdns.Handlers;
 using TorneTro.Models;
@@ -1061,12 +1062,13 @@ public class MdnsDiscovery : IDiscoveryModule
         var instanceName = instance.InstanceName;
         if (instanceName.Contains("renvidex", StringComparison.OrdinalIgnoreCase))
         {
-            // The first matching token in name order decides the result. When no token matches,
-            // the plain "Renvidex" below is returned.
-            var parts = instanceName.Split(['.', '-', '_', ' '], StringSplitOptions.RemoveEmptyEntries);
+            // The first matching token in name order decides the result; the bare brand word is
+            // not a model token. A dash after a standalone "EX" does not split, so "EX-MOD" stays
+            // one token. When no token matches, the plain "Renvidex" below is returned.
+            var parts = Regex.Split(instanceName, @"[._ ]|(?<!\bEX)-", RegexOptions.IgnoreCase);
             foreach (var part in parts)
             {
-                if (part.StartsWith("Renvidex", StringComparison.OrdinalIgnoreCase) ||
+                if ((part.StartsWith("Renvidex", StringComparison.OrdinalIgnoreCase) && part.Length > "Renvidex".Length) ||
                     part.Equals("SERVER", StringComparison.OrdinalIgnoreCase) ||
                     part.Equals("FORTE", StringComparison.OrdinalIgnoreCase) ||
                     part.Equals("FORTÉ", StringComparison.OrdinalIgnoreCase) ||
@@ -1078,7 +1080,7 @@ public class MdnsDiscovery : IDiscoveryModule
                     part.Equals("EX-USB", StringComparison.OrdinalIgnoreCase) ||
                     part.Equals("EX-UBT", StringComparison.OrdinalIgnoreCase))
                 {
-                    return "Renvidex" + part;
+                    return part.StartsWith("Renvidex", StringComparison.OrdinalIgnoreCase) ? part : "Renvidex" + part;
                 }
             }
             return "Renvidex"; // Generic Renvidex

@@ -90,6 +90,20 @@ public class MdnsDiscoveryTests
         Assert.Null(model.WorkplaceInformation.LocationId);
     }
 
+    [Theory]
+    // Without a model TXT key the device type comes from the Renvidex instance name.
+    [InlineData("127.0.0.35", "BSP Studio.Renvidex-SERVER-1", "RenvidexSERVER")]
+    [InlineData("127.0.0.36", "Room.Renvidex-EX-MOD-2", "RenvidexEX-MOD")]
+    public async Task RenvidexInstanceNameGivesDeviceType(string address, string instance, string deviceType)
+    {
+        using var device = MdnsStandIn.Start(IPAddress.Parse(address),
+            "--service", "_welvitec-wpdiscovery._tcp.local", "--instance", instance, "--host", "wp-rx.local", "--txt", "serial=RX-1");
+
+        var (_, results) = await DiscoverAsync(address, serviceTypes: null);
+
+        Assert.Equal(deviceType, Assert.Single(results).Device.DeviceType);
+    }
+
     [Fact]
     public async Task UnreachableKnownDeviceIsNotFound()
     {
