@@ -36,7 +36,7 @@ public sealed class ServiceBrowser : IAsyncDisposable
 
     /// <summary>
     /// Browses for instances of a service type. Sends an initial PTR query and
-    /// yields each <see cref="ServiceInstance"/> as it's built or updated.
+    /// yields each <see cref="ServiceInstance"/> that answers it, cached or new, and again as it's updated.
     /// </summary>
     public async IAsyncEnumerable<ServiceInstance> BrowseAsync(
         string serviceType,
@@ -51,10 +51,13 @@ public sealed class ServiceBrowser : IAsyncDisposable
             SingleReader = true,
             SingleWriter = false // MessageReceived may fire from multiple interfaces
         });
+        // Names this browse has emitted: a cached instance answers it once, and repeated unchanged
+        // replies don't re-emit it.
+        var emitted = new ConcurrentDictionary<string, byte>(StringComparer.OrdinalIgnoreCase);
 
         void Handler(object? sender, ReceivedMessage received)
         {
-            ProcessMessage(received, serviceType, channel.Writer);
+            ProcessMessage(received, serviceType, channel.Writer, emitted);
         }
 
         // The handler is subscribed before the query goes out, so replies that arrive while
@@ -102,6 +105,7 @@ public sealed class ServiceBrowser : IAsyncDisposable
             SingleReader = true,
             SingleWriter = false
         });
+        var emitted = new ConcurrentDictionary<string, byte>(StringComparer.OrdinalIgnoreCase);
 
         void Handler(object? sender, ReceivedMessage received)
         {
@@ -109,7 +113,7 @@ public sealed class ServiceBrowser : IAsyncDisposable
             // emit once per matching type.
             foreach (var serviceType in normalizedTypes)
             {
-                ProcessMessage(received, serviceType, channel.Writer);
+                ProcessMessage(received, serviceType, channel.Writer, emitted);
             }
         }
 
@@ -174,7 +178,7 @@ public sealed class ServiceBrowser : IAsyncDisposable
         return ValueTask.CompletedTask;
     }
 
-    private void ProcessMessage(ReceivedMessage received, string serviceType, ChannelWriter<ServiceInstance> writer)
+    private void ProcessMessage(ReceivedMessage received, string serviceType, ChannelWriter<ServiceInstance> writer, ConcurrentDictionary<string, byte> emitted)
     {
         var message = received.Message;
         if (!message.IsResponse)
@@ -184,8 +188,8 @@ public sealed class ServiceBrowser : IAsyncDisposable
 
         // Merge all records from this message
         var allRecords = message.Answers.Concat(message.AdditionalRecords).ToList();
-        // Names changed by this message for this service type. Each one is emitted at most once
-        // per call.
+        // Names changed by this message for this service type, or answering it and not yet emitted by
+        // this browse. Each one is emitted at most once per call.
         var updatedNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         // First pass: find PTR records pointing to our service type
@@ -214,6 +218,10 @@ public sealed class ServiceBrowser : IAsyncDisposable
                     InterfaceName = received.InterfaceName
                 };
             });
+            if (!emitted.ContainsKey(instanceName))
+            {
+                updatedNames.Add(instanceName);
+            }
         }
 
         // While the cache is empty, no SRV/TXT/A/AAAA record can match, so the second pass is
@@ -260,8 +268,9 @@ public sealed class ServiceBrowser : IAsyncDisposable
                 }
             }
         }
-        // Emit updated instances only (those we recorded via GetOrAdd / ApplyRecord — reference equality
-        // with a prior TryGetValue would false-positive after GetOrAdd inserted while racing).
+        // Emit recorded instances only (those we recorded via GetOrAdd / ApplyRecord, or by a PTR this
+        // browse has not emitted yet — reference equality with a prior TryGetValue would false-positive
+        // after GetOrAdd inserted while racing).
         foreach (var name in updatedNames)
         {
             // Instances without HasMinimumInfo stay cached but are not emitted until later records
@@ -273,6 +282,7 @@ public sealed class ServiceBrowser : IAsyncDisposable
                 // The same object is yielded, raised in the event and kept in the cache, so
                 // consumers see later in-place updates.
                 writer.TryWrite(instance);
+                emitted[name] = 0;
                 ServiceDiscovered?.Invoke(this, instance);
             }
         }

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Net;
+using Serilog;
 using Welvitec.Mdns;
 
 namespace TorneTro.Tests.Mdns;
@@ -41,5 +42,51 @@ public class ServiceBrowserTests
         Assert.InRange(watch.Elapsed, TimeSpan.FromMilliseconds(250), TimeSpan.FromSeconds(3));
         // Nothing listens on this address: the refusal ends the probe at once.
         Assert.Empty(await ServiceBrowser.ProbeAsync(new IPEndPoint(IPAddress.Parse("127.0.0.23"), MdnsClient.MdnsPort), MpxType, TimeSpan.FromSeconds(3)));
+    }
+
+    [Fact]
+    public async Task SecondBrowseOnOneBrowserYieldsCachedInstanceAgain()
+    {
+        MdnsStandIn.EnsureBuilt();
+        MdnsStandIn? device = null;
+        MdnsClient? client = null;
+        try
+        {
+            // Multicast browsing needs a private network namespace; the device and the client's socket
+            // are both made there.
+            NetworkNamespace.Run(() =>
+            {
+                device = MdnsStandIn.Start(IPAddress.Parse("127.0.0.24"), ["--multicast", .. Advertised]);
+                client = new MdnsClient(new LoggerConfiguration().CreateLogger());
+                client.AddInterface(IPAddress.Parse("127.0.0.1"), "lo-id", "lo");
+                client.StartAsync(CancellationToken.None).GetAwaiter().GetResult();
+            });
+            await using var browser = new ServiceBrowser(client!);
+
+            var first = await FirstInstanceAsync(browser);
+            // The instance is now cached and the device's reply is unchanged; it still answers this browse.
+            var second = await FirstInstanceAsync(browser);
+
+            Assert.Equal("Lab MPX.East._bwp-tinfo._tcp.local", first.InstanceName);
+            Assert.Same(first, second);
+        }
+        finally
+        {
+            if (client != null)
+            {
+                await client.DisposeAsync();
+            }
+            device?.Dispose();
+        }
+    }
+
+    private static async Task<ServiceInstance> FirstInstanceAsync(ServiceBrowser browser)
+    {
+        using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(3));
+        await foreach (var instance in browser.BrowseAsync(MpxType, timeout.Token))
+        {
+            return instance;
+        }
+        throw new InvalidOperationException("The browse ended without an instance");
     }
 }
