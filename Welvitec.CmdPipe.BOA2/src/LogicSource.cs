@@ -350,8 +350,8 @@ using System.Text.Json.Nodes;  // For the Json Parser
 			__destination[__index++] = (byte)(logicOutputIndex >> 8);
 			__destination[__index++] = (byte)(logicOutputIndex);
 
-			// A null hostname throws here and in WireByteSize. FromJson can set it to null when
-			// the field is missing.
+			// A null hostname throws here and in WireByteSize. The Hostname setter can set it to
+			// null; FromJson keeps the current hostname when the field is missing.
 			byte[] hostnameBytes = Encoding.UTF8.GetBytes(hostname);  // For now, I require a nul-terminator
 			// The wire length includes the nul terminator, which matches the length - 1 read on
 			// unpack.
@@ -398,14 +398,14 @@ using System.Text.Json.Nodes;  // For the Json Parser
 		public void FromJson(JsonNode jvalue)
 		{
 
-			// Every key is read. A missing key gives a null node, and the explicit cast on a null
-			// node throws. A value that is not a number also throws from the JsonNode conversion.
-			logicInputIndex = (uint)jvalue["logicInputIndex"];
-			deviceId = (uint)jvalue["deviceId"];
-			classCode = (uint)jvalue["classCode"];
-			instanceNum = (uint)jvalue["instanceNum"];
-			logicOutputIndex = (uint)jvalue["logicOutputIndex"];
-			hostname = (string)jvalue["hostname"];
+			// A missing key gives a null node, which keeps the current value of its field. A value
+			// that is not a number throws from the JsonNode conversion.
+			logicInputIndex = (uint?)jvalue["logicInputIndex"] ?? logicInputIndex;
+			deviceId = (uint?)jvalue["deviceId"] ?? deviceId;
+			classCode = (uint?)jvalue["classCode"] ?? classCode;
+			instanceNum = (uint?)jvalue["instanceNum"] ?? instanceNum;
+			logicOutputIndex = (uint?)jvalue["logicOutputIndex"] ?? logicOutputIndex;
+			hostname = (string)jvalue["hostname"] ?? hostname;
 		}
 
 

@@ -400,13 +400,14 @@ namespace Welvitec.CmdPipe.BOA2.LevelerInterface
 		/// <exception cref="System.Runtime.Serialization.SerializationException">Thrown when a value for a named field are incompatible with the type of the field.</exception>
 		public void FromJson(JsonNode jvalue)
 		{
-			// A missing key or a value of the wrong kind throws from the JsonNode conversion. The
-			// object can then be left partly updated, because earlier fields are already assigned.
-			threshold = (float)jvalue["threshold"];
-			responseTime = (float)jvalue["responseTime"];
-			bypass = (bool)jvalue["bypass"];
+			// A missing key keeps the current value of its field. A value of the wrong kind throws
+			// from the JsonNode conversion. The object can then be left partly updated, because
+			// earlier fields are already assigned.
+			threshold = (float?)jvalue["threshold"] ?? threshold;
+			responseTime = (float?)jvalue["responseTime"] ?? responseTime;
+			bypass = (bool?)jvalue["bypass"] ?? bypass;
 			label = (string) jvalue["label"] ?? label;
-			numChannels = (uint)jvalue["numChannels"];
+			numChannels = (uint?)jvalue["numChannels"] ?? numChannels;
 		}
 
 

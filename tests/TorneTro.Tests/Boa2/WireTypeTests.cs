@@ -55,6 +55,35 @@ public class WireTypeTests
         Assert.True(value.ValueEquals(copy), ((IBAJsonClass)copy).ToJson().ToJsonString());
     }
 
+    [Fact]
+    public void JsonWithMissingKeysLeavesThoseFieldsUnchangedAndStillPacks()
+    {
+        var source = new Welvitec.CmdPipe.BOA2.Logic.LogicSource
+        {
+            LogicInputIndex = 1, DeviceId = 2, ClassCode = 3, InstanceNum = 4, LogicOutputIndex = 5, Hostname = "host",
+        };
+        source.FromJson(JsonNode.Parse("{\"deviceId\": 7}")!);
+
+        Assert.Equal(7u, source.DeviceId);
+        Assert.Equal((1u, 3u, 4u, 5u, "host"),
+            (source.LogicInputIndex, source.ClassCode, source.InstanceNum, source.LogicOutputIndex, source.Hostname));
+        var sourceCopy = new Welvitec.CmdPipe.BOA2.Logic.LogicSource();
+        Assert.True(sourceCopy.UnpackWireBytes(source.PackWireBytes()));
+        Assert.True(source.ValueEquals(sourceCopy), sourceCopy.ToJson().ToJsonString());
+
+        var leveler = new Welvitec.CmdPipe.BOA2.LevelerInterface.Configuration
+        {
+            Threshold = 1.5f, ResponseTime = 2.5f, Bypass = true, Label = "lev", NumChannels = 4,
+        };
+        leveler.FromJson(JsonNode.Parse("{\"numChannels\": 8}")!);
+
+        Assert.Equal(8u, leveler.NumChannels);
+        Assert.Equal((1.5f, 2.5f, true, "lev"), (leveler.Threshold, leveler.ResponseTime, leveler.Bypass, leveler.Label));
+        var levelerCopy = new Welvitec.CmdPipe.BOA2.LevelerInterface.Configuration();
+        Assert.True(levelerCopy.UnpackWireBytes(leveler.PackWireBytes()));
+        Assert.True(leveler.ValueEquals(levelerCopy), levelerCopy.ToJson().ToJsonString());
+    }
+
     [Theory]
     [InlineData(typeof(Welvitec.CmdPipe.BOA2.AbyssAmpCardInterface.AggPowerPersistentData))]
     [InlineData(typeof(Welvitec.CmdPipe.BOA2.AvbDefs.ListenerStreamEvent))]
