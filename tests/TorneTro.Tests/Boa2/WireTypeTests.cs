@@ -67,9 +67,7 @@ public class WireTypeTests
         Assert.Equal(7u, source.DeviceId);
         Assert.Equal((1u, 3u, 4u, 5u, "host"),
             (source.LogicInputIndex, source.ClassCode, source.InstanceNum, source.LogicOutputIndex, source.Hostname));
-        var sourceCopy = new Welvitec.CmdPipe.BOA2.Logic.LogicSource();
-        Assert.True(sourceCopy.UnpackWireBytes(source.PackWireBytes()));
-        Assert.True(source.ValueEquals(sourceCopy), sourceCopy.ToJson().ToJsonString());
+        Assert.Empty(RoundTrip.Wire(source));
 
         var leveler = new Welvitec.CmdPipe.BOA2.LevelerInterface.Configuration
         {
@@ -79,9 +77,7 @@ public class WireTypeTests
 
         Assert.Equal(8u, leveler.NumChannels);
         Assert.Equal((1.5f, 2.5f, true, "lev"), (leveler.Threshold, leveler.ResponseTime, leveler.Bypass, leveler.Label));
-        var levelerCopy = new Welvitec.CmdPipe.BOA2.LevelerInterface.Configuration();
-        Assert.True(levelerCopy.UnpackWireBytes(leveler.PackWireBytes()));
-        Assert.True(leveler.ValueEquals(levelerCopy), levelerCopy.ToJson().ToJsonString());
+        Assert.Empty(RoundTrip.Wire(leveler));
     }
 
     [Theory]
